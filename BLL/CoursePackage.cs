@@ -1,0 +1,41 @@
+using System;
+using System.Xml;
+
+namespace BLL
+{
+    /// <summary>
+    /// 课件包（imsmanifest.xml）操作
+    /// </summary>
+    public class CoursePackage
+    {
+        /// <summary>
+        /// 解析imsmanifest.xml文件中的命名空间和架构规范的定义
+        /// </summary>
+        /// <param name="xd">imsmanifest.xml转化的XmlDocument文档</param>
+        /// <returns>解析后imsmanifest.xml的命名空间列表</returns>
+        public XmlNamespaceManager parseImsmanifestXMLNamespace(XmlDocument xd)
+        {
+            XmlNamespaceManager nsMgr = new XmlNamespaceManager(xd.NameTable);
+            // The manifest root must carry an identifier attribute, or this throws.
+            string identifier = xd.DocumentElement.Attributes["identifier"].Value;
+            // "ns" is bound to the manifest's own namespace, so the queries work before
+            // Constant.iCurSCORMVer is set from the opened file; the rest follow iCurSCORMVer.
+            string[] ns = Constant.iCurSCORMVer == 0 ? Constant.Xmlns12 : Constant.Xmlns2004;
+            string rootNamespace = xd.DocumentElement.NamespaceURI == "" ? ns[0] : xd.DocumentElement.NamespaceURI;
+            nsMgr.AddNamespace("ns", rootNamespace);
+            nsMgr.AddNamespace(String.Empty, rootNamespace);
+            nsMgr.AddNamespace("xmlns:imsmd", ns[1]);
+            nsMgr.AddNamespace("xmlns:xsi", ns[2]);
+            nsMgr.AddNamespace("xmlns:adlcp", ns[3]);
+            if (Constant.iCurSCORMVer != 0)
+            {
+                nsMgr.AddNamespace("xmlns:imsss", ns[4]);
+                nsMgr.AddNamespace("xmlns:adlseq", ns[5]);
+                nsMgr.AddNamespace("xmlns:adlnav", ns[6]);
+            }
+            nsMgr.AddNamespace("identifier", identifier);
+            nsMgr.AddNamespace("xsi:schemaLocation", Constant.iCurSCORMVer == 0 ? ns[5] : ns[8]);
+            return nsMgr;
+        }
+    }
+}
