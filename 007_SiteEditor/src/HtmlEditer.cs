@@ -1736,7 +1736,7 @@ namespace SiteEditor
                             // root.
                             string strTxt = "<img id=\"" + imageId + "\" src=\"" + srcDic + "\" style=\"width:" + width + "; height=" + height + "\"/>";
                             pRang.pasteHTML(strTxt);
-                            HtmlElement pElement = webBrowserEx.Document.GetElementById(imageId);
+                            var pElement = webBrowserEx.Document.GetElementById(imageId);
                             string currentSitePath = Program.currentSitePath;
                             // For example, with site path "C:\site" and image
                             // "C:\site\images\a.jpg", the src becomes "../images/a.jpg". An image

@@ -236,7 +236,7 @@ namespace SiteEditor
                 IHTMLDocument2 htmlDoc = myNewMdiChild.webBrowserEx.Document.DomDocument as IHTMLDocument2;
                 // The file is rebuilt from a fixed XHTML doctype, a new html tag, the head and the
                 // body. Attributes on the page's own html element are not written.
-                HtmlElement headElement = myNewMdiChild.webBrowserEx.Document.GetElementsByTagName("head")[0];
+                var headElement = myNewMdiChild.webBrowserEx.Document.GetElementsByTagName("head")[0];
                 string heads = headElement.OuterHtml;
                 string bodyContent = htmlDoc.body.outerHTML;
                 StringBuilder sb = new StringBuilder();
