@@ -8,7 +8,7 @@ using CommonLib;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-namespace CourseEditor
+namespace SiteEditor
 {
     /// <summary>
     /// 插入Flash类

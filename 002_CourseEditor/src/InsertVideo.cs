@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace CourseEditor
+namespace SiteEditor
 {
     /// <summary>
     /// 插入视频类

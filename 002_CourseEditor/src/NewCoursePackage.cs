@@ -6,7 +6,7 @@ using System.Xml;
 using BLL;
 using CommonLib;
 using DevComponents.DotNetBar.Controls;
-namespace CourseEditor
+namespace SiteEditor
 {
 	public class NewCoursePackage : DevComponents.DotNetBar.Office2007Form
 	{

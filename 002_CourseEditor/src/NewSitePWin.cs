@@ -1,4 +1,4 @@
-namespace CourseEditor
+namespace SiteEditor
 {
     using Common;
     using CommonLib;

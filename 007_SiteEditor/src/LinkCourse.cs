@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.IO;
 using CommonLib;
 using BLL;
-using WebBrowserEx;
 namespace SiteEditor
 {
     /// <summary>

@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Drawing;
-using HTMLEditor;
 //DotNetBar Suite DLL by www.DevComponents.com
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Rendering;
-using PptTransfer;
-using CalbeviaSCORMManifestTree;
-using BLL.Model;
-using BLL.BLL;
 using DevComponents.Editors.DateTimeAdv;
 using CommonLib;
 using BLL;

@@ -312,11 +312,6 @@ namespace SiteEditor
 
         #region 控件事件
         #region 工具栏按钮事件
-        /// <summary>
-        /// 0 means the site map tab, 1 means the course file tab. Any other value makes the tree
-        /// and toolbar handlers do nothing.
-        /// </summary>
-        public int CurrentEditTab { get; set; }
         //节点下移
         private void AppCommandNodeSetDown_Executed(object sender, EventArgs e)
         {

@@ -204,7 +204,7 @@ namespace SiteEditor
         private DevComponents.DotNetBar.ControlContainerItem controlContainerItem6;
         private DevComponents.DotNetBar.ControlContainerItem controlContainerItem7;
         private DevComponents.DotNetBar.ControlContainerItem controlContainerItem8;
-        private DevComponents.DotNetBar.ButtonItem ButtonNewHtml;
+        private DevComponents.DotNetBar.ButtonItem btnNewHtml;
         private DevComponents.DotNetBar.ButtonItem btnOpenHtml;
         private DevComponents.DotNetBar.ButtonItem btnSaveHtml;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
