@@ -1,5 +1,6 @@
 using BLL;
 using CommonLib;
+using CoursePublish;
 using DevComponents.DotNetBar;
 using System;
 using System.Windows.Forms;
@@ -25,6 +26,7 @@ namespace CourseBackPublish
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private DevComponents.DotNetBar.ButtonX BtnPublicSingle;
         private DevComponents.DotNetBar.ButtonX BtnNormalNet;
+        private DevComponents.DotNetBar.ButtonX BtnOpenCoursePackage;
         private DevComponents.DotNetBar.StyleManager styleManager1;
 
         [STAThread]
@@ -213,6 +215,7 @@ namespace CourseBackPublish
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.BtnPublicSingle = new DevComponents.DotNetBar.ButtonX();
             this.BtnNormalNet = new DevComponents.DotNetBar.ButtonX();
+            this.BtnOpenCoursePackage = new DevComponents.DotNetBar.ButtonX();
             this.styleManager1 = new DevComponents.DotNetBar.StyleManager(this.components);
             this.SuspendLayout();
             // 
@@ -240,6 +243,18 @@ namespace CourseBackPublish
             this.BtnNormalNet.Text = "发布普通网络版";
             this.BtnNormalNet.Click += new System.EventHandler(this.BtnNormalNet_Click);
             // 
+            // BtnOpenCoursePackage
+            // 
+            this.BtnOpenCoursePackage.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.BtnOpenCoursePackage.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.BtnOpenCoursePackage.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BtnOpenCoursePackage.Location = new System.Drawing.Point(224, 103);
+            this.BtnOpenCoursePackage.Name = "BtnOpenCoursePackage";
+            this.BtnOpenCoursePackage.Size = new System.Drawing.Size(101, 59);
+            this.BtnOpenCoursePackage.TabIndex = 7;
+            this.BtnOpenCoursePackage.Text = "打开课程包";
+            this.BtnOpenCoursePackage.Click += new System.EventHandler(this.BtnOpenCoursePackage_Click);
+            // 
             // styleManager1
             // 
             this.styleManager1.ManagerStyle = DevComponents.DotNetBar.eStyle.VisualStudio2010Blue;
@@ -250,6 +265,7 @@ namespace CourseBackPublish
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(550, 264);
+            this.Controls.Add(this.BtnOpenCoursePackage);
             this.Controls.Add(this.BtnNormalNet);
             this.Controls.Add(this.BtnPublicSingle);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

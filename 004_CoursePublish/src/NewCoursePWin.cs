@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using CommonLib;
 using System.Xml;
+using CourseBackPublish;
 namespace CoursePublish
 {
     /// <summary>

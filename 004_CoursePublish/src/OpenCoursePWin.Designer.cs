@@ -1,3 +1,4 @@
+using CourseBackPublish;
 namespace CoursePublish
 {
     partial class OpenCoursePWin

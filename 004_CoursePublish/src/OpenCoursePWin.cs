@@ -17,7 +17,6 @@ using System.Collections.Generic;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using CoursePublish.preview;
 
 namespace CoursePublish
 {
@@ -79,6 +78,8 @@ namespace CoursePublish
 
                 this.hpMainForm.HelpNamespace = System.Windows.Forms.Application.StartupPath + @"\帮助.chm";
                 this.hpMainForm.SetShowHelp(this, true);
+                TsbtnSaveProject.Enabled = true;
+                TsbtnPriview.Enabled = true;
             }
         }
 
@@ -102,18 +103,19 @@ namespace CoursePublish
         {
             this.TrvChooseTree.Nodes.Clear();
 
-            string sStartPath = System.Windows.Forms.Application.StartupPath + "\\";
+            string sStartPath = System.Windows.Forms.Application.StartupPath + "/";
             ImageList imageList = new ImageList();
 
             // Each image is copied into a new Bitmap and the loaded one disposed at once;
-            // Image.FromFile keeps the file locked until the image is disposed.
-            Image img = Image.FromFile(sStartPath + "images\\disk.png");
+            // Image.FromFile keeps the file locked until the image is disposed. Its path goes
+            // to the native image loader as it is, so it is joined with '/' (good on every system).
+            Image img = Image.FromFile(sStartPath + "images/disk.png");
             imageList.Images.Add(new Bitmap(img));
             img.Dispose();
-            img = Image.FromFile(sStartPath + "images\\folder.png");
+            img = Image.FromFile(sStartPath + "images/folder.png");
             imageList.Images.Add(new Bitmap(img));
             img.Dispose();
-            img = Image.FromFile(sStartPath + "images\\file.png");
+            img = Image.FromFile(sStartPath + "images/file.png");
             imageList.Images.Add(new Bitmap(img));
             img.Dispose();
 
@@ -305,12 +307,12 @@ namespace CoursePublish
         {
             // Turns a disk path into a manifest link that starts at the first folder named scos in
             // any case, using forward slashes. For example "D:\\course\\SCOs\\L1\\index.html"
-            // becomes "SCOs/L1/index.html". When no part is named scos, the input is returned
-            // unchanged with its backslashes.
+            // becomes "SCOs/L1/index.html" (a disk path may use '/' too, as on Linux). When no
+            // part is named scos, the input is returned unchanged.
             string newHref = sOldHref;
             string sHref2 = string.Empty;
 
-            string[] arrHref = sOldHref.Split('\\');
+            string[] arrHref = sOldHref.Split('\\', '/');
             bool isScos = false;
             for (int i = 0; i < arrHref.Length; i++)
             {
@@ -851,13 +853,12 @@ namespace CoursePublish
                 string strText = "新节点";
                 DevComponents.AdvTree.Node newNode = new DevComponents.AdvTree.Node(strText);
                 // The item and resource get two new identifiers, made from different prefixes,
-                // even for a chapter. The Tag keeps both, but for a chapter the manifest item does
-                // not get identifierref.
+                // even for a chapter; a chapter's Tag and manifest item carry no identifierref.
                 IdentifierID = bases.generateSCORMIdentifierID((int)Constant.SCORMIdentifyPrefixE.itemIdentify);
                 IdentifierrefID = bases.generateSCORMIdentifierID((int)Constant.SCORMIdentifyPrefixE.resIdentify);
                 isVisible = "true";
 
-                string sTag = IdentifierID + "," + IdentifierrefID + "," + isVisible;
+                string sTag = IdentifierID + "," + (bIsChapterType ? "" : IdentifierrefID) + "," + isVisible;
 
                 newNode.Tag = sTag;
                 if (this.TrvCourweS.SelectedNode != null)
@@ -1048,7 +1049,7 @@ namespace CoursePublish
 
             string strHtmlHref = System.IO.Path.GetDirectoryName(strFileHrefs);
 
-            string tmpStrHtmlHref = strHtmlHref.Replace(Constant.sCurCoursePath + "\\", "");
+            string tmpStrHtmlHref = strHtmlHref.Replace("\\", "/").Replace(Constant.sCurCoursePath.Replace("\\", "/") + "/", "");
 
             string sNewFileHref;
 
@@ -2234,7 +2235,7 @@ namespace CoursePublish
 
             string strHtmlHref = System.IO.Path.GetDirectoryName(strFileHrefs);
 
-            string tmpStrHtmlHref = strHtmlHref.Replace(Constant.sCurCoursePath + "\\", "");
+            string tmpStrHtmlHref = strHtmlHref.Replace("\\", "/").Replace(Constant.sCurCoursePath.Replace("\\", "/") + "/", "");
 
             string sNewFileHref;
 
@@ -2268,7 +2269,7 @@ namespace CoursePublish
 
             string strHtmlHref = System.IO.Path.GetDirectoryName(strFileHrefs);
 
-            string tmpStrHtmlHref = strHtmlHref.Replace(Constant.sCurCoursePath + "\\", "");
+            string tmpStrHtmlHref = strHtmlHref.Replace("\\", "/").Replace(Constant.sCurCoursePath.Replace("\\", "/") + "/", "");
 
             string sNewFileHref;
 
