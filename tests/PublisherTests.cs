@@ -15,19 +15,20 @@ using CourseBackPublish;
 using CoursePublish;
 using DevComponents.AdvTree;
 using Xunit;
+using static Suite.Tests.Ui;
 
 namespace Suite.Tests
 {
     /// <summary>
-    /// The Publisher reads its templates, images and players beside its exe (Application.StartupPath),
-    /// which under the test host is the host's folder: the Publisher's data, built beside the tests, is
+    /// The programs read their templates, images, settings and players beside their exe (Application.StartupPath),
+    /// which under the test host is the host's folder: the programs' data, built beside the tests, is
     /// put there for these tests and removed after them.
     /// </summary>
-    public sealed class PublisherData : IDisposable
+    public sealed class ProgramData : IDisposable
     {
-        private static readonly string[] Folders = { "templates", "images", "preview", "previewCourseware" };
+        private static readonly string[] Folders = { "templates", "images", "preview", "previewCourseware", "config", "Templates", "tool" };
 
-        public PublisherData()
+        public ProgramData()
         {
             foreach (string folder in Folders)
                 new libBase().copyDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder), Path.Combine(Application.StartupPath, folder));
@@ -42,7 +43,7 @@ namespace Suite.Tests
 
     /// <summary>Tests that put data into Application.StartupPath run one at a time.</summary>
     [CollectionDefinition("Application.StartupPath")]
-    public class StartupPathCollection : ICollectionFixture<PublisherData> { }
+    public class StartupPathCollection : ICollectionFixture<ProgramData> { }
 
     [Collection("Application.StartupPath")]
     public class PublisherTests
@@ -289,98 +290,6 @@ namespace Suite.Tests
             AdvTree disk = Get<AdvTree>(editor, "TrvChooseTree");
             Assert.True(SpinWait.SpinUntil(() => disk.Nodes.Count == 1 && disk.Nodes[0].Nodes.Count == 2, 10000));
             return editor;
-        }
-
-        /// <summary>
-        /// Runs a handler and answers the modal windows it opens in turn, as a user would: a message box
-        /// (a Form under Mono) with the given DialogResult (OK when none is left), a file dialog by typing
-        /// the given path into it. Gives the texts of the message boxes.
-        /// </summary>
-        private static List<string> Answer(Action handler, params object[] answers)
-        {
-            List<string> messages = new List<string>();
-            Queue<object> queue = new Queue<object>(answers);
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired);
-                    if (dialog == null)
-                        return;
-                    object answer = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
-                    FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                        messages.Add((string)text.GetValue(dialog));
-                    if (answer is string)
-                    {
-                        dialog.ActiveControl.Text = (string)answer;
-                        dialog.AcceptButton.PerformClick();
-                    }
-                    else
-                        dialog.DialogResult = (DialogResult)answer;
-                };
-                timer.Start();
-                handler();
-            }
-            return messages;
-        }
-
-        /// <summary>
-        /// Runs a handler that starts the course player exe and waits for it to end (libBase.excuteCMD),
-        /// and ends the player once it runs, as its user would. Tells whether it ran.
-        /// </summary>
-        private static bool WithPlayer(string exe, Action handler)
-        {
-            Task<bool> player = Task.Run(() => SpinWait.SpinUntil(() => Directory.GetDirectories("/proc").Any(process => End(process, exe)), 30000));
-            handler();
-            return player.Result;
-        }
-
-        private static bool End(string process, string exe)
-        {
-            try
-            {
-                if (!File.ReadAllText(process + "/cmdline").Contains(exe))
-                    return false;
-                Process.GetProcessById(int.Parse(Path.GetFileName(process))).Kill();
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Invoke(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        private static IEnumerable<Node> All(NodeCollection nodes)
-        {
-            return nodes.SelectMany(node => new[] { node }.Concat(All(node.Nodes)));
-        }
-
-        private static Node Find(AdvTree tree, string text)
-        {
-            return All(tree.Nodes).First(node => node.Text == text);
-        }
-
-        private static XmlDocument Load(string path)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            return doc;
-        }
-
-        private static IEnumerable<XmlElement> Select(XmlDocument doc, string name)
-        {
-            return doc.SelectNodes("//*[local-name()='" + name + "']").Cast<XmlElement>();
         }
     }
 }

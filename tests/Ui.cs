@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml;
+using DevComponents.AdvTree;
+
+namespace Suite.Tests
+{
+    /// <summary>
+    /// Drives the programs' windows as a user would: clicks, answers to modal windows, and reads of their fields and files.
+    /// </summary>
+    internal static class Ui
+    {
+        /// <summary>
+        /// Runs a handler and answers the modal windows it opens in turn, as a user would: a message box
+        /// (a Form under Mono) with the given DialogResult (OK when none is left), a file dialog by typing
+        /// the given path into it. Gives the texts of the message boxes.
+        /// </summary>
+        internal static List<string> Answer(Action handler, params object[] answers)
+        {
+            List<string> messages = new List<string>();
+            Queue<object> queue = new Queue<object>(answers);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired);
+                    if (dialog == null)
+                        return;
+                    object answer = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
+                    FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                        messages.Add((string)text.GetValue(dialog));
+                    if (answer is string)
+                    {
+                        dialog.ActiveControl.Text = (string)answer;
+                        dialog.AcceptButton.PerformClick();
+                    }
+                    else
+                        dialog.DialogResult = (DialogResult)answer;
+                };
+                timer.Start();
+                handler();
+            }
+            return messages;
+        }
+
+        /// <summary>
+        /// Runs a handler that starts the course player exe and waits for it to end (libBase.excuteCMD),
+        /// and ends the player once it runs, as its user would. Tells whether it ran.
+        /// </summary>
+        internal static bool WithPlayer(string exe, Action handler)
+        {
+            Task<bool> player = Task.Run(() => SpinWait.SpinUntil(() => Directory.GetDirectories("/proc").Any(process => End(process, exe)), 30000));
+            handler();
+            return player.Result;
+        }
+
+        internal static bool End(string process, string exe)
+        {
+            try
+            {
+                if (!File.ReadAllText(process + "/cmdline").Contains(exe))
+                    return false;
+                Process.GetProcessById(int.Parse(Path.GetFileName(process))).Kill();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        internal static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        internal static void Invoke(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        internal static IEnumerable<Node> All(NodeCollection nodes)
+        {
+            return nodes.SelectMany(node => new[] { node }.Concat(All(node.Nodes)));
+        }
+
+        internal static Node Find(AdvTree tree, string text)
+        {
+            return All(tree.Nodes).First(node => node.Text == text);
+        }
+
+        internal static XmlDocument Load(string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            return doc;
+        }
+
+        internal static IEnumerable<XmlElement> Select(XmlDocument doc, string name)
+        {
+            return doc.SelectNodes("//*[local-name()='" + name + "']").Cast<XmlElement>();
+        }
+
+        internal static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
+        /// <summary>
+        /// Starts the Editor through its own Main on a UI thread, lets the user act on its main window once it
+        /// runs, then closes the window and waits for the program to end.
+        /// </summary>
+        internal static void RunEditor(Action<Form> user)
+        {
+            EventHandler idle = null;
+            idle = (sender, e) =>
+            {
+                Application.Idle -= idle;
+                Form window = Application.OpenForms[0];
+                try
+                {
+                    user(window);
+                }
+                finally
+                {
+                    window.Close();
+                }
+            };
+            var program = new Thread(() =>
+            {
+                Application.Idle += idle;
+                typeof(SiteEditor.eCourseMaker).Assembly.EntryPoint.Invoke(null, null);
+            });
+            program.SetApartmentState(ApartmentState.STA);
+            program.IsBackground = true;
+            program.Start();
+            Xunit.Assert.True(program.Join(60000));
+        }
+
+        // Clicks the shown button that carries the text, as the user does.
+        internal static void Click(Form window, string text)
+        {
+            Control button = Controls(window).Single(c => c is ButtonBase && c.Text == text && c.Visible);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+    }
+}
