@@ -20,7 +20,7 @@ namespace Suite.Tests
         /// <summary>
         /// Runs a handler and answers the modal windows it opens in turn, as a user would: a message box
         /// (a Form under Mono) with the given DialogResult (OK when none is left), a file dialog by typing
-        /// the given path into it. Gives the texts of the message boxes.
+        /// the given path into it, another window by the given Action&lt;Form&gt;. Gives the texts of the message boxes.
         /// </summary>
         internal static List<string> Answer(Action handler, params object[] answers)
         {
@@ -37,7 +37,9 @@ namespace Suite.Tests
                     FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null)
                         messages.Add((string)text.GetValue(dialog));
-                    if (answer is string)
+                    if (answer is Action<Form>)
+                        ((Action<Form>)answer)(dialog);
+                    else if (answer is string)
                     {
                         dialog.ActiveControl.Text = (string)answer;
                         dialog.AcceptButton.PerformClick();
@@ -120,6 +122,10 @@ namespace Suite.Tests
         /// </summary>
         internal static void RunEditor(Action<Form> user)
         {
+            // Mono's System.Web (the page save's HttpUtility) puts its own configuration in place of the test
+            // host's App.config: it is put back for the tests that read settings after.
+            FieldInfo settings = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object hostSettings = settings.GetValue(null);
             EventHandler idle = null;
             idle = (sender, e) =>
             {
@@ -131,7 +137,8 @@ namespace Suite.Tests
                 }
                 finally
                 {
-                    window.Close();
+                    // Pages still open ask before they close: the user agrees.
+                    Answer(window.Close);
                 }
             };
             var program = new Thread(() =>
@@ -142,7 +149,16 @@ namespace Suite.Tests
             program.SetApartmentState(ApartmentState.STA);
             program.IsBackground = true;
             program.Start();
-            Xunit.Assert.True(program.Join(60000));
+            bool ended = program.Join(60000);
+            settings.SetValue(null, hostSettings);
+            Xunit.Assert.True(ended);
+        }
+
+        // Clicks a ribbon or menu item by its field, as the user does (also one shown only in a drop-down).
+        internal static void ClickItem(Form window, string field)
+        {
+            object item = Get<object>(window, field);
+            item.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
         }
 
         // Clicks the shown button that carries the text, as the user does.

@@ -543,20 +543,8 @@ namespace SiteEditor
         {
             string filesize =string.Empty;
 
-            string fileName = System.IO.Path.GetFileName(filePath);
-            // Every dot is dropped from the base name, not kept, e.g. "a.b.flv" looks for "ab.xml"
-            // in the same folder.
-            string[] fileNames = fileName.Split('.');//flv视频名中可能包含.。故特殊处理
-            string fileNname = "";
-            if (fileNames.Length > 0)
-            {
-                // The last part is the extension, so it is left out.
-                for (int i = 0; i < fileNames.Length-1; i++)
-                {
-                    fileNname += fileNames[i].ToString();
-                }
-            }
-            
+            // The tool names the XML after the video without its extension: "a.b.flv" gives "a.b.xml".
+            string fileNname = System.IO.Path.GetFileNameWithoutExtension(filePath);
             string fileDirectory = System.IO.Path.GetDirectoryName(filePath);
             filePath = fileDirectory + "\\" + fileNname + ".xml";
 
@@ -753,8 +741,9 @@ namespace SiteEditor
                         // Kept so switching back to the custom option restores this picture.
                         setimageP = newDirectory;
                         // Loaded from the copy to read its pixel size; the size goes to
-                        // Program.argsImagePars as path, width, height.
-                        System.Drawing.Image myimg=System.Drawing.Image.FromFile(newDirectory);
+                        // Program.argsImagePars as path, width, height. Read as bytes: Mono's GDI+
+                        // opens no path written with "\".
+                        System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                         string[] argsImagePars = new string[] {newDirectory,myimg.Width.ToString(),myimg.Height.ToString()};
                         Program.argsImagePars = argsImagePars;
                     }
@@ -845,7 +834,7 @@ namespace SiteEditor
                 this.txtVideoImage.Text = newDirectory;
                 // Remembered so choosing the default option again restores this path.
                 deimageP = newDirectory;
-               System.Drawing.Image myimg=System.Drawing.Image.FromFile(newDirectory);
+               System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                 string[] argsImagePars = new string[] { newDirectory, myimg.Width.ToString(), myimg.Height.ToString() };
                 // Sets the thumbnail result up front; picking a custom image replaces it.
                 Program.argsImagePars = argsImagePars;

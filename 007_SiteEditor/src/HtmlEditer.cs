@@ -1731,20 +1731,12 @@ namespace SiteEditor
                             // The id comes from the file name up to its first dot. For example,
                             // "logo.small.png" gives "image_logo".
                             string imageId = "image_" + fileNames[0];
-                            // The image is first pasted with a folder/name src so the new element
-                            // can be found by id. The src is then rewritten relative to the site
-                            // root.
-                            string strTxt = "<img id=\"" + imageId + "\" src=\"" + srcDic + "\" style=\"width:" + width + "; height=" + height + "\"/>";
+                            // The src is folder/name, relative to the page: the dialog copied the
+                            // image into a folder beside the page.
+                            string strTxt = "<img id=\"" + imageId + "\" src=\"" + srcDic + "\" style=\"width:" + width + "; height:" + height + "\"/>";
                             pRang.pasteHTML(strTxt);
                             var pElement = webBrowserEx.Document.GetElementById(imageId);
-                            string currentSitePath = Program.currentSitePath;
-                            // For example, with site path "C:\site" and image
-                            // "C:\site\images\a.jpg", the src becomes "../images/a.jpg". An image
-                            // outside the site path keeps its full path after "..".
-                            string iUrl = srcImage.Replace(currentSitePath,"");
-                            iUrl = iUrl.Replace("\\", "/");
-                            iUrl = ".." + iUrl;
-                            pElement.SetAttribute("src",iUrl);
+                            pElement.SetAttribute("src", srcDic);
                         }
                         else
                         {

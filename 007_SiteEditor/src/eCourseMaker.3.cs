@@ -55,9 +55,10 @@ namespace SiteEditor
                 string[] dataInfo = currentNode.Tag.ToString().Split(',');
 
 
-                // Tab 0 is site editing, where the file path is built from the Tag. In any other
-                // tab the page's own URL is used and the manifest is updated afterwards.
-                if (CurrentEditTab == 0)
+                // The page's own node decides, not the ribbon tab: a site node (six fields) gives
+                // the file path from its Tag; a course node uses the page's URL and the manifest
+                // is updated afterwards.
+                if (dataInfo.Length == 6)
                 {
                     // Level-1 site nodes keep the file name after '=' in the href. For example,
                     // path "C:\s" with href "x=a.html" gives "C:\s\a.html".

@@ -671,8 +671,10 @@ namespace SiteEditor
             }
             else
             {
-                // The tree text is changed first, because the manifest is saved from the tree.
+                // The tree text is changed first, because the manifest is saved from the tree; the
+                // root's text is the course name, which the save writes as the title.
                 nd.Text = this.txtNodeName.Text;
+                if (nd.Level == 0) Constant.sCurCourseName = nd.Text;
                 saveProjectImsmanifest();
             }
 

@@ -650,6 +650,7 @@ private void loadTheMsmanifestXML()
                 // The new text is copied before saving, since the save reads each node's Text.
                 // Every rename in courseware mode rewrites the manifest at once.
                 CourseSelect_node.Text = e.NewText;
+                if (CourseSelect_node.Level == 0) Constant.sCurCourseName = e.NewText;
 
                 this.saveProjectImsmanifest();
              }

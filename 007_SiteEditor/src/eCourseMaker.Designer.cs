@@ -225,7 +225,8 @@ namespace SiteEditor
             CommonLib.libBase oLib = new CommonLib.libBase();
             string[] sKnowledgeFiles = oLib.getHTMLReferFiles(sKnowledgeFilePath);
             string directoryName = System.IO.Path.GetDirectoryName(sKnowledgeFilePath);
-            string workspace = directoryName.Replace(BLL.Constant.sCurCoursePath + "\\", ""); //导入知识点包的工作空间
+            // The course folder is cut off by its length: GetDirectoryName writes the system's separator after it.
+            string workspace = directoryName.Substring(BLL.Constant.sCurCoursePath.Length + 1); //导入知识点包的工作空间
             string fileHref;
 
             //创建file子节点资源
@@ -278,7 +279,8 @@ namespace SiteEditor
             string sKnowledgeFilePath = BLL.Constant.sCurCoursePath + "\\" + sHref;
             string[] sKnowledgeFiles = oLib.getHTMLReferFiles(sKnowledgeFilePath);
             string directoryName = System.IO.Path.GetDirectoryName(sKnowledgeFilePath);
-            string workspace = directoryName.Replace(BLL.Constant.sCurCoursePath + "\\", ""); //导入知识点包的工作空间
+            // The course folder is cut off by its length: GetDirectoryName writes the system's separator after it.
+            string workspace = directoryName.Substring(BLL.Constant.sCurCoursePath.Length + 1); //导入知识点包的工作空间
             string fileHref;
 
             //创建file子节点资源
@@ -408,7 +410,7 @@ namespace SiteEditor
                                 rResourceImport.SetAttribute("identifier", sCourseIdentifierRef);
                                 rResourceImport.SetAttribute("type", BLL.Constant.sScoType);
                                 rResourceImport.SetAttribute("href", sTargetKnowledgeHref.Replace("\\", "/"));
-                                rResourceImport.SetAttribute("adlcp:" + getAdlcpScormType(), sScormType);
+                                rResourceImport.SetAttribute("adlcp:scormtype", sScormType);
 
                                 rResourceImport = createResourceFileNode(sTargetKnowledgeHref, rResourceImport, docimsmanifest);
                                 nResources.AppendChild(rResourceImport);

@@ -1,0 +1,179 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using BLL;
+using DevComponents.AdvTree;
+using Xunit;
+using static Suite.Tests.Ui;
+
+namespace Suite.Tests
+{
+    /// <summary>The Editor's courseware and page jobs, run from its main window.</summary>
+    [Collection("Application.StartupPath")]
+    public class EditorCourseTests : IDisposable
+    {
+        private const string Chapter = "<item identifier=\"I1\" identifierref=\"R1\" isvisible=\"true\"><title>第一章</title></item>";
+
+        private static string Manifest2004(string items, string resources)
+        {
+            return "<manifest identifier=\"M\" xmlns=\"" + Constant.Xmlns2004[0] + "\" xmlns:adlcp=\"" + Constant.Xmlns2004[3] + "\"><metadata/><organizations default=\"O\">"
+                + "<organization identifier=\"O\"><title>课程</title>" + items + "</organization></organizations><resources>" + resources + "</resources></manifest>";
+        }
+
+        private readonly TestDirectory dir = new TestDirectory();
+
+        public void Dispose()
+        {
+            Constant.sCurCourseImsmanifestPath = "";
+            dir.Dispose();
+        }
+
+        // 打开imsmanifest.xml课程 through its file dialog, after switching to the courseware tab.
+        private static AdvTree Open(Form window, string manifest)
+        {
+            Click(window, "课件编辑");
+            Answer(() => ClickItem(window, "btnOpenHtml"), manifest);
+            return Get<AdvTree>(window, "tvCourseNav");
+        }
+
+        [Fact]
+        public void NewCoursePackageIsMadeFromThe2004Template()
+        {
+            string[] tree = null;
+            RunEditor(window =>
+            {
+                Click(window, "课件编辑");
+                Answer(() => ClickItem(window, "btnNewHtml"), (Action<Form>)(dialog =>
+                {
+                    Get<TextBox>(dialog, "txtCoursePackageName").Text = "物理";
+                    Get<TextBox>(dialog, "txtSavePath").Text = dir.Path;
+                    Click(dialog, "确定");
+                }));
+                tree = All(Get<AdvTree>(window, "tvCourseNav").Nodes).Select(n => n.Text).ToArray();
+            });
+            XmlDocument doc = Load(Path.Combine(dir.Path, "物理", "imsmanifest.xml"));
+            Assert.Equal(Constant.Xmlns2004[0], doc.DocumentElement.NamespaceURI);
+            Assert.Equal("物理", Select(doc, "title").Single().InnerText);
+            Assert.Equal(new[] { "物理" }, tree);
+        }
+
+        [Fact]
+        public void CourseNodesAreAddedRenamedMovedAndDeletedInTheManifest()
+        {
+            string manifest = Path.Combine(dir.Path, "imsmanifest.xml");
+            File.Copy(Path.Combine(Application.StartupPath, "templates", "scorm", "1.2ims", "imsmanifest.xml"), manifest);
+            string[] refused = null, moved = null;
+            RunEditor(window =>
+            {
+                AdvTree tree = Open(window, manifest);
+                refused = Answer(() => Click(window, "删除节点")).ToArray();
+                ClickItem(window, "BtnAddSubNode4");
+                ClickItem(window, "BtnAddSubNode3");
+                Get<TextBox>(window, "txtNodeName").Text = "物理";
+                Click(window, "更新");
+                // A new node opens for renaming in place when selected.
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                tree.Controls.OfType<TextBox>().Single().Text = "第一章";
+                tree.SelectedNode.EndEdit(false);
+                Click(window, "节点下移");
+                moved = Select(Load(manifest), "item").Select(i => i.InnerText).ToArray();
+                Click(window, "删除节点");
+            });
+            Assert.Equal(new[] { "该节点是课程根节点，不能删除！" }, refused);
+            Assert.Equal(new[] { "New Node", "第一章" }, moved);
+            XmlDocument doc = Load(manifest);
+            Assert.Equal(Constant.Xmlns12[0], doc.DocumentElement.NamespaceURI);
+            Assert.Equal(new[] { "物理", "New Node" }, Select(doc, "title").Select(t => t.InnerText));
+            Assert.False(Select(doc, "item").Single().HasAttribute("identifierref"));
+        }
+
+        [Fact]
+        public void KnowledgePointsAreAddedAndImportedIntoThePackage()
+        {
+            string manifest = dir.File("course/imsmanifest.xml", Manifest2004(Chapter.Replace(" identifierref=\"R1\"", "") + "<item identifier=\"I2\" isvisible=\"true\"><title>第二章</title></item>", ""));
+            string page = dir.File("source/page.html", "<html><body><p><img src=\"img/a.png\"/></p></body></html>");
+            dir.File("source/img/a.png", "png");
+            RunEditor(window =>
+            {
+                AdvTree tree = Open(window, manifest);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                // The chapters have no page yet: each becomes a knowledge point once the user agrees.
+                Answer(() => Click(window, "添加知识点"), DialogResult.OK, (Action<Form>)(dialog =>
+                {
+                    Get<TextBox>(dialog, "txtKnowledgeName").Text = "k1";
+                    Click(dialog, "确 定");
+                }));
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Answer(() => Click(window, "关联导入新知识点"), DialogResult.OK, (Action<Form>)(dialog =>
+                {
+                    Get<TextBox>(dialog, "txtKnowledgeName").Text = "k2";
+                    Get<CheckBox>(dialog, "rdoAsset").Checked = true;
+                    Get<TextBox>(dialog, "txtKnowledgePath").Text = page;
+                    Click(dialog, "确 定");
+                }));
+            });
+            Assert.True(File.Exists(Path.Combine(dir.Path, "course", "SCOs", "k1", "index.html")));
+            Assert.True(File.Exists(Path.Combine(dir.Path, "course", "SCOs", "k2", "img", "a.png")));
+            XmlDocument doc = Load(manifest);
+            XmlElement[] resources = Select(doc, "resource").ToArray();
+            Assert.Equal(new[] { "SCOs/k1/index.html", "SCOs/k2/page.html" }, resources.Select(r => r.GetAttribute("href")));
+            Assert.Equal(new[] { "sco", "asset" }, resources.Select(r => r.GetAttribute("scormType", Constant.Xmlns2004[3])));
+            Assert.Equal("SCOs/k2/img/a.png", resources[1]["file"].GetAttribute("href"));
+            Assert.Equal(resources.Select(r => r.GetAttribute("identifier")), Select(doc, "item").Select(i => i.GetAttribute("identifierref")));
+        }
+
+        [Fact]
+        public void PageGetsMediaAndAHeadingAndIsSavedWithItsFileList()
+        {
+            // A .f4v video: for an .flv the dialog runs tool\f4vmdi\f4vmdi.exe and waits for it, and with no Flash
+            // movie running here f4vmdi never answers.
+            string manifest = dir.File("imsmanifest.xml", Manifest2004(Chapter, "<resource identifier=\"R1\" type=\"webcontent\" href=\"SCOs/k1/index.html\" adlcp:scormType=\"sco\"/>"));
+            dir.File("SCOs/k1/index.html", "<html><head><title>k1</title></head><body><p>&nbsp;</p></body></html>");
+            string picture = Path.Combine(dir.Path, "a.png"), audio = dir.File("a.mp3", "mp3"), video = dir.File("v.f4v", "f4v");
+            using (Bitmap bitmap = new Bitmap(40, 30))
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            string flash = Path.Combine(dir.Path, "f.swf");
+            File.WriteAllBytes(flash, new byte[] { 70, 87, 83, 10, 23, 0, 0, 0, 128, 0, 1, 87, 192, 0, 0, 250, 0, 0, 12, 1, 0, 0, 0 });
+            RunEditor(window =>
+            {
+                AdvTree tree = Open(window, manifest);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                window.GetType().GetMethod("tvCourseNav_NodeDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(window, new object[] { tree, new TreeNodeMouseEventArgs(tree.SelectedNode) });
+                Application.DoEvents();
+                Answer(() => Click(window, "插入图片"), Browse(picture));
+                Answer(() => Click(window, "插入音频"), Browse(audio));
+                Answer(() => Click(window, "插入视频"), (Action<Form>)(dialog =>
+                {
+                    Answer(() => Get<Button>(dialog, "butBrowse").PerformClick(), video);
+                    Get<TextBox>(dialog, "txtVideoName").Text = "clip";
+                    Click(dialog, "插 入");
+                }));
+                Answer(() => Click(window, "插入SWF文件"), Browse(flash));
+                Answer(() => Click(window, "一级标题"), "引言");
+                ClickItem(window, "btnSaveHtml");
+            });
+            string html = File.ReadAllText(Path.Combine(dir.Path, "SCOs", "k1", "index.html"));
+            Assert.Contains("<img id=\"image_a\" src=\"images/a.png\" style=\"width:40px; height:30px\">", html);
+            Assert.Contains("value=\"media/singlemp3player.swf?file=media/a.mp3&songVolume=80\"", html);
+            Assert.Contains("Snplayer.html?w=320&amp;h=240&amp;id=k1/media/v.f4v", html);
+            Assert.Contains("<embed id=\"swf_1\" src=\"media/f.swf\" type=\"application/x-shockwave-flash\" width=\"550\" height=\"400\"", html);
+            Assert.Contains("<h1>引言</h1>", html);
+            Assert.DoesNotContain("blank.gif", html);
+            Assert.Equal(new[] { "SCOs/k1/images/a.png", "SCOs/k1/media/f.swf" }, Select(Load(manifest), "file").Select(f => f.GetAttribute("href")));
+        }
+
+        // Answers a media dialog: browse to the file, then insert.
+        private static Action<Form> Browse(string file)
+        {
+            return dialog =>
+            {
+                Answer(() => Click(dialog, "浏 览"), file);
+                Click(dialog, "插 入");
+            };
+        }
+    }
+}
