@@ -20,7 +20,7 @@ namespace Suite.Tests
         /// <summary>
         /// Runs a handler and answers the modal windows it opens in turn, as a user would: a message box
         /// (a Form under Mono) with the given DialogResult (OK when none is left), a file dialog by typing
-        /// the given path into it. Gives the texts of the message boxes.
+        /// the given path into it, any other window by the given action. Gives the texts of the message boxes.
         /// </summary>
         internal static List<string> Answer(Action handler, params object[] answers)
         {
@@ -42,6 +42,8 @@ namespace Suite.Tests
                         dialog.ActiveControl.Text = (string)answer;
                         dialog.AcceptButton.PerformClick();
                     }
+                    else if (answer is Action<Form>)
+                        dialog.BeginInvoke((Action<Form>)answer, dialog); // after this tick, so that its own windows are answered too
                     else
                         dialog.DialogResult = (DialogResult)answer;
                 };

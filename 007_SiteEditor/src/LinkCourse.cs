@@ -152,7 +152,7 @@ namespace SiteEditor
                 // The whole folder containing the manifest is copied, not just the file.
                 string fileDir = Path.GetDirectoryName(path);
                 string OriginalFileDir = fileDir;
-                string newCourseFolderPath = Constant.sCurCoursePath + @"\courseware";
+                string newCourseFolderPath = Program.currentSitePath + @"\courseware";
                 libBase uc = new libBase();
                 // Clearing first keeps no files from a previously linked package.
                 uc.deleteDirectory(newCourseFolderPath);

@@ -336,9 +336,10 @@ namespace SiteEditor
                 //清空TabForm集合
                 while (tabStripFile.Tabs.Count > 0)
                 {
-                    // The selected tab is removed on each pass until no tabs remain.
+                    // The selected tab and its page are closed on each pass until no tabs remain.
                     int activeIndex = tabStripFile.SelectedTabIndex;
                     tabStripFile.Tabs.RemoveAt(activeIndex);
+                    this.MdiChildren[activeIndex].Close();
                 }
 
                 //给窗体设置标题
@@ -386,11 +387,11 @@ namespace SiteEditor
             if (bCheckResult)
             {
 
-                // This presets the current path to the open course's siteConfig.xml. Choosing that
+                // This presets the current path to the open site's siteConfig.xml. Choosing that
                 // same file again then skips the reload below.
-                if (BLL.Constant.sCurCoursePath != "")
+                if (Program.currentSitePath != "")
                 {
-                    m_CurrentSiteConfigPath = BLL.Constant.sCurCoursePath + "\\siteConfig.xml";
+                    m_CurrentSiteConfigPath = Program.currentSitePath + "\\siteConfig.xml";
                 }
 
                 CurrentEditTab = 0;
@@ -401,14 +402,18 @@ namespace SiteEditor
 
                     string m_siteConfigPath = openFileDialog1.FileName;
 
-                    // Both course paths must be set before copyCss, which builds its target from
-                    // sCurCoursePath. They are updated even when the same file is chosen again.
+                    // The site path must be set before copyCss, which builds its target from it.
+                    // The paths are updated even when the same file is chosen again: the course
+                    // package is the site's courseware folder, as after a new site.
                     Program.currentSitePath = Path.GetDirectoryName(m_siteConfigPath);
 
-                    BLL.Constant.sCurCoursePath = Program.currentSitePath;
+                    BLL.Constant.sCurCoursePath = Program.currentSitePath + "\\courseware";
+                    BLL.Constant.sCurCourseImsmanifestPath = BLL.Constant.sCurCoursePath + "\\imsmanifest.xml";
+                    if (File.Exists(BLL.Constant.sCurCourseImsmanifestPath))
+                        SetCourseVersionAndName();
 
-                    // This overwrites css\frame.css in the course with the lk01 template copy. The
-                    // course's css folder must already exist.
+                    // This overwrites css\frame.css in the site with the lk01 template copy. The
+                    // site's css folder must already exist.
                     copyCss();//复制css
 
 
@@ -497,7 +502,7 @@ namespace SiteEditor
         private void copyCss()
         {
             string originalPath = Path.Combine(Application.StartupPath, @"Templates\CourseHome\lk01\site\css\frame.css");
-            string targetPath = Path.Combine(BLL.Constant.sCurCoursePath, @"css\frame.css");
+            string targetPath = Path.Combine(Program.currentSitePath, @"css\frame.css");
             File.Copy(originalPath, targetPath, true);
         }
 

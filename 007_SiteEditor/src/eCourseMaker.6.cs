@@ -191,13 +191,14 @@ namespace SiteEditor
                 }
                 else if (CurrentNodeRank == "2")
                 {
-                    if (NodeParent.Nodes[0] == nd)
+                    // After a move down, index 1 means nd has just left first place.
+                    if (NodeParent.Nodes[1] == nd)
                     {
                         //处理子节点的url链接
                         string strnodeparent = NodeParent.Tag.ToString();
                         string[] nodeparent = strnodeparent.Split(',');
                         string strUrl = nodeparent[4].Split('=')[0];
-                        // The parent's link is taken from whatever node is now first, not from nd.
+                        // The parent's link is taken from the node now first, not from nd.
                         string strUrlTag = NodeParent.Nodes[0].Tag.ToString();
                         string[] Url = strUrlTag.Split(',');
                         string strNodeParentUrl = strUrl + '=' + Url[4];
@@ -414,6 +415,10 @@ namespace SiteEditor
             // menu text.
             string strNodeNameOut = libfuntion.getStr(strNodeName, 16, true);
             string strChildNodeUrl = this.txtFilePath.Text;//当前选择节点存在链接url时有效
+            // A page picked with 浏览 becomes the node's file; a level-1 page keeps its frame
+            // link and shows the page after '='.
+            if (btnBrowser.Enabled && Tag[0] != "0" && (Tag[0] != "1" || Tag[4].Contains("=")))
+                Tag[4] = (Tag[0] == "1" ? Tag[4].Split('=')[0] + "=" : "") + Path.GetFileName(strChildNodeUrl);
             if (Tag[0] == "0")
             {
                 DialogResult dr = MessageBox.Show("确实要更改课程名称吗?", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -485,7 +490,7 @@ namespace SiteEditor
                         string BegParen = "<ul id=\"Tree2\">";
                         string EndParen = "</ul>";
                         string newNode = string.Empty;
-                        newNode = "<li class=\"Menu1_Active\"><span><a href=\"" + Tag[4] + "\" title=\"" + strNodeName + "\">" + strNodeNameOut + "</a></span></li>";
+                        newNode = "<li class=\"Menu1_Active\"><span><a href=\"" + Tag[4].Substring(Tag[4].IndexOf('=') + 1) + "\" title=\"" + strNodeName + "\">" + strNodeNameOut + "</a></span></li>";
                         // Everything between <ul id="Tree2"> and the first following </ul> is
                         // replaced by a single active item. The link text is the shortened name
                         // and the title holds the full name.
@@ -528,6 +533,21 @@ namespace SiteEditor
                     nd.Text = strNodeName;
 
                 }
+            }
+            // A new file confirmed above is also the link of each parent the node stands first
+            // under, as when a node is moved up.
+            Node first = nd;
+            while (nd.Tag.ToString() != CpyNodeTag && Tag[4] != CpyNodeTag.Split(',')[4] && first.Level > 1 && first.Parent.Nodes[0] == first)
+            {
+                string[] up = first.Parent.Tag.ToString().Split(',');
+                up[4] = first.Level == 2 ? up[4].Split('=')[0] + "=" + Tag[4] : Tag[4];
+                first.Parent.Tag = string.Join(",", up);
+                first = first.Parent;
+            }
+            if (first != nd)
+            {
+                UpdateIndex();
+                UpdateFrameFile(nd.Level == 2 ? nd.Parent : nd.Parent.Parent);
             }
             // This runs for every rank, including after a cancelled dialog or a refused rename.
             UpdateNavDesign();//课程导航更新
@@ -673,6 +693,8 @@ namespace SiteEditor
             {
                 // The tree text is changed first, because the manifest is saved from the tree.
                 nd.Text = this.txtNodeName.Text;
+                // The root's name is the course title the save writes.
+                if (nd.Level == 0) Constant.sCurCourseName = nd.Text;
                 saveProjectImsmanifest();
             }
 
@@ -708,9 +730,9 @@ namespace SiteEditor
         /// </summary>
         private void UpdateNavDesign()
         {
-            // The preview is refreshed only while the first file tab is selected. The active MDI
-            // child is then taken to be an HtmlEditer.
-            if (tabStripFile.SelectedTab.Text == firstTabName)
+            // The preview is refreshed only while the first file tab is selected and its page
+            // is active. With no tab open there is nothing to refresh.
+            if (tabStripFile.SelectedTab != null && tabStripFile.SelectedTab.Text == firstTabName && this.ActiveMdiChild is HtmlEditer)
             {
                 HtmlEditer CurForm = this.ActiveMdiChild as HtmlEditer;
                 CurForm.webBrowserEx.Refresh();

@@ -69,9 +69,7 @@ namespace SiteEditor
                         btnRefesh.Enabled = true;
                     }
             }
-            // The else below pairs with this if only, so a type "0" node also falls into it after
-            // the home-page block above, and opens in its own editor when hasChildNode is "0".
-            if (nodeType == "1")
+            else if (nodeType == "1")
             {
                 if (nodeHtmlType == "1")
                 {
@@ -91,9 +89,7 @@ namespace SiteEditor
                     {
                         HtmlEditer htmlForm = new HtmlEditer();
                         htmlForm.Text = "课程首页";
-                        // In this branch firstTabName receives tabNameb, which is empty at this
-                        // point.
-                        firstTabName = tabNameb;
+                        firstTabName = htmlForm.Text;
                         htmlForm.Tag = nd;
                         string filePathName = "file:///" + Program.currentSitePath + "\\" + "index.html";
                         htmlForm.webBrowserEx.Navigate(filePathName);
@@ -650,6 +646,7 @@ private void loadTheMsmanifestXML()
                 // The new text is copied before saving, since the save reads each node's Text.
                 // Every rename in courseware mode rewrites the manifest at once.
                 CourseSelect_node.Text = e.NewText;
+                if (CourseSelect_node.Level == 0) Constant.sCurCourseName = e.NewText;
 
                 this.saveProjectImsmanifest();
              }

@@ -470,7 +470,7 @@ namespace SiteEditor
             //确认已经关联课件
             bool bHasCourseWare = false;
             System.Windows.Forms.DialogResult resultCheck = System.Windows.Forms.DialogResult.OK;
-            string CourseFolder = BLL.Constant.sCurCoursePath + @"\courseware";
+            string CourseFolder = Program.currentSitePath + @"\courseware";
             string[] allFile = new string[] { };
             if (System.IO.Directory.Exists(CourseFolder))
             {
@@ -500,10 +500,13 @@ namespace SiteEditor
                 {
                     //课件学习页面更新
                     CommonLib.libBase oLib = new CommonLib.libBase();
-                    string sLearnIndexPath = BLL.Constant.sCurCoursePath + @"\skjxx\llxx.html";
+                    string sLearnIndexPath = Program.currentSitePath + @"\skjxx\llxx.html";
                     string sLearnPath = string.Empty;
 
-                    BLL.Constant.sCurCourseImsmanifestPath = BLL.Constant.sCurCoursePath + @"\courseware\imsmanifest.xml";
+                    // The linked package becomes the current one, with its version and title.
+                    BLL.Constant.sCurCoursePath = Program.currentSitePath + @"\courseware";
+                    BLL.Constant.sCurCourseImsmanifestPath = BLL.Constant.sCurCoursePath + @"\imsmanifest.xml";
+                    SetCourseVersionAndName();
                     //打开课程目录下的imsmanifest.xml文件
                     System.Xml.XmlDocument docCurCourseImsmanifest = new System.Xml.XmlDocument();
                     System.Xml.XmlElement nCurCourseImsmanifest = null;
@@ -595,6 +598,18 @@ namespace SiteEditor
                 }
 
             }
+        }
+
+        /// <summary>
+        /// 读取当前课件包的SCORM版本和课程名称（sCurCourseImsmanifestPath）
+        /// </summary>
+        private void SetCourseVersionAndName()
+        {
+            CommonLib.libBase oLib = new CommonLib.libBase();
+            // 1.2 holds organizations first, 2004 second (after metadata); the title is the
+            // organization's first child.
+            BLL.Constant.iCurSCORMVer = oLib.getSCORMVersion(BLL.Constant.sCurCourseImsmanifestPath) == 1 ? 1 : 0;
+            BLL.Constant.sCurCourseName = oLib.parseXML(BLL.Constant.sCurCourseImsmanifestPath).DocumentElement.ChildNodes[BLL.Constant.iCurSCORMVer].ChildNodes[0].ChildNodes[0].InnerText;
         }
 
         private void AppCommand_About_Executed(object sender, EventArgs e)
