@@ -23,21 +23,14 @@ namespace Suite.Tests
                 // The package path as 打开imsmanifest.xml课程 leaves it; the course tab then loads it.
                 Constant.sCurCourseImsmanifestPath = manifest;
                 string[] navTitles = null;
-                try
+                RunEditor(window =>
                 {
-                    RunEditor(window =>
-                    {
-                        Click(window, "课件编辑");
-                        AdvTree tree = Controls(window).OfType<AdvTree>().Single();
-                        tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                        Click(window, "节点下移");
-                        navTitles = Controls(window).OfType<Label>().Select(l => l.Text).Where(t => t.EndsWith("导航")).ToArray();
-                    });
-                }
-                finally
-                {
-                    Constant.sCurCourseImsmanifestPath = "";
-                }
+                    Click(window, "课件编辑");
+                    AdvTree tree = Controls(window).OfType<AdvTree>().Single();
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Click(window, "节点下移");
+                    navTitles = Controls(window).OfType<Label>().Select(l => l.Text).Where(t => t.EndsWith("导航")).ToArray();
+                });
                 Assert.Equal(new[] { "课程课件导航" }, navTitles);
                 var doc = new XmlDocument();
                 doc.Load(manifest);

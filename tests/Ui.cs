@@ -26,32 +26,44 @@ namespace Suite.Tests
         {
             List<string> messages = new List<string>();
             Queue<object> queue = new Queue<object>(answers);
+            // Only the innermost Answer acts: one that an answering action starts takes its windows over.
+            int level = ++answering;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (sender, e) =>
                 {
                     Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired);
-                    if (dialog == null)
+                    if (dialog == null || answering != level)
                         return;
                     object answer = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
                     FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null)
                         messages.Add((string)text.GetValue(dialog));
-                    if (answer is Action<Form>)
-                        ((Action<Form>)answer)(dialog);
-                    else if (answer is string)
+                    if (answer is string)
                     {
                         dialog.ActiveControl.Text = (string)answer;
                         dialog.AcceptButton.PerformClick();
                     }
+                    else if (answer is Action<Form>)
+                        dialog.BeginInvoke((Action<Form>)answer, dialog); // after this tick, so that its own windows are answered too
                     else
                         dialog.DialogResult = (DialogResult)answer;
                 };
                 timer.Start();
-                handler();
+                try
+                {
+                    handler();
+                }
+                finally
+                {
+                    answering--;
+                }
             }
             return messages;
         }
+
+        [ThreadStatic]
+        private static int answering;
 
         /// <summary>
         /// Runs a handler that starts the course player exe and waits for it to end (libBase.excuteCMD),
@@ -127,6 +139,7 @@ namespace Suite.Tests
             FieldInfo settings = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
             object hostSettings = settings.GetValue(null);
             EventHandler idle = null;
+            Exception failure = null;
             idle = (sender, e) =>
             {
                 Application.Idle -= idle;
@@ -134,6 +147,10 @@ namespace Suite.Tests
                 try
                 {
                     user(window);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
                 }
                 finally
                 {
@@ -151,7 +168,12 @@ namespace Suite.Tests
             program.Start();
             bool ended = program.Join(60000);
             settings.SetValue(null, hostSettings);
+            // The next test starts the program anew: no course is open.
+            BLL.Constant.sCurCourseImsmanifestPath = BLL.Constant.sCurCoursePath = BLL.Constant.sCurCourseName = BLL.Constant.sCurSCORMVer = "";
+            BLL.Constant.iCurSCORMVer = 0;
             Xunit.Assert.True(ended);
+            if (failure != null)
+                throw new Exception("The user's actions failed", failure);
         }
 
         // Clicks a ribbon or menu item by its field, as the user does (also one shown only in a drop-down).

@@ -69,9 +69,7 @@ namespace SiteEditor
                         btnRefesh.Enabled = true;
                     }
             }
-            // The else below pairs with this if only, so a type "0" node also falls into it after
-            // the home-page block above, and opens in its own editor when hasChildNode is "0".
-            if (nodeType == "1")
+            else if (nodeType == "1")
             {
                 if (nodeHtmlType == "1")
                 {
@@ -91,9 +89,7 @@ namespace SiteEditor
                     {
                         HtmlEditer htmlForm = new HtmlEditer();
                         htmlForm.Text = "课程首页";
-                        // In this branch firstTabName receives tabNameb, which is empty at this
-                        // point.
-                        firstTabName = tabNameb;
+                        firstTabName = htmlForm.Text;
                         htmlForm.Tag = nd;
                         string filePathName = "file:///" + Program.currentSitePath + "\\" + "index.html";
                         htmlForm.webBrowserEx.Navigate(filePathName);
