@@ -16,11 +16,12 @@ namespace Common
 {
     public class WebBrowserEx : WebBrowser
     {
-        /// <summary>The message loop of the thread that made the control.</summary>
-        readonly SynchronizationContext messageLoop = new WindowsFormsSynchronizationContext();
+        /// <summary>A window of the thread that made the control, whose message loop raises DocumentCompleted.</summary>
+        readonly Control messageLoop = new Control();
 
         public WebBrowserEx()
         {
+            messageLoop.Handle.ToString();
             DocumentText = string.Empty;
         }
 
@@ -50,7 +51,7 @@ namespace Common
             {
                 Load("file:///" + path, File.Exists(path) ? File.ReadAllText(path) : string.Empty);
             }
-            messageLoop.Post(state => OnDocumentCompleted(new WebBrowserDocumentCompletedEventArgs(null)), null);
+            messageLoop.BeginInvoke((MethodInvoker)(() => OnDocumentCompleted(new WebBrowserDocumentCompletedEventArgs(null))));
         }
 
         /// <summary>Loads the page again from its file.</summary>
