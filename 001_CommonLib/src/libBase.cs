@@ -190,9 +190,8 @@ namespace CommonLib
         /// </summary>
         public string getStr(string text, int len, bool flag)
         {
-            if (text.Length <= len)
-                return text;
-            return text.Substring(0, len) + (flag ? "..." : "");
+            string cut = Str.SubString(text, len);
+            return flag && cut.Length < text.Length ? cut + "..." : cut;
         }
     }
 }
