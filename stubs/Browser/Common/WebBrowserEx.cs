@@ -21,6 +21,7 @@ namespace Common
 
         public WebBrowserEx()
         {
+            // Its window is made now, so that it belongs to this thread.
             messageLoop.Handle.ToString();
             DocumentText = string.Empty;
         }
