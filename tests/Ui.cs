@@ -39,12 +39,14 @@ namespace Suite.Tests
                     FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null)
                         messages.Add((string)text.GetValue(dialog));
-                    if (answer is string)
-                    {
-                        dialog.ActiveControl.Text = (string)answer;
-                        dialog.AcceptButton.PerformClick();
-                    }
-                    else if (answer is Action<Form>)
+                    string path = answer as string;
+                    if (path != null)
+                        answer = (Action<Form>)(typed =>
+                        {
+                            typed.ActiveControl.Text = path;
+                            typed.AcceptButton.PerformClick();
+                        });
+                    if (answer is Action<Form>)
                         dialog.BeginInvoke((Action<Form>)answer, dialog); // after this tick, so that its own windows are answered too
                     else
                         dialog.DialogResult = (DialogResult)answer;
