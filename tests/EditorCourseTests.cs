@@ -140,10 +140,7 @@ namespace Suite.Tests
             RunEditor(window =>
             {
                 AdvTree tree = Open(window, manifest);
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                window.GetType().GetMethod("tvCourseNav_NodeDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(window, new object[] { tree, new TreeNodeMouseEventArgs(tree.SelectedNode) });
-                Application.DoEvents();
+                OpenPage(window, tree);
                 Answer(() => Click(window, "插入图片"), Browse(picture));
                 Answer(() => Click(window, "插入音频"), Browse(audio));
                 Answer(() => Click(window, "插入视频"), (Action<Form>)(dialog =>
@@ -164,6 +161,34 @@ namespace Suite.Tests
             Assert.Contains("<h1>引言</h1>", html);
             Assert.DoesNotContain("blank.gif", html);
             Assert.Equal(new[] { "SCOs/k1/images/a.png", "SCOs/k1/media/f.swf" }, Select(Load(manifest), "file").Select(f => f.GetAttribute("href")));
+        }
+
+        [Fact]
+        public void CourseNodeWhosePageIsOpenInATabIsDeletedOnlyOnceTheTabIsClosed()
+        {
+            string manifest = dir.File("imsmanifest.xml", Manifest2004(Chapter, "<resource identifier=\"R1\" type=\"webcontent\" href=\"SCOs/k1/index.html\" adlcp:scormType=\"sco\"/>"));
+            dir.File("SCOs/k1/index.html", "<html><body><p>k1</p></body></html>");
+            string[] refused = null, kept = null;
+            RunEditor(window =>
+            {
+                OpenPage(window, Open(window, manifest));
+                refused = Answer(() => Click(window, "删除节点")).ToArray();
+                kept = Select(Load(manifest), "item").Select(i => i.InnerText).ToArray();
+                Answer(window.ActiveMdiChild.Close);
+                Click(window, "删除节点");
+            });
+            Assert.Equal(new[] { "该节点处于编辑状态，请关闭后再删除节点！" }, refused);
+            Assert.Equal(new[] { "第一章" }, kept);
+            Assert.Empty(Select(Load(manifest), "item"));
+        }
+
+        // Double-clicks the course's first node, which opens its page in a tab.
+        private static void OpenPage(Form window, AdvTree tree)
+        {
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            window.GetType().GetMethod("tvCourseNav_NodeDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(window, new object[] { tree, new TreeNodeMouseEventArgs(tree.SelectedNode) });
+            Application.DoEvents();
         }
 
         // Answers a media dialog: browse to the file, then insert.

@@ -648,9 +648,9 @@ namespace SiteEditor
             if (CourseSelect_node.Level != 0)
             {
 
-                // Built like the paths the open tabs hold: the manifest folder plus txtFilePath
-                // with "/" turned into "\".
-                string htmlFilePath = Path.GetDirectoryName(Constant.sCurCourseImsmanifestPath) + "\\" + txtFilePath.Text.Replace("/","\\");
+                // Built as the page was opened in its tab: the course folder plus txtFilePath
+                // as it stands.
+                string htmlFilePath = Constant.sCurCoursePath + "\\" + txtFilePath.Text;
 
                 if (!NodeIsEdit(htmlFilePath))
                 {
