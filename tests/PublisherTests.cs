@@ -194,11 +194,14 @@ namespace Suite.Tests
             using (mainForm main = MainForm())
             using (OpenCoursePWin editor = Open(main, Course(dir)))
             {
+                // The folder holds two more pages: the node's own page1.html is the one shown.
+                dir.File("course/SCOs/sco01/index.html", "目录");
+                dir.File("course/SCOs/sco01/intro.html", "引言");
                 AdvTree tree = Get<AdvTree>(editor, "TrvCourweS");
                 tree.SelectedNode = Find(tree, "第一节");
                 string point = Path.Combine(Application.StartupPath, "preview");
                 Assert.True(WithPlayer(point + "/Start.exe", () => Invoke(editor, "BtnOpenknowlodge_Click")));
-                Assert.True(File.Exists(point + "/courseware/content/index.html"));
+                Assert.Contains("<title>第一节</title>", File.ReadAllText(point + "/courseware/content/index.html"));
                 Assert.True(File.Exists(point + "/courseware/content/a.png"));
 
                 string whole = Path.Combine(Application.StartupPath, "previewCourseware");

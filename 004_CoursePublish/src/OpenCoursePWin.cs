@@ -1272,30 +1272,20 @@ namespace CoursePublish
                         {
                             bases.copyDirectory(strPath, strToolPath, false);
 
-                            FileInfo[] fName1 = bases.getDirectoryFiles(strToolPath, "html");
+                            // The page that the node's href names becomes the player's index.html, in
+                            // place of an index.html already there.
+                            string strName = strToolPath + System.IO.Path.GetFileName(nodeType.Attributes["href"].Value);
 
-                            FileInfo[] fName2 = bases.getDirectoryFiles(strToolPath, "htm");
+                            string strIndexFile = strToolPath + "index.html";
 
-                            string strName = string.Empty;
-
-                            if (fName1.Length > 0)
-                            {
-                                strName = fName1[0].FullName;
-                            }
-                            else if (fName2.Length > 0)
-                            {
-                                strName = fName2[0].FullName;
-                            }
-                            else
+                            // When the page is missing, the tool is still started.
+                            if (!System.IO.File.Exists(strName))
                             {
                                 MessageBox.Show("文件不存在，无法预览。");
                             }
-
-                            // When no page was found, strName is empty, File.Exists returns false,
-                            // and the tool is still started.
-                            if (System.IO.File.Exists(strName))
+                            else if (strName != strIndexFile)
                             {
-                                string strIndexFile = System.IO.Path.GetDirectoryName(strName) + "\\index.html";
+                                System.IO.File.Delete(strIndexFile);
 
                                 System.IO.File.Move(strName, strIndexFile);
                             }
