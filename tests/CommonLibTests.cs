@@ -25,8 +25,8 @@ namespace Suite.Tests
                 Assert.Equal(File.ReadAllBytes(Path.Combine(source, "index.html")), File.ReadAllBytes(Path.Combine(output, "index.html")));
                 Assert.Equal("12345", File.ReadAllText(Path.Combine(output, "data.txt")));
 
-                // SharpZipLib 1.4.2 refuses a wrong password while the entry is read: the code's result 3.
-                Assert.Equal(3, new CompressFile().sbDecompression(zip, "wrong", output, false));
+                Assert.Equal(6, new CompressFile().sbDecompression(zip, "wrong", output, false));
+                Assert.Equal(5, new CompressFile().sbDecompression(zip, null, output, false));
                 Assert.Equal(2, CompressFile.sbCompressFile(zip, Path.Combine(dir.Path, "missing.txt"), false));
                 var error = Assert.Throws<System.Exception>(() => new Zip().sbDecompression(Path.Combine(dir.Path, "course.rar"), null, output, false));
                 Assert.Equal("不能解压文件格式.rar", error.Message);
@@ -43,8 +43,11 @@ namespace Suite.Tests
                 string zip = Path.Combine(dir.Path, "pack.zip");
                 Assert.Equal(0, CompressFile.sbCompressFile(zip, Path.Combine(dir.Path, "pack/lesson"), true));
 
+                // The target already holds a course, which the new one replaces.
                 string target = Path.Combine(dir.Path, "target");
+                dir.File("target/old/old.html", "<p/>");
                 Assert.Equal(0, new Zip().sbDecompression(zip, null, target, true));
+                Assert.False(Directory.Exists(Path.Combine(target, "old")));
                 Assert.True(File.Exists(Path.Combine(target, "index.html")));
                 Assert.True(File.Exists(Path.Combine(target, "a.js")));
             }

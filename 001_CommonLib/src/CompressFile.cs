@@ -351,6 +351,12 @@ namespace CommonLib
                         // still closes the partial file, which stays on disk.
                         continue;
                     }
+                    catch (ZipException ex) when (ex.Message == "No password set." || ex.Message == "Invalid password")
+                    {
+                        // A missing or wrong password shows only when the entry is read: the outer
+                        // handler tells which.
+                        throw;
+                    }
                     catch (Exception)
                     {
                         // Files written by earlier entries are kept when a later file fails.

@@ -47,7 +47,7 @@ namespace CommonLib
         {
             string targetCourseDir = strSavePath;
             if (Directory.Exists(targetCourseDir))
-                Directory.Delete(targetCourseDir);
+                Directory.Delete(targetCourseDir, true);
             Directory.Move(sp, targetCourseDir);
         }
         /// <summary>
