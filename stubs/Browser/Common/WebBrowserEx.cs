@@ -61,6 +61,16 @@ namespace Common
             Navigate(Url);
         }
 
+        /// <summary>
+        /// Mono redraws a control whose Enabled changes (as when a modal window opens) through the
+        /// virtual Refresh, which Mono's WebBrowser turns into a reload by its engine, and there is
+        /// none here: the stand-in only redraws.
+        /// </summary>
+        protected override void OnEnabledChanged(System.EventArgs e)
+        {
+            Invalidate();
+        }
+
         /// <summary>The document's url of a local page is "file://" + its path, as IE gives it.</summary>
         void Load(string url, string html)
         {
