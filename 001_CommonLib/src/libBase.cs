@@ -145,15 +145,6 @@ namespace CommonLib
         }
 
         /// <summary>
-        /// 目录下（不含子目录）扩展名为ext（不带点）的文件
-        /// </summary>
-        public FileInfo[] getDirectoryFiles(string dir, string ext)
-        {
-            return new DirectoryInfo(localFolder(dir)).GetFiles("*." + ext)
-                .Where(f => string.Equals(f.Extension, "." + ext, StringComparison.OrdinalIgnoreCase)).ToArray();
-        }
-
-        /// <summary>
         /// 网页引用的本地文件（图片、脚本、样式等），为相对网页所在目录的路径；
         /// 网址、javascript:、data:、#锚点和不存在的文件不算。网页不存在时返回空数组
         /// </summary>
