@@ -140,7 +140,7 @@ namespace Suite.Tests
             RunEditor(window =>
             {
                 AdvTree tree = Open(window, manifest);
-                OpenPage(window, tree);
+                OpenPage(tree);
                 Answer(() => Click(window, "插入图片"), Browse(picture));
                 Answer(() => Click(window, "插入音频"), Browse(audio));
                 Answer(() => Click(window, "插入视频"), (Action<Form>)(dialog =>
@@ -171,7 +171,7 @@ namespace Suite.Tests
             string[] refused = null, kept = null;
             RunEditor(window =>
             {
-                OpenPage(window, Open(window, manifest));
+                OpenPage(Open(window, manifest));
                 refused = Answer(() => Click(window, "删除节点")).ToArray();
                 kept = Select(Load(manifest), "item").Select(i => i.InnerText).ToArray();
                 Answer(window.ActiveMdiChild.Close);
@@ -183,11 +183,10 @@ namespace Suite.Tests
         }
 
         // Double-clicks the course's first node, which opens its page in a tab.
-        private static void OpenPage(Form window, AdvTree tree)
+        private static void OpenPage(AdvTree tree)
         {
             tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            window.GetType().GetMethod("tvCourseNav_NodeDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(window, new object[] { tree, new TreeNodeMouseEventArgs(tree.SelectedNode) });
+            DoubleClick(tree, tree.SelectedNode);
             Application.DoEvents();
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -88,14 +87,6 @@ namespace Suite.Tests
         {
             Tree(window).SelectedNode = Find(Tree(window), node);
             return Answer(() => Click(window, button), answers);
-        }
-
-        private static void DoubleClick(AdvTree tree, Node node)
-        {
-            for (Node parent = node.Parent; parent != null; parent = parent.Parent)
-                parent.Expanded = true;
-            Point at = Enumerable.Range(0, tree.Height).Select(y => new Point(30, y)).First(p => tree.GetNodeAt(p) == node);
-            typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X, at.Y, 0) });
         }
 
         // The editable pages are closed as their user would, answering the question to save.

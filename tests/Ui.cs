@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -111,6 +112,15 @@ namespace Suite.Tests
         internal static Node Find(AdvTree tree, string text)
         {
             return All(tree.Nodes).First(node => node.Text == text);
+        }
+
+        // Double-clicks the node where it is shown, as the user does.
+        internal static void DoubleClick(AdvTree tree, Node node)
+        {
+            for (Node parent = node.Parent; parent != null; parent = parent.Parent)
+                parent.Expanded = true;
+            Point at = Enumerable.Range(0, tree.Height).Select(y => new Point(30, y)).First(p => tree.GetNodeAt(p) == node);
+            typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, at.X, at.Y, 0) });
         }
 
         internal static XmlDocument Load(string path)
