@@ -379,7 +379,7 @@ namespace CommonLib
             {
                 zipfile.Close();
                 // The password errors are told apart only by the library's message text. If that
-                // text changes, they fall through to the final return 0.
+                // text changes, they fall through to the final return 4.
                 if (ex.Message.Equals("No password set."))
                 {
                     return 5;
@@ -390,8 +390,8 @@ namespace CommonLib
                 }
             }
             // Reached only when an exception is not one of the two password messages, so such
-            // failures are reported as success.
-            return 0;
+            // failures are reported as an unknown error.
+            return 4;
         }
         /// <summary>
         /// 检查路径是否位于解压文件保存路径之内。
@@ -430,7 +430,7 @@ namespace CommonLib
         /// <returns>返回错误信息。</returns>
         public static string strDecompressionErrorMessage(sbyte sbErrNo)
         {
-            // Code 4 is never returned by the unpacking code, so it has no message here.
+            // Code 4 (unknown error) has no message here.
             string strError = "";
             switch (sbErrNo)
             {
