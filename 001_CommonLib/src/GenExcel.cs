@@ -49,18 +49,24 @@ namespace CommonLib
         {
             bool flag = false;
             String connectionString = ConnectionString.Excel(fileName);
-            // The connection is not wrapped in using or try, so an exception from Open or
-            // ExecuteNonQuery leaves it open and propagates. The method returns true or throws; it
-            // never returns false.
+            // The connection is closed in finally, so an exception from Open or ExecuteNonQuery
+            // still closes it and propagates. The method returns true or throws; it never returns
+            // false.
             OleDbConnection conn = new OleDbConnection();
             conn.ConnectionString = connectionString;
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = sqlCommand;
-            conn.Open();
-            cmd.ExecuteNonQuery();
-            flag = true;
-            conn.Close();
+            try
+            {
+                conn.Open();
+                cmd.ExecuteNonQuery();
+                flag = true;
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             return flag;
         }
@@ -130,9 +136,15 @@ namespace CommonLib
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = insertCommand;
-            conn.Open();
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                conn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
             return true;
         }
 
@@ -147,55 +159,60 @@ namespace CommonLib
             String connectionString = ConnectionString.Excel(fileName);
             OleDbConnection conn = new OleDbConnection();
             conn.ConnectionString = connectionString;
-            conn.Open();
+            try
+            {
+                conn.Open();
 
-            //1.2确定表名
-            String tableName = TABLENAME;
-            if (dtSource.TableName == null || dtSource.TableName == "")
-            {
-                tableName = TABLENAME;
-            }
-            else
-            {
-                tableName = dtSource.TableName;
-            }
-
-            //2.组织插入SQL
-            for (int k = 0; k < dtSource.Rows.Count; k++)
-            {
-                // The column list and placeholders are rebuilt for every row although they never
-                // change. For 3 columns this gives "( [A],[B],[C] ) VALUES ( ?,?,? )".
-                string insertFieldCommandStr = "";
-                string insertValueCommandStr = "";
-                for (int i = 0; i < dtSource.Columns.Count; i++)
+                //1.2确定表名
+                String tableName = TABLENAME;
+                if (dtSource.TableName == null || dtSource.TableName == "")
                 {
-                    insertFieldCommandStr += "[" + dtSource.Columns[i].ColumnName + "]";
-                    insertValueCommandStr += "?";
+                    tableName = TABLENAME;
+                }
+                else
+                {
+                    tableName = dtSource.TableName;
+                }
 
-                    if (i != dtSource.Columns.Count - 1)
+                //2.组织插入SQL
+                for (int k = 0; k < dtSource.Rows.Count; k++)
+                {
+                    // The column list and placeholders are rebuilt for every row although they never
+                    // change. For 3 columns this gives "( [A],[B],[C] ) VALUES ( ?,?,? )".
+                    string insertFieldCommandStr = "";
+                    string insertValueCommandStr = "";
+                    for (int i = 0; i < dtSource.Columns.Count; i++)
                     {
-                        insertFieldCommandStr += ",";
-                        insertValueCommandStr += ",";
+                        insertFieldCommandStr += "[" + dtSource.Columns[i].ColumnName + "]";
+                        insertValueCommandStr += "?";
+
+                        if (i != dtSource.Columns.Count - 1)
+                        {
+                            insertFieldCommandStr += ",";
+                            insertValueCommandStr += ",";
+                        }
                     }
-                }
-                string insertCommand = "INSERT INTO " + tableName + " ( " + insertFieldCommandStr + " )  VALUES ( " + insertValueCommandStr + " )";
+                    string insertCommand = "INSERT INTO " + tableName + " ( " + insertFieldCommandStr + " )  VALUES ( " + insertValueCommandStr + " )";
 
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = conn;
-                cmd.CommandText = insertCommand;
-                for (int i = 0; i < dtSource.Columns.Count; i++)
-                {
-                    // OLE DB binds "?" by position, not by name, so parameters must be added in
-                    // column order. The "@p" names are ignored. DBNull becomes "" through
-                    // ToString.
-                    cmd.Parameters.AddWithValue("@p" + i, dtSource.Rows[k][dtSource.Columns[i].ColumnName].ToString());
+                    OleDbCommand cmd = new OleDbCommand();
+                    cmd.Connection = conn;
+                    cmd.CommandText = insertCommand;
+                    for (int i = 0; i < dtSource.Columns.Count; i++)
+                    {
+                        // OLE DB binds "?" by position, not by name, so parameters must be added in
+                        // column order. The "@p" names are ignored. DBNull becomes "" through
+                        // ToString.
+                        cmd.Parameters.AddWithValue("@p" + i, dtSource.Rows[k][dtSource.Columns[i].ColumnName].ToString());
+                    }
+                    cmd.ExecuteNonQuery();
                 }
-                cmd.ExecuteNonQuery();
             }
-
-            // An insert failure skips Close and leaves the connection open, with the rows before
-            // it already written.
-            conn.Close();
+            finally
+            {
+                // An insert failure still closes the connection, with the rows before it already
+                // written.
+                conn.Close();
+            }
 
             return true;
         }
