@@ -145,9 +145,9 @@ namespace CommonLib
         public static bool returnBitBoolValue(string val)
         {
             bool bResult = false;
-            // Only "true", in any letter case, gives true. "1" and every other value give false,
+            // "1" and "true", in any letter case, give true. Every other value gives false,
             // and null throws.
-            if (val.ToLower() == "true")
+            if (val == "1" || val.ToLower() == "true")
             {
                 bResult = true;
             }
