@@ -5,16 +5,27 @@ using System.Web.UI.WebControls;
 namespace CommonLib
 {
     /// <summary>
-    /// Static validators. The overloads that take errStr append to a shared, process-wide message
+    /// Static validators. The overloads that take errStr append to a per-request message
     /// list that ShowAlert prints and then clears.
     /// </summary>
     public class Validate
     {
+        private const string ErrStrKey = "CommonLib.Validate.returnErrStr";
+        private const string ErrNumberKey = "CommonLib.Validate.errNumber";
+
         //错误字符串
-        public static string returnErrStr = "";
+        public static string returnErrStr
+        {
+            get { return RequestState.Get(ErrStrKey) as string ?? ""; }
+            set { RequestState.Set(ErrStrKey, value); }
+        }
 
         //错误数
-        public static int errNumber = 0;
+        public static int errNumber
+        {
+            get { return (int?)RequestState.Get(ErrNumberKey) ?? 0; }
+            set { RequestState.Set(ErrNumberKey, value); }
+        }
 
         public static bool IsInt(string str)
         {
@@ -436,7 +447,7 @@ namespace CommonLib
         {
             ((Label)obj).Text = "<script language=\"JavaScript\">alert('由于以下原因导致提交失败：\t\t\t\t\\n" + returnErrStr + "');</script>";
             // The message goes straight into a JavaScript string, so an apostrophe in any errStr
-            // breaks the script. Clearing afterward resets the shared state for the next request.
+            // breaks the script. Clearing afterward resets the list for further validation.
             clearContent();
         }
 
