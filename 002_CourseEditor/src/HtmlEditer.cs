@@ -88,9 +88,8 @@ namespace CourseEditor
             string currentFilePath = System.IO.Path.GetDirectoryName(filePath);
             if (currentFilePath != "")
             {
-                // Only the first subdirectory returned is looked at, since the loop always breaks
-                // after one pass. The file test is a substring match, so any name containing
-                // "myJs.js" counts.
+                // The loop stops at the first release subdirectory that holds the plugin. The
+                // file test is a substring match, so any name containing "myJs.js" counts.
                 string[] folders = Directory.GetDirectories(System.IO.Path.GetFullPath(currentFilePath).ToString());
                 foreach (string folder in folders)
                 {
@@ -109,7 +108,7 @@ namespace CourseEditor
                             }
                         }
                     }
-                    break;
+                    if (isInsertMedia) break;
                 }
                 // The return value and the Media command's enabled state always agree after this
                 // call, except when the page path has no directory part, where the command is left
@@ -246,8 +245,8 @@ namespace CourseEditor
                     mshtml.IHTMLElementCollection collection = doc.getElementsByTagName("P");
                     mshtml.IHTMLElement lastTag = null;
                     // getElementsByTagName returns an empty collection rather than null. With no
-                    // P, lastTag stays null, and moveToElementText is then called with null.
-                    if (collection != null)
+                    // P, the caret is left where it is.
+                    if (collection != null && collection.length > 0)
                     {
                         foreach (mshtml.IHTMLElement tag in collection)
                         {
@@ -1684,10 +1683,11 @@ namespace CourseEditor
                         phtmlFileStream1.Dispose();
                     }
 
-                    // Video and Audio pass different paths. Video passes the full file path, Audio
-                    // passes only "folder/file". flv and f4v ignore the path and use the image
-                    // arguments instead.
-                    insertCode = InsertCode(Extension, fileName, int.Parse(width), int.Parse(height), idNumber);
+                    // Video and Audio both pass only "folder/file". flv and f4v ignore the path
+                    // and use the image arguments instead.
+                    string[] mediaPath = fileName.Split('\\');
+                    string mediaSrc = mediaPath.Length > 1 ? mediaPath[mediaPath.Length - 2] + "/" + vediName : vediName;
+                    insertCode = InsertCode(Extension, mediaSrc, int.Parse(width), int.Parse(height), idNumber);
                     //插入视频组件
                     mshtml.IHTMLSelectionObject selection;
                     selection = iDoc2.selection;
