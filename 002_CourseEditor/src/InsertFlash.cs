@@ -137,7 +137,11 @@ namespace SiteEditor
                         // current text, so repeated edits do not drift. For a 400×300 file, a =
                         // 0.75, and typing 200 gives a height of 150.
                         double a = Convert.ToDouble(flashHeight) / Convert.ToDouble(flashWidth);
-                        int changeWidth = int.Parse(txtFlashWidth.Text);
+                        int changeWidth;
+                        if (flashWidth <= 0 || flashHeight <= 0 || !int.TryParse(txtFlashWidth.Text, out changeWidth))
+                        {
+                            return;
+                        }
                         int newHeight = Convert.ToInt32(changeWidth * a);
                         txtFlashHeight.Text = newHeight.ToString();
                     }
@@ -165,7 +169,11 @@ namespace SiteEditor
 
                         double a = Convert.ToDouble(flashHeight) / Convert.ToDouble(flashWidth);
 
-                        int changeHeight = int.Parse(txtFlashHeight.Text);
+                        int changeHeight;
+                        if (flashWidth <= 0 || flashHeight <= 0 || !int.TryParse(txtFlashHeight.Text, out changeHeight))
+                        {
+                            return;
+                        }
                         // This is the inverse of the width case. With a = 0.75, a height of 150
                         // gives 150 / 0.75 = 200.
                         int newWidth = Convert.ToInt32(changeHeight / a);
