@@ -424,7 +424,15 @@ namespace SiteEditor
 				// overwrites files of another.
 				if(!Directory.Exists(sCoursePath))
 				{
-					Directory.CreateDirectory(sCoursePath);
+					try
+					{
+						Directory.CreateDirectory(sCoursePath);
+					}
+					catch(Exception)
+					{
+						MessageBox.Show("课件名称无效或无法创建文件夹，请重新输入！");
+						bexist=true;
+					}
 				}
 				else
 				{
