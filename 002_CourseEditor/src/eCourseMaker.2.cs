@@ -50,8 +50,8 @@ namespace CourseEditor
             BindDocumentCommands();
         }
         /// <summary>
-        /// 0 and 1 select which ribbon button set BindDocumentCommands clears. Setting it does
-        /// nothing else; the active editor only receives the value on its next MDI activation.
+        /// 0 and 1 select the ribbon edit tab. Setting it does nothing else; the active editor
+        /// only receives the value on its next MDI activation.
         /// </summary>
         public int CurrentEditTab
         {
@@ -94,68 +94,62 @@ namespace CourseEditor
             {
                 btnRedo.Command = null;
                 btnUndo.Command = null;
-                // Only the button set of the current tab is cleared. The other set keeps whatever
-                // commands it last had. A CurrentEditTab other than 0 or 1 clears neither set.
-                if (this.CurrentEditTab == 0)
-                {
-                    this.buttonPaste.Command = null;
-                    this.buttonCopy.Command = null;
-                    this.buttonCut.Command = null;
-                    this.buttonDelete.Command = null;
-                    this.comboFont.Command = null;
-                    this.comboFontSize.Command = null;
-                    this.buttonFontBold.Command = null;
-                    this.buttonFontItalic.Command = null;
-                    this.buttonFontUnderline.Command = null;
-                    this.buttonSup.Command = null;
-                    this.buttonSub.Command = null;
-                    this.buttonTextColor.Command = null;
-                    this.buttonTextBlackColor.Command = null;
-                    this.buttonAlignCenter.Command = null;
-                    this.buttonAlignLeft.Command = null;
-                    this.buttonAlignRight.Command = null;
-                    this.buttonAlignJustify.Command = null;
-                    this.buttonHyperlink.Command = null;
-                    this.buttonPicture.Command = null;
-                    this.buttonAudio.Command = null;
-                    this.buttonMedia.Command = null;
-                    this.buttonSwf.Command = null;
-                    this.buttonTable.Command = null;
+                // Both button sets are cleared, whatever CurrentEditTab is.
+                this.buttonPaste.Command = null;
+                this.buttonCopy.Command = null;
+                this.buttonCut.Command = null;
+                this.buttonDelete.Command = null;
+                this.comboFont.Command = null;
+                this.comboFontSize.Command = null;
+                this.buttonFontBold.Command = null;
+                this.buttonFontItalic.Command = null;
+                this.buttonFontUnderline.Command = null;
+                this.buttonSup.Command = null;
+                this.buttonSub.Command = null;
+                this.buttonTextColor.Command = null;
+                this.buttonTextBlackColor.Command = null;
+                this.buttonAlignCenter.Command = null;
+                this.buttonAlignLeft.Command = null;
+                this.buttonAlignRight.Command = null;
+                this.buttonAlignJustify.Command = null;
+                this.buttonHyperlink.Command = null;
+                this.buttonPicture.Command = null;
+                this.buttonAudio.Command = null;
+                this.buttonMedia.Command = null;
+                this.buttonSwf.Command = null;
+                this.buttonTable.Command = null;
 
-                    this.buttonH1.Command = null;
-                    this.buttonH2.Command = null;
-                    this.buttonH3.Command = null;
-                }
-                else if (this.CurrentEditTab == 1)
-                {
-                    this.buttonPaste2.Command = null;
-                    this.buttonCopy2.Command = null;
-                    this.buttonCut2.Command = null;
-                    this.buttonDelete2.Command = null;
-                    this.comboFont2.Command = null;
-                    this.comboFontSize2.Command = null;
-                    this.buttonFontBold2.Command = null;
-                    this.buttonFontItalic2.Command = null;
-                    this.buttonFontUnderline2.Command = null;
-                    this.buttonSup2.Command = null;
-                    this.buttonSub2.Command = null;
-                    this.buttonTextColor2.Command = null;
-                    this.buttonTextBlackColor2.Command = null;
-                    this.buttonAlignCenter2.Command = null;
-                    this.buttonAlignLeft2.Command = null;
-                    this.buttonAlignRight2.Command = null;
-                    this.buttonAlignJustify2.Command = null;
-                    this.buttonHyperlink2.Command = null;
-                    this.buttonPicture2.Command = null;
-                    this.buttonAudio2.Command = null;
-                    this.buttonMedia2.Command = null;
-                    this.buttonSwf2.Command = null;
-                    this.buttonTable2.Command = null;
+                this.buttonH1.Command = null;
+                this.buttonH2.Command = null;
+                this.buttonH3.Command = null;
 
-                    this.buttonH1a.Command = null;
-                    this.buttonH2a.Command = null;
-                    this.buttonH3a.Command = null;
-                }
+                this.buttonPaste2.Command = null;
+                this.buttonCopy2.Command = null;
+                this.buttonCut2.Command = null;
+                this.buttonDelete2.Command = null;
+                this.comboFont2.Command = null;
+                this.comboFontSize2.Command = null;
+                this.buttonFontBold2.Command = null;
+                this.buttonFontItalic2.Command = null;
+                this.buttonFontUnderline2.Command = null;
+                this.buttonSup2.Command = null;
+                this.buttonSub2.Command = null;
+                this.buttonTextColor2.Command = null;
+                this.buttonTextBlackColor2.Command = null;
+                this.buttonAlignCenter2.Command = null;
+                this.buttonAlignLeft2.Command = null;
+                this.buttonAlignRight2.Command = null;
+                this.buttonAlignJustify2.Command = null;
+                this.buttonHyperlink2.Command = null;
+                this.buttonPicture2.Command = null;
+                this.buttonAudio2.Command = null;
+                this.buttonMedia2.Command = null;
+                this.buttonSwf2.Command = null;
+                this.buttonTable2.Command = null;
+
+                this.buttonH1a.Command = null;
+                this.buttonH2a.Command = null;
+                this.buttonH3a.Command = null;
                 
             }
             else
