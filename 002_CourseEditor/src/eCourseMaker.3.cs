@@ -92,7 +92,7 @@ namespace CourseEditor
                 // editor-only P border rule re-added after saving below, so that rule is never
                 // written to the file.
                 mshtml.IHTMLElementCollection style_element = pdoc.getElementsByTagName("style");
-                foreach (mshtml.IHTMLElement element in style_element)
+                foreach (mshtml.IHTMLElement element in style_element.Cast<mshtml.IHTMLElement>().ToList())
                 {
                     mshtml.IHTMLDOMNode node = (mshtml.IHTMLDOMNode)element;
                     node.removeNode(true);
@@ -148,7 +148,7 @@ namespace CourseEditor
 
                 // Media placeholders are img elements. Their id and data-ke-tag decide whether
                 // each one becomes a video block, pasted player markup, or is left alone.
-                foreach (mshtml.IHTMLElement ele in d.images)
+                foreach (mshtml.IHTMLElement ele in d.images.Cast<mshtml.IHTMLElement>().ToList())
                 {
                     mshtml.IHTMLTxtRange range = body.createTextRange();
 
