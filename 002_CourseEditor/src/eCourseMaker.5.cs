@@ -565,6 +565,10 @@ namespace CourseEditor
                     {
                         //子节点存在，是否删除子节点关联资源
                         DialogResult dr2 = MessageBox.Show("是否删除关联的知识点文件？", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                        if (dr2 != DialogResult.OK)
+                        {
+                            return;
+                        }
                     }
                     //如果资源文件关联
                     string sItemTag = CourseSelect_node.Tag.ToString();
