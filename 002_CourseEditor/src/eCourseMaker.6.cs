@@ -240,7 +240,7 @@ namespace CourseEditor
                 }
                 else if (signal == "2")
                 {
-                    if (overNodeParent.Nodes[0] == overNode)
+                    if (overNodeParent.Nodes[1] == overNode)
                     {
                         string[] strPara1 = overNodeParent.Tag.ToString().Split(',');
                         string[] strPara2 = strPara1[4].Split('=');
@@ -395,6 +395,10 @@ namespace CourseEditor
                             // "=" throws here.
                             string[] fileInfo = strPara[4].Split('=');
                             txtFilePath.Text = strPara[3] + "\\" + fileInfo[1];
+                        }
+                        else
+                        {
+                            txtFilePath.Text = strPara[3] + "\\" + strPara[4];
                         }
                     }
                     else
