@@ -23,11 +23,16 @@ namespace CourseEditor
         {
             string nodeInfo = nd.Tag.ToString();
             // The Tag holds six comma-separated fields: type, name, subtype, folder, linked file,
-            // mark. A name typed with a comma adds a field when it is written back, which shifts
-            // every later field on the next split.
+            // mark. A name typed with a comma is refused, since it would add a field when written
+            // back and shift every later field on the next split.
             string[] nodes = nodeInfo.Split(',');
             string nodeName = this.txtNodeName.Text;
             string filePath = this.txtFilePath.Text;
+            if (nodeName.Contains(","))
+            {
+                MessageBox.Show("节点名称不能包含逗号！");
+                return;
+            }
 
             if (nodeName != Program.currentNodeText)
             {
@@ -123,7 +128,7 @@ namespace CourseEditor
                             string start = "<ul id=\"Tree2\">";
                             string end = "</ul>";
                             string xiugaiqian = string.Empty;
-                            xiugaiqian = "<li class=\"Menu1_Active\"><span><a href=\"" + nodes[4] + "\">" + nodeName + "</a></span></li>";
+                            xiugaiqian = "<li class=\"Menu1_Active\"><span><a href=\"" + nodes[4].Substring(nodes[4].IndexOf('=') + 1) + "\">" + nodeName + "</a></span></li>";
                             htmldoc = Regex.Replace(htmldoc, @"(?<=(" + start + "))[.\\s\\S]*?(?=(" + end + "))", xiugaiqian);
                             sr.Close();
                             fs.Close();
@@ -382,12 +387,13 @@ namespace CourseEditor
         /// </summary>
         private void UpdateNavDesign()
         {
-            // The refresh happens only when the course tab is selected. The active MDI child must
-            // then be an HtmlEditer, or the as-cast yields null and Refresh throws.
-            if (this.tabStripFile.SelectedTab.Text == Program.currentCourseName)
+            // The refresh happens only when the course tab is selected. The active MDI child is
+            // refreshed only when it is an HtmlEditer.
+            if (this.tabStripFile.SelectedTab != null && this.tabStripFile.SelectedTab.Text == Program.currentCourseName)
             {
                 HtmlEditer htmlEditer = this.ActiveMdiChild as HtmlEditer;
-                htmlEditer.webBrowserEx.Refresh();
+                if (htmlEditer != null)
+                    htmlEditer.webBrowserEx.Refresh();
             }
         }
 
