@@ -140,8 +140,8 @@ namespace CourseEditor
         {
             try
             {
-                // Only tabs 0 and 1 save, and any other tab does nothing. Every exception is
-                // discarded, so a failed save shows no message.
+                // Only tabs 0 and 1 save, and any other tab does nothing. A failed save is
+                // reported in a message box.
                 if (CurrentEditTab == 0) //站点导航编辑
                 {
                     //保存导航栏
@@ -155,8 +155,9 @@ namespace CourseEditor
                     saveProjectImsmanifest();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("保存失败：" + ex.Message);
             }
         }
 
@@ -168,7 +169,8 @@ namespace CourseEditor
         private void AppCommandEditModel_Executed(object sender, EventArgs e)
         {
             HtmlEditer active = this.ActiveMdiChild as HtmlEditer;
-            // This assumes the active MDI child is an HtmlEditer.
+            // Nothing is shown unless the active MDI child is an HtmlEditer.
+            if (active == null) return;
             MessageBox.Show(active.webBrowserEx.Document.Body.OuterHtml);
         }
 
@@ -181,12 +183,13 @@ namespace CourseEditor
         {
             #region 剪切时的一些运算
             HtmlEditer active = this.ActiveMdiChild as HtmlEditer;
+            if (active == null) return;
             IHTMLDocument2 doc = active.webBrowserEx.Document.DomDocument as IHTMLDocument2;
             IHTMLSelectionObject sel = doc.selection;
             if (sel != null)
             {
                 IHTMLTxtRange rang = sel.createRange() as IHTMLTxtRange;
-                if (rang.queryCommandSupported("Delete"))
+                if (rang != null && rang.queryCommandSupported("Delete"))
                 {
                     rang.execCommand("Delete", false, null);
                     IHTMLDocument2 doc2 = active.webBrowserEx.Document.DomDocument as IHTMLDocument2;
@@ -797,6 +800,11 @@ namespace CourseEditor
                             txtFilePath.Text = sHref;
                             SetCourseLearnFile(selNode);
 
+                        }
+                        else if (IsNewLink)
+                        {
+                            selNode.Image = navLinkImage;
+                            selNode.Tag = string.Join(",", arrSelecNodeTag);
                         }
                     }
                 }
