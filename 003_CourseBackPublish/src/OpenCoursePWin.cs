@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -38,8 +37,8 @@ namespace CourseBackPublish
 
         private void OpenCoursePWin_Load(object sender, EventArgs e)
         {
-            // InitTree runs on a worker thread and touches TrvChooseTree. Turning the cross-thread
-            // check off stops WinForms from throwing there.
+            // InitTree touches TrvChooseTree and is queued to the UI thread. The cross-thread
+            // check is turned off here.
             Control.CheckForIllegalCrossThreadCalls = false;
             string skinFile = Application.StartupPath + "\\" + System.Configuration.ConfigurationManager.AppSettings[Constant.SkinName].ToString().Trim(); 
             skinEngine1.SkinFile = skinFile;
@@ -62,10 +61,9 @@ namespace CourseBackPublish
         /// </summary>
         private void TreeInitTp()
         {
-            // Fills the content file tree in the background so the form can finish loading and
-            // read the manifest without waiting for the disk scan.
-            Thread obj = new Thread(new ThreadStart(InitTree));
-            obj.Start();
+            // Fills the content file tree on the UI thread once loading has finished, so the form
+            // reads the manifest without waiting for the disk scan.
+            this.BeginInvoke(new MethodInvoker(InitTree));
         }
 
         private void InitTree()
@@ -734,7 +732,7 @@ namespace CourseBackPublish
             sIdentifierref = m_libBase.generateSCORMIdentifierID(1);
             sIsvisible = "true";
             //  将 sIdentifier ，sIdentifierref ，sIsvisible 拼接成字符串 
-            sTag = sIdentifier + "," + sIdentifierref + "," + sIsvisible;
+            sTag = sIdentifier + "," + (bIsFolderNode ? string.Empty : sIdentifierref) + "," + sIsvisible;
             treenode.Tag = sTag;
             // The tree node is added before the manifest is touched. If a later manifest step
             // throws, the tree shows a node that the file does not have.
@@ -1146,7 +1144,8 @@ namespace CourseBackPublish
                                 string sIndex = Path.GetDirectoryName(firsthtml) + "\\index.html";
                                 // Only the copy in the preview folder is renamed to index.html.
                                 // The course files are left untouched.
-                                File.Move(firsthtml, sIndex);
+                                if (!File.Exists(sIndex))
+                                    File.Move(firsthtml, sIndex);
                             }
 
                             libB.excuteCMD(appfilename,string.Empty);
@@ -1532,8 +1531,8 @@ namespace CourseBackPublish
             {
                 foreach (XmlNode node in nodeOrganizationItem.ChildNodes)
                 {
-                    /* 判断该节点是否为标题 */
-                    if (node.Name != "title")
+                    /* 判断该节点是否为 item */
+                    if (node.LocalName == "item")
                     {
                         string sIdentifierItem = node.Attributes["identifier"].Value;
                         delItemNodeAllResourceNode(sIdentifierItem, nsMgr);
