@@ -88,7 +88,7 @@ namespace CourseBackPublish
                 string curCoursePath = Path.GetDirectoryName(sitePath);
           
                 // Only direct subfolders of the output location are checked for name clashes.
-                string[] fileArray = Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString());
+                string[] fileArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
                 bool isExist = false;
                 for (int i = 0; i < fileArray.Length; i++)
                 {
@@ -134,6 +134,14 @@ namespace CourseBackPublish
                         startupExe = cPath + "\\Start.exe";
                         base1.excuteCMD(startupExe, string.Empty);
                     }
+                }
+                else
+                {
+                    if (Directory.Exists(cPath))
+                    {
+                        Directory.Delete(cPath, true);
+                    }
+                    MessageBox.Show("发布\"" + courseName + "\"失败！");
                 }
             }
             else if(chbSco.Checked)
