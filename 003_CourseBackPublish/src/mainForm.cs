@@ -88,6 +88,11 @@ namespace CourseBackPublish
             if (this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
                 String cfileName = this.openFileDialog1.FileName;
+                if (String.Equals(System.IO.Path.GetExtension(cfileName), ".zip", StringComparison.OrdinalIgnoreCase))
+                {
+                    MessageBox.Show("请先解压Zip课程包，再选择其中的imsmanifest.xml文件。");
+                    return;
+                }
                 String courseRoot = System.IO.Path.GetDirectoryName(cfileName);
                 //课程包路径
                 Constant.sCurCourseImsmanifestPath = cfileName;
