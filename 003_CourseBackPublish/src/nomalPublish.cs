@@ -117,7 +117,7 @@ namespace CourseBackPublish
             //----------------发布课程包--------------//
             bool isOk = baseLib.copyDirectory(courseRootDir, publishDir + "\\courseware");
             // The header is edited only when the course copy reports success. If copyDirectory
-            // returns false, no message is shown, and the folder already created stays in place.
+            // returns false, the folder already created is removed and a message is shown.
             if (isOk)
             {
                 //修改标题名
@@ -153,6 +153,20 @@ namespace CourseBackPublish
                 MessageBox.Show("发布\"" + courseName + "\"成功！");
 
                 isPublished = true;
+            }
+            else
+            {
+                try
+                {
+                    Directory.Delete(publishDir, true);
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+                MessageBox.Show("发布\"" + courseName + "\"失败！");
             }
          }
 
