@@ -221,10 +221,10 @@ namespace CoursePublish
                 // whole folder that holds the chosen home page, so the template's frames never mix
                 // with the course's own files.
                 string sChangingDir = sTargetPath + "\\content\\frames\\";
-                if (Directory.Exists(sSourcePath) && Directory.Exists(sTargetPath))
+                // An empty home page is reported by the last message, without copying, reporting
+                // success or starting the preview.
+                if (Directory.Exists(sSourcePath) && Directory.Exists(sTargetPath) && !string.IsNullOrEmpty(sHomeURL))
                 {
-                    // An empty home page skips all copying, yet the code still reports success and
-                    // may start the preview on a target folder that has not been filled.
                     if (!string.IsNullOrEmpty(sHomeURL))
                     {
                         if (File.Exists(sHomeURL))
@@ -251,12 +251,12 @@ namespace CoursePublish
                             }
 
                             // Every direct subfolder of content\courseware\SCOs gets the API
-                            // scripts copied into its own scripts folder. GetDirectories throws if
+                            // scripts copied into its own scripts folder. Nothing is copied if
                             // SCOs does not exist in the copied source.
                             string sCurSCOFiles = sCoursewareTargetPath + "SCOs\\";
 
                             DirectoryInfo sourceDirInfo = new DirectoryInfo(sCurSCOFiles);
-                            DirectoryInfo[] sub_dirs = sourceDirInfo.GetDirectories();
+                            DirectoryInfo[] sub_dirs = sourceDirInfo.Exists ? sourceDirInfo.GetDirectories() : new DirectoryInfo[0];
                             //将各种API文件拷贝到各种课件的scripts目录下
                             int count = sub_dirs.Length;
                             for (int i = 0; i < count; i++)
