@@ -558,9 +558,12 @@ namespace SiteEditor
                         {
                             pNext = element;
                         }
-                        rang.moveToElementText(pNext);
-                        rang.collapse(false);
-                        rang.select();
+                        if (pNext != null)
+                        {
+                            rang.moveToElementText(pNext);
+                            rang.collapse(false);
+                            rang.select();
+                        }
                     }
                 }
 
