@@ -154,19 +154,39 @@ namespace SiteEditor
                 string OriginalFileDir = fileDir;
                 string newCourseFolderPath = Program.currentSitePath + @"\courseware";
                 libBase uc = new libBase();
-                // Clearing first keeps no files from a previously linked package.
-                uc.deleteDirectory(newCourseFolderPath);
-                if (!Directory.Exists(newCourseFolderPath))
+                // The package is staged outside the courseware folder first, so the source and the
+                // old content survive until the copy has succeeded.
+                string stagingPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(stagingPath);
+                bool result = uc.copyDirectory(OriginalFileDir, stagingPath, false);
+                if (result)
                 {
-                    Directory.CreateDirectory(newCourseFolderPath);
+                    // Clearing first keeps no files from a previously linked package.
+                    uc.deleteDirectory(newCourseFolderPath);
+                    if (!Directory.Exists(newCourseFolderPath))
+                    {
+                        Directory.CreateDirectory(newCourseFolderPath);
+                    }
+                    result = uc.copyDirectory(stagingPath, newCourseFolderPath, false);
+                    if (result)
+                    {
+                        uc.deleteDirectory(stagingPath);
+                    }
                 }
-                bool result = uc.copyDirectory(OriginalFileDir, newCourseFolderPath, false);
-                // On failure no message is shown, dr stays Cancel and the dialog remains open.
+                else
+                {
+                    uc.deleteDirectory(stagingPath);
+                }
+                // On failure dr stays Cancel and the dialog remains open.
                 if (result)
                 {
                     MessageBox.Show("关联成功！");
                     dr = DialogResult.OK;
                     this.Close();
+                }
+                else
+                {
+                    MessageBox.Show("关联失败！");
                 }
             }
             else
