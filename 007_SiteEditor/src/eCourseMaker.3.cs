@@ -12,6 +12,7 @@ using System.Text;
 using System.Web;
 using mshtml;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SiteEditor
 {
@@ -33,7 +34,7 @@ namespace SiteEditor
                 // adds further down to outline paragraphs. This keeps that editing-only border
                 // rule out of the saved file.
                 IHTMLElementCollection collection = (IHTMLElementCollection)HTMLDoc.getElementsByTagName("style");
-                foreach (IHTMLElement element in collection)
+                foreach (IHTMLElement element in collection.Cast<IHTMLElement>().ToList())
                 {
                     IHTMLDOMNode node = (IHTMLDOMNode)element;
 
@@ -108,7 +109,7 @@ namespace SiteEditor
 
                 }
 
-                foreach (IHTMLElement img in xDoc.images)
+                foreach (IHTMLElement img in xDoc.images.Cast<IHTMLElement>().ToList())
                 {
                     // A fresh text range per image is used only to paste replacement markup next
                     // to that image.
