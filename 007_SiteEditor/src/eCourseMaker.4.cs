@@ -119,7 +119,7 @@ namespace SiteEditor
                             node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
                         }
 
-                        if (node3.Nodes[0] == node)
+                        if ((node3.Nodes[0] == node) && (node.Nodes[0] == tvND))
                         {
                             strArray2 = node3.Tag.ToString().Split(new char[] { ',' });
                             strArray3 = node3.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
