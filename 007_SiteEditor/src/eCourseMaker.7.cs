@@ -214,7 +214,7 @@ namespace SiteEditor
             doc.Load(xmlPath);
             // Takes the first element named XmlNode at any depth and keeps its last child node. If
             // it has no children, xmlNode stays null and RemoveAll throws; the save command
-            // swallows that, and the file is left as it was, because Save runs only at the end.
+            // reports that, and the file is left as it was, because Save runs only at the end.
             XmlNodeList xsitenavNodelist = doc.SelectSingleNode("descendant::XmlNode").ChildNodes;
             XmlNode xmlNode = null;
             foreach (XmlNode node in xsitenavNodelist)
@@ -312,7 +312,7 @@ namespace SiteEditor
             try
             {
                 // 0 saves the site navigation and 1 saves the course manifest. In publish mode (2)
-                // nothing is saved. Errors are swallowed with no message.
+                // nothing is saved. Errors are reported in a message box.
                 if (CurrentEditTab == 0)
                 {
                     treeToXml();
@@ -322,7 +322,10 @@ namespace SiteEditor
                     saveProjectImsmanifest();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("保存失败：" + ex.Message);
+            }
         }
 
         /// <summary>
