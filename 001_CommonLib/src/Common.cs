@@ -9,11 +9,22 @@ namespace CommonLib
     /// </summary>
     public class common
     {
+        private const string ErrStrKey = "CommonLib.common.returnErrStr";
+        private const string ErrNumberKey = "CommonLib.common.errNumber";
+
         //错误字符串
-        public static string returnErrStr = "";
+        public static string returnErrStr
+        {
+            get { return RequestState.Get(ErrStrKey) as string ?? ""; }
+            set { RequestState.Set(ErrStrKey, value); }
+        }
 
         //错误数
-        public static int errNumber = 0;
+        public static int errNumber
+        {
+            get { return (int?)RequestState.Get(ErrNumberKey) ?? 0; }
+            set { RequestState.Set(ErrNumberKey, value); }
+        }
 
         /// <summary>
         /// The class holds only static members; an instance gives no separate error state.
@@ -62,9 +73,8 @@ namespace CommonLib
 		/// <param name="sOperator"></param>
          public static bool CompareValue(string sValue1,string sValue2,string sOperator,string errStr)
 		{
-			// The error text and counter are static and shared by every caller, including
-			// concurrent web requests, until cleared. This is separate state from
-			// Validate.returnErrStr.
+			// The error text and counter are kept for the current web request (or thread) until
+			// cleared. This is separate state from Validate.returnErrStr.
 			bool flag;
 			// Trim throws if either value is null.
 			sValue1 = sValue1.Trim();
