@@ -156,7 +156,15 @@ namespace SiteEditor
                 this.newPath = siteDir;
                 if (!Directory.Exists(siteDir))
                 {
-                    Directory.CreateDirectory(siteDir);
+                    try
+                    {
+                        Directory.CreateDirectory(siteDir);
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show("课程网站名称无效或无法创建文件夹，请重新输入！");
+                        return;
+                    }
                 }
                 string srcFolder = "";
                 string coursewareFolder = siteDir + @"\courseware";
