@@ -30,66 +30,60 @@ namespace SiteEditor
 
                 btnRedo.Command = null;
                 btnUndo.Command = null;
-                // With no editor active, only the button set of the current ribbon tab is unbound.
-                // The other set keeps whatever commands it held.
-                if (CurrentEditTab == 0)
-                {
-                    buttonPaste.Command = null;
-                    buttonCopy.Command = null;
-                    buttonCut.Command = null;
-                    buttonDelete.Command = null;
-                    comboFont.Command = null;
-                    comboFontSize.Command = null;
-                    buttonFontBold.Command = null;
-                    buttonFontItalic.Command = null;
-                    buttonFontUnderline.Command = null;
-                    buttonSup.Command = null;
-                    buttonSub.Command = null;
-                    buttonTextColor.Command = null;
-                    buttonTextBlackColor.Command = null;
-                    buttonAlignCenter.Command = null;
-                    buttonAlignLeft.Command = null;
-                    buttonAlignRight.Command = null;
-                    buttonAlignJustify.Command = null;
-                    buttonHyperlink.Command = null;
-                    buttonPicture.Command = null;
-                    buttonAudio.Command = null;
-                    buttonMedia.Command = null;
-                    buttonSwf.Command = null;
-                    buttonTable.Command = null;
-                    buttonH1.Command = null;
-                    buttonH2.Command = null;
-                    buttonH3.Command = null;
-                }
-                else if (CurrentEditTab == 1)
-                {
-                    buttonPaste2.Command = null;
-                    buttonCopy2.Command = null;
-                    buttonCut2.Command = null;
-                    buttonDelete2.Command = null;
-                    comboFont2.Command = null;
-                    comboFontSize2.Command = null;
-                    buttonFontBold2.Command = null;
-                    buttonFontItalic2.Command = null;
-                    buttonFontUnderline2.Command = null;
-                    buttonSup2.Command = null;
-                    buttonSub2.Command = null;
-                    buttonTextColor2.Command = null;
-                    buttonTextBlackColor2.Command = null;
-                    buttonAlignCenter2.Command = null;
-                    buttonAlignLeft2.Command = null;
-                    buttonAlignRight2.Command = null;
-                    buttonAlignJustify2.Command = null;
-                    buttonHyperlink2.Command = null;
-                    buttonPicture2.Command = null;
-                    buttonAudio2.Command = null;
-                    buttonMedia2.Command = null;
-                    buttonSwf2.Command = null;
-                    buttonTable2.Command = null;
-                    buttonH1a.Command = null;
-                    buttonH2a.Command = null;
-                    buttonH3a.Command = null;
-                }
+                // With no editor active, both button sets are unbound, whatever the ribbon tab.
+                buttonPaste.Command = null;
+                buttonCopy.Command = null;
+                buttonCut.Command = null;
+                buttonDelete.Command = null;
+                comboFont.Command = null;
+                comboFontSize.Command = null;
+                buttonFontBold.Command = null;
+                buttonFontItalic.Command = null;
+                buttonFontUnderline.Command = null;
+                buttonSup.Command = null;
+                buttonSub.Command = null;
+                buttonTextColor.Command = null;
+                buttonTextBlackColor.Command = null;
+                buttonAlignCenter.Command = null;
+                buttonAlignLeft.Command = null;
+                buttonAlignRight.Command = null;
+                buttonAlignJustify.Command = null;
+                buttonHyperlink.Command = null;
+                buttonPicture.Command = null;
+                buttonAudio.Command = null;
+                buttonMedia.Command = null;
+                buttonSwf.Command = null;
+                buttonTable.Command = null;
+                buttonH1.Command = null;
+                buttonH2.Command = null;
+                buttonH3.Command = null;
+
+                buttonPaste2.Command = null;
+                buttonCopy2.Command = null;
+                buttonCut2.Command = null;
+                buttonDelete2.Command = null;
+                comboFont2.Command = null;
+                comboFontSize2.Command = null;
+                buttonFontBold2.Command = null;
+                buttonFontItalic2.Command = null;
+                buttonFontUnderline2.Command = null;
+                buttonSup2.Command = null;
+                buttonSub2.Command = null;
+                buttonTextColor2.Command = null;
+                buttonTextBlackColor2.Command = null;
+                buttonAlignCenter2.Command = null;
+                buttonAlignLeft2.Command = null;
+                buttonAlignRight2.Command = null;
+                buttonAlignJustify2.Command = null;
+                buttonHyperlink2.Command = null;
+                buttonPicture2.Command = null;
+                buttonAudio2.Command = null;
+                buttonMedia2.Command = null;
+                buttonSwf2.Command = null;
+                buttonTable2.Command = null;
+                buttonH1a.Command = null;
+                buttonH2a.Command = null;
+                buttonH3a.Command = null;
             }
             else
             {
@@ -301,7 +295,7 @@ namespace SiteEditor
             //当对话框返回参数为OK，则表示成功创建新项目
             if (newsite.m_Result == DialogResult.OK)
             {
-                // Value 0 selects the first ribbon button set in BindDocumentCommands.
+                // Value 0 is site mode: the node commands act on the site tree.
                 CurrentEditTab = 0;
 
                 btnNewHtml.Enabled= false;
@@ -617,7 +611,7 @@ namespace SiteEditor
 
                     ribbonTabCourseEdit.Select();
 
-                    // Value 1 selects the second ribbon button set in BindDocumentCommands.
+                    // Value 1 is courseware mode: the node commands act on the course tree.
                     CurrentEditTab = 1;
 
                     // The tree is cleared before the manifest is loaded into it.
