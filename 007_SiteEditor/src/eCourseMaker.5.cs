@@ -654,8 +654,18 @@ namespace SiteEditor
 
                 if (!NodeIsEdit(htmlFilePath))
                 {
-                    // The knowledge-point files stay on disk: the question whether to delete them,
-                    // whose answer nothing read, is dropped.
+                    if (CourseSelect_node.HasChildNodes)
+                    {
+                        DialogResult dr;
+                        dr = MessageBox.Show("是否删除关联的知识点文件？", "",
+                    MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                        // Cancel keeps the node, its children and their resources.
+                        if (dr != DialogResult.OK)
+                        {
+                            return;
+                        }
+                    }
+
                     string[] identifiers = CourseSelect_node.Tag.ToString().Split(',');//获取当前选中节点
 
                     string identifier = identifiers[0];//节点唯一标识
