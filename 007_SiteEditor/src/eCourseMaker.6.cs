@@ -614,13 +614,16 @@ namespace SiteEditor
                     if (Tag[0] == "1")
                     {
                         // A first-level leaf link must contain '=' if it is not empty, because the
-                        // file name is the part after it. An empty link leaves the previous path
-                        // in the box.
+                        // file name is the part after it. An empty link shows the folder alone.
                         if (Tag[4] != "")
                         {
                             string strUrl = Tag[4];
                             string[] Url = strUrl.Split('=');
                             this.txtFilePath.Text = Tag[3] + "\\" + Url[1];
+                        }
+                        else
+                        {
+                            this.txtFilePath.Text = Tag[3] + "\\" + Tag[4];
                         }
                     }
                     else
