@@ -415,6 +415,13 @@ namespace SiteEditor
             // menu text.
             string strNodeNameOut = libfuntion.getStr(strNodeName, 16, true);
             string strChildNodeUrl = this.txtFilePath.Text;//当前选择节点存在链接url时有效
+            // The tag's fields are joined by commas, so a name with one would shift every later
+            // field on the next split.
+            if (strNodeName.Contains(","))
+            {
+                MessageBox.Show("节点名称不能包含逗号！");
+                return;
+            }
             // A page picked with 浏览 becomes the node's file; a level-1 page keeps its frame
             // link and shows the page after '='.
             if (btnBrowser.Enabled && Tag[0] != "0" && (Tag[0] != "1" || Tag[4].Contains("=")))
