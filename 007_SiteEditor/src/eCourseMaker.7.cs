@@ -333,9 +333,10 @@ namespace SiteEditor
         /// </summary>
         private void AppCommandEditModel_Executed(object sender, EventArgs e)
         {
-            // Requires an active child that is an HtmlEditer; otherwise htmlForm is null and the
-            // next line throws.
+            // Nothing is shown unless the active child is an HtmlEditer: the button stays enabled
+            // after the last page is closed.
             HtmlEditer htmlForm = this.ActiveMdiChild as HtmlEditer;
+            if (htmlForm == null) return;
                 MessageBox.Show(htmlForm.webBrowserEx.Document.Body.OuterHtml);
         }
         /// <summary>
@@ -344,7 +345,7 @@ namespace SiteEditor
         private void AppCommandViewModel_Executed(object sender, EventArgs e)
         {
             HtmlEditer htmlForm = this.ActiveMdiChild as HtmlEditer;
-            
+            if (htmlForm == null) return;
             mshtml.IHTMLDocument2 docHtml = htmlForm.webBrowserEx.Document.DomDocument as mshtml.IHTMLDocument2;
             mshtml.IHTMLSelectionObject sel = docHtml.selection;
             if (sel != null)
@@ -352,7 +353,7 @@ namespace SiteEditor
                 // Despite the handler name, this deletes the current selection and then restores a
                 // caret position.
                 mshtml.IHTMLTxtRange r = sel.createRange() as mshtml.IHTMLTxtRange;
-                if (r.queryCommandSupported("Delete"))
+                if (r != null && r.queryCommandSupported("Delete"))
                 {
                     r.execCommand("Delete", false, null);
 
