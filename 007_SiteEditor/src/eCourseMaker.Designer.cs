@@ -191,6 +191,12 @@ namespace SiteEditor
                             txtFilePath.Text = sHref;
                             SetCourseLearnFile(nActiveNode);
                         }
+                        else if (updateResource)
+                        {
+                            // Cancelled: the node is a navigation node again.
+                            nActiveNode.Image = pCurImageSiteMap;
+                            nActiveNode.Tag = string.Join(",", sInformation);
+                        }
                     }
                 }
             }
@@ -419,6 +425,12 @@ namespace SiteEditor
                             clearXmlnsAttribuit(nResources, nsmgr);
                             txtFilePath.Text = sTargetKnowledgeHref;
                             SetCourseLearnFile(nActiveNode);
+                        }
+                        else if (updateResource)
+                        {
+                            // Cancelled: the node is a navigation node again.
+                            nActiveNode.Image = pCurImageSiteMap;
+                            nActiveNode.Tag = string.Join(",", sInformation);
                         }
                     }
                 }
