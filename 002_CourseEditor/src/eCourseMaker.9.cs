@@ -135,6 +135,11 @@ namespace CourseEditor {
 							txtFilePath.Text = knowledgeRelativePath;
 							this.SetCourseLearnFile(theSeletedTreeNode);
 						}
+						else if (isNodeTag) {
+							// Cancelled: the node is a navigation node again.
+							theSeletedTreeNode.Image = image;
+							theSeletedTreeNode.Tag = string.Join(",", arr);
+						}
 					}
 				}
 				tvCourseNav.SelectedNode = theSeletedTreeNode;
