@@ -291,6 +291,8 @@ namespace Suite.Tests
             Answer(() => Get<Button>(main, "BtnOpenCoursePackage").PerformClick(), manifest);
             OpenCoursePWin editor = Application.OpenForms.OfType<OpenCoursePWin>().Single();
             AdvTree disk = Get<AdvTree>(editor, "TrvChooseTree");
+            // The disk tree is filled from the message queue once the window has loaded.
+            Application.DoEvents();
             Assert.True(SpinWait.SpinUntil(() => disk.Nodes.Count == 1 && disk.Nodes[0].Nodes.Count == 2, 10000));
             return editor;
         }

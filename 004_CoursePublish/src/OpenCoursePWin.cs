@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Threading;
 using System.Xml;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -58,8 +57,7 @@ namespace CoursePublish
         /// <param name="e"></param>
         private void OpenCoursePWin_Load(object sender, System.EventArgs e)
         {
-            // InitTree runs on a separate thread and adds nodes to TrvChooseTree directly, so the
-            // cross-thread control check is switched off for the whole application here.
+            // The cross-thread control check is switched off for the whole application here.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             // An empty course path means no course is open yet; the trees, status bar and help
@@ -88,10 +86,9 @@ namespace CoursePublish
         /// </summary>
         private void TreeInitTp()
         {
-            // The disk tree is filled on its own thread, so the manifest tree below may be loaded
-            // before the disk tree is done.
-            Thread th1 = new Thread(new ThreadStart(InitTree));
-            th1.Start();
+            // The disk tree is filled on the UI thread once the current event is done, so the
+            // manifest tree below is loaded first.
+            this.BeginInvoke(new MethodInvoker(InitTree));
         }
 
         /// <summary>
