@@ -1675,7 +1675,7 @@ namespace CoursePublish
                 // Children are only read here, not removed, so looping over ChildNodes is fine.
                 foreach (XmlNode item in xndChosedNode.ChildNodes)
                 {
-                    if (item.Name != "title")
+                    if (item.LocalName == "item")
                     {
                         string sItem_Sd = item.Attributes["identifier"].Value;
 
