@@ -757,8 +757,8 @@ namespace SiteEditor
             {
                 foreach (XmlNode childNode in itemNode.ChildNodes)
                 {
-                    // Every child other than "title" must carry an identifier attribute.
-                    if (childNode.Name != "title")
+                    // Only child items are followed; title, metadata and sequencing are not.
+                    if (childNode.LocalName == "item")
                     {
                         string childNodeIdentifier = childNode.Attributes["identifier"].Value;
                         delItemNodeAllResourceNode(childNodeIdentifier, nsMgr);
