@@ -663,11 +663,10 @@ namespace CourseEditor
             }
             else
             {
-                // Every child element other than title is treated as an item and must carry an
-                // identifier attribute.
+                // Only child items are followed; title, metadata and sequencing are not.
                 foreach (XmlNode t_n in t_organizationItemN.ChildNodes)
                 {
-                    if (t_n.Name != "title")
+                    if (t_n.LocalName == "item")
                     {
                         string id = t_n.Attributes["identifier"].Value;
                         delItemNodeAllResourceNode(id, nsMgr);
