@@ -153,7 +153,7 @@ namespace CourseBackPublish
                 }
                 courseName += "-单机版";
                 string curManifestPath = Path.GetDirectoryName(srcCourseManifest);
-                string[] fileArray = Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString());
+                string[] fileArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
                 bool isExist = false;
                 for (int i = 0; i < fileArray.Length; i++)
                 {
@@ -216,6 +216,14 @@ namespace CourseBackPublish
                         startupExe = cPath + "\\Start.exe";
                         base1.excuteCMD(startupExe, string.Empty);
                     }
+                }
+                else
+                {
+                    if (Directory.Exists(cPath))
+                    {
+                        Directory.Delete(cPath, true);
+                    }
+                    MessageBox.Show("发布\"" + courseName + "\"失败！");
                 }
             }
         }
