@@ -1789,6 +1789,11 @@ namespace CoursePublish
                 if (this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
                 {
                     string sUpdateManifestPath = this.openFileDialog1.FileName;
+                    if (String.Equals(Path.GetExtension(sUpdateManifestPath), ".zip", StringComparison.OrdinalIgnoreCase))
+                    {
+                        MessageBox.Show("请先解压Zip课程包，再选择其中的imsmanifest.xml文件。");
+                        return;
+                    }
                     // The course folder is the manifest's folder, so links are resolved relative
                     // to it.
                     string sCourseFilePath = Path.GetDirectoryName(sUpdateManifestPath);
