@@ -1583,6 +1583,11 @@ namespace CourseBackPublish
                 if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
                 {
                     string sIMSManifestFile = openFileDialog1.FileName;
+                    if (String.Equals(Path.GetExtension(sIMSManifestFile), ".zip", StringComparison.OrdinalIgnoreCase))
+                    {
+                        MessageBox.Show("请先解压Zip课程包，再选择其中的imsmanifest.xml文件。");
+                        return;
+                    }
                     string sPath = Path.GetDirectoryName(sIMSManifestFile);
                     Constant.sCurCourseImsmanifestPath = sIMSManifestFile;
                     Constant.sCurCoursePath = sPath;
