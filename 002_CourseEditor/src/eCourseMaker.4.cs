@@ -321,9 +321,10 @@ namespace CourseEditor
                         }
 
                         // The level-1 ancestor's link follows its first descendant chain. When the
-                        // parent is its first child, the ancestor's url is pointed at the new page
-                        // and its navDesign field is set to 1.
-                        if (tvNDSelected1.Nodes[0] == tvNDSelected2)
+                        // parent is its first child and the new node the parent's first child, the
+                        // ancestor's url is pointed at the new page and its navDesign field is set
+                        // to 1.
+                        if (tvNDSelected1.Nodes[0] == tvNDSelected2 && tvNDSelected2.Nodes[0] == tvND)
                         {
                             string[] currenttvNDValArr = tvNDSelected1.Tag.ToString().Split(new char[] { ',' });
                             string currenttvNDfilePath = tvNDSelected1.Tag.ToString().Split(new char[] { ',' })[4];
