@@ -27,6 +27,8 @@ namespace Suite.Tests
 
                 Assert.Equal(6, new CompressFile().sbDecompression(zip, "wrong", output, false));
                 Assert.Equal(5, new CompressFile().sbDecompression(zip, null, output, false));
+                // An archive that can't be read is an unknown error, not a success.
+                Assert.Equal(4, new CompressFile().sbDecompression(dir.File("broken.zip", "not an archive"), null, output, false));
                 Assert.Equal(2, CompressFile.sbCompressFile(zip, Path.Combine(dir.Path, "missing.txt"), false));
                 var error = Assert.Throws<System.Exception>(() => new Zip().sbDecompression(Path.Combine(dir.Path, "course.rar"), null, output, false));
                 Assert.Equal("不能解压文件格式.rar", error.Message);
