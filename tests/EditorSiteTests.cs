@@ -275,6 +275,12 @@ namespace Suite.Tests
                     Get<TextBox>(dialog, "txtSavePath").Text = manifest;
                     Invoke(dialog, "butConfirm_Click");
                 }));
+                // Linking the site's own courseware again keeps it.
+                messages.AddRange(SelectAndClick(window, "课件学习", "关联课件", DialogResult.OK, (Action<Form>)(dialog =>
+                {
+                    Get<TextBox>(dialog, "txtSavePath").Text = Path.Combine(Site, "courseware", "imsmanifest.xml");
+                    Invoke(dialog, "butConfirm_Click");
+                })));
                 version = Constant.iCurSCORMVer;
                 Click(window, "课件编辑");
                 root = Tree(window).Nodes[0].Text;
@@ -282,7 +288,7 @@ namespace Suite.Tests
                 Get<TextBox>(window, "txtNodeName").Text = "无机化学";
                 Click(window, "更新");
             });
-            Assert.Equal(new[] { "课程网站已经关联课件，是否确定关联新的课件", "关联成功！" }, messages);
+            Assert.Equal(new[] { "课程网站已经关联课件，是否确定关联新的课件", "关联成功！", "课程网站已经关联课件，是否确定关联新的课件", "关联成功！" }, messages);
             Assert.True(File.Exists(Path.Combine(Site, "courseware/SCOs/sco01/index.html")));
             Assert.Contains("<iframe src=\"../courseware/SCOs/sco01/index.html\"", Text("skjxx/llxx.html"));
             Assert.Equal(0, version);
