@@ -182,6 +182,42 @@ namespace Suite.Tests
             Assert.Empty(Select(Load(manifest), "item"));
         }
 
+        [Fact]
+        public void CourseNodeWithChildrenIsDeletedOnlyWhenTheUserAgrees()
+        {
+            // The unit holds a sequencing element beside its title and chapter, as SCORM 2004 items may.
+            string unit = "<item identifier=\"I0\" isvisible=\"true\"><title>第一单元</title>" + Chapter + "<imsss:sequencing xmlns:imsss=\"http://www.imsglobal.org/xsd/imsss\"/></item>";
+            string manifest = dir.File("imsmanifest.xml", Manifest2004(unit, "<resource identifier=\"R1\" type=\"webcontent\" href=\"SCOs/k1/index.html\" adlcp:scormType=\"sco\"/>"));
+            string[] asked = null, kept = null;
+            RunEditor(window =>
+            {
+                AdvTree tree = Open(window, manifest);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                asked = Answer(() => Click(window, "删除节点"), DialogResult.Cancel).ToArray();
+                kept = Select(Load(manifest), "item").Select(i => i.GetAttribute("identifier")).ToArray();
+                Answer(() => Click(window, "删除节点"));
+            });
+            Assert.Equal(new[] { "是否删除关联的知识点文件？" }, asked);
+            Assert.Equal(new[] { "I0", "I1" }, kept);
+            Assert.Empty(Select(Load(manifest), "item"));
+            Assert.Empty(Select(Load(manifest), "resource"));
+        }
+
+        [Fact]
+        public void PageWithoutParagraphsShowsItsFlashAsAPlaceholder()
+        {
+            string manifest = dir.File("imsmanifest.xml", Manifest2004(Chapter, "<resource identifier=\"R1\" type=\"webcontent\" href=\"SCOs/k1/index.html\" adlcp:scormType=\"sco\"/>"));
+            dir.File("SCOs/k1/index.html", "<html><head><title>k1</title></head><body><embed id=\"swf_1\" src=\"media/f.swf\" width=\"550\" height=\"400\"></embed></body></html>");
+            string shown = null;
+            RunEditor(window =>
+            {
+                OpenPage(Open(window, manifest));
+                shown = ((SiteEditor.HtmlEditer)window.ActiveMdiChild).webBrowserEx.Document.Body.OuterHtml;
+            });
+            Assert.Contains("class=\"ke-flash\"", shown);
+            Assert.DoesNotContain("<embed", shown);
+        }
+
         // Double-clicks the course's first node, which opens its page in a tab.
         private static void OpenPage(AdvTree tree)
         {
