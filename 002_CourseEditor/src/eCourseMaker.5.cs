@@ -565,6 +565,10 @@ namespace CourseEditor
                     {
                         //子节点存在，是否删除子节点关联资源
                         DialogResult dr2 = MessageBox.Show("是否删除关联的知识点文件？", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                        if (dr2 != DialogResult.OK)
+                        {
+                            return;
+                        }
                     }
                     //如果资源文件关联
                     string sItemTag = CourseSelect_node.Tag.ToString();
@@ -659,11 +663,10 @@ namespace CourseEditor
             }
             else
             {
-                // Every child element other than title is treated as an item and must carry an
-                // identifier attribute.
+                // Only child items are followed; title, metadata and sequencing are not.
                 foreach (XmlNode t_n in t_organizationItemN.ChildNodes)
                 {
-                    if (t_n.Name != "title")
+                    if (t_n.LocalName == "item")
                     {
                         string id = t_n.Attributes["identifier"].Value;
                         delItemNodeAllResourceNode(id, nsMgr);

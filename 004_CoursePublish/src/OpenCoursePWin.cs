@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Threading;
 using System.Xml;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -58,8 +57,7 @@ namespace CoursePublish
         /// <param name="e"></param>
         private void OpenCoursePWin_Load(object sender, System.EventArgs e)
         {
-            // InitTree runs on a separate thread and adds nodes to TrvChooseTree directly, so the
-            // cross-thread control check is switched off for the whole application here.
+            // The cross-thread control check is switched off for the whole application here.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             // An empty course path means no course is open yet; the trees, status bar and help
@@ -88,10 +86,9 @@ namespace CoursePublish
         /// </summary>
         private void TreeInitTp()
         {
-            // The disk tree is filled on its own thread, so the manifest tree below may be loaded
-            // before the disk tree is done.
-            Thread th1 = new Thread(new ThreadStart(InitTree));
-            th1.Start();
+            // The disk tree is filled on the UI thread once the current event is done, so the
+            // manifest tree below is loaded first.
+            this.BeginInvoke(new MethodInvoker(InitTree));
         }
 
         /// <summary>
@@ -1678,7 +1675,7 @@ namespace CoursePublish
                 // Children are only read here, not removed, so looping over ChildNodes is fine.
                 foreach (XmlNode item in xndChosedNode.ChildNodes)
                 {
-                    if (item.Name != "title")
+                    if (item.LocalName == "item")
                     {
                         string sItem_Sd = item.Attributes["identifier"].Value;
 
@@ -1792,6 +1789,11 @@ namespace CoursePublish
                 if (this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
                 {
                     string sUpdateManifestPath = this.openFileDialog1.FileName;
+                    if (String.Equals(Path.GetExtension(sUpdateManifestPath), ".zip", StringComparison.OrdinalIgnoreCase))
+                    {
+                        MessageBox.Show("请先解压Zip课程包，再选择其中的imsmanifest.xml文件。");
+                        return;
+                    }
                     // The course folder is the manifest's folder, so links are resolved relative
                     // to it.
                     string sCourseFilePath = Path.GetDirectoryName(sUpdateManifestPath);

@@ -415,6 +415,13 @@ namespace SiteEditor
             // menu text.
             string strNodeNameOut = libfuntion.getStr(strNodeName, 16, true);
             string strChildNodeUrl = this.txtFilePath.Text;//当前选择节点存在链接url时有效
+            // The tag's fields are joined by commas, so a name with one would shift every later
+            // field on the next split.
+            if (strNodeName.Contains(","))
+            {
+                MessageBox.Show("节点名称不能包含逗号！");
+                return;
+            }
             // A page picked with 浏览 becomes the node's file; a level-1 page keeps its frame
             // link and shows the page after '='.
             if (btnBrowser.Enabled && Tag[0] != "0" && (Tag[0] != "1" || Tag[4].Contains("=")))
@@ -614,13 +621,16 @@ namespace SiteEditor
                     if (Tag[0] == "1")
                     {
                         // A first-level leaf link must contain '=' if it is not empty, because the
-                        // file name is the part after it. An empty link leaves the previous path
-                        // in the box.
+                        // file name is the part after it. An empty link shows the folder alone.
                         if (Tag[4] != "")
                         {
                             string strUrl = Tag[4];
                             string[] Url = strUrl.Split('=');
                             this.txtFilePath.Text = Tag[3] + "\\" + Url[1];
+                        }
+                        else
+                        {
+                            this.txtFilePath.Text = Tag[3] + "\\" + Tag[4];
                         }
                     }
                     else

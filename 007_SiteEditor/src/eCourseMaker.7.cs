@@ -214,7 +214,7 @@ namespace SiteEditor
             doc.Load(xmlPath);
             // Takes the first element named XmlNode at any depth and keeps its last child node. If
             // it has no children, xmlNode stays null and RemoveAll throws; the save command
-            // swallows that, and the file is left as it was, because Save runs only at the end.
+            // reports that, and the file is left as it was, because Save runs only at the end.
             XmlNodeList xsitenavNodelist = doc.SelectSingleNode("descendant::XmlNode").ChildNodes;
             XmlNode xmlNode = null;
             foreach (XmlNode node in xsitenavNodelist)
@@ -312,7 +312,7 @@ namespace SiteEditor
             try
             {
                 // 0 saves the site navigation and 1 saves the course manifest. In publish mode (2)
-                // nothing is saved. Errors are swallowed with no message.
+                // nothing is saved. Errors are reported in a message box.
                 if (CurrentEditTab == 0)
                 {
                     treeToXml();
@@ -322,7 +322,10 @@ namespace SiteEditor
                     saveProjectImsmanifest();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("保存失败：" + ex.Message);
+            }
         }
 
         /// <summary>
@@ -330,9 +333,10 @@ namespace SiteEditor
         /// </summary>
         private void AppCommandEditModel_Executed(object sender, EventArgs e)
         {
-            // Requires an active child that is an HtmlEditer; otherwise htmlForm is null and the
-            // next line throws.
+            // Nothing is shown unless the active child is an HtmlEditer: the button stays enabled
+            // after the last page is closed.
             HtmlEditer htmlForm = this.ActiveMdiChild as HtmlEditer;
+            if (htmlForm == null) return;
                 MessageBox.Show(htmlForm.webBrowserEx.Document.Body.OuterHtml);
         }
         /// <summary>
@@ -341,7 +345,7 @@ namespace SiteEditor
         private void AppCommandViewModel_Executed(object sender, EventArgs e)
         {
             HtmlEditer htmlForm = this.ActiveMdiChild as HtmlEditer;
-            
+            if (htmlForm == null) return;
             mshtml.IHTMLDocument2 docHtml = htmlForm.webBrowserEx.Document.DomDocument as mshtml.IHTMLDocument2;
             mshtml.IHTMLSelectionObject sel = docHtml.selection;
             if (sel != null)
@@ -349,7 +353,7 @@ namespace SiteEditor
                 // Despite the handler name, this deletes the current selection and then restores a
                 // caret position.
                 mshtml.IHTMLTxtRange r = sel.createRange() as mshtml.IHTMLTxtRange;
-                if (r.queryCommandSupported("Delete"))
+                if (r != null && r.queryCommandSupported("Delete"))
                 {
                     r.execCommand("Delete", false, null);
 
