@@ -50,7 +50,7 @@ namespace CourseBackPublish
             TsslEditPath.Text = Constant.sCurCoursePath;
             TsslEditPath.ToolTipText = Constant.sCurCoursePath;
 
-            loadTheMsmanifestXML();
+            loadImsmanifestXML();
 
             hpMainForm.HelpNamespace = Application.StartupPath + "\\帮助.chm";
             hpMainForm.SetShowHelp(this, true);
@@ -275,7 +275,7 @@ namespace CourseBackPublish
         /// <summary>
         /// 加载课程包资源定义描述文件：imsmanifest.xml
         /// </summary>
-        private void loadTheMsmanifestXML()
+        private void loadImsmanifestXML()
         {
             string imsmanifest = Constant.sCurCourseImsmanifestPath;
 
@@ -964,7 +964,7 @@ namespace CourseBackPublish
                     TrvCourweS.Refresh();
                     // The tree is rebuilt from the saved file, so it matches what was actually
                     // written.
-                    loadTheMsmanifestXML();
+                    loadImsmanifestXML();
                 }
                 else
                 {
@@ -1373,7 +1373,7 @@ namespace CourseBackPublish
                 // earlier.
                 LblSuCaiPath.Text = "无";
 
-                loadTheMsmanifestXML();
+                loadImsmanifestXML();
             }
             else
             {
@@ -1915,7 +1915,7 @@ namespace CourseBackPublish
                         clearXmlnsAttribuit(nodeOrganizationResource, nsMgr);
 
                         // The tree is rebuilt from disk so the new link shows up in node Tags.
-                        loadTheMsmanifestXML();
+                        loadImsmanifestXML();
 
                     }
                 }

@@ -185,7 +185,7 @@ namespace CourseEditor {
 			// exist on disk.
 			if(Program.currentSiteConfigPath == "") {
 				if(BLL.Constant.sCurCourseImsmanifestPath != "") {
-					this.loadTheMsmanifestXML();
+					this.loadImsmanifestXML();
 					// This requires the loaded manifest to have produced at least one tree node.
 					tvCourseNav.SelectedNode = tvCourseNav.Nodes[0];
 					this.BtnAddSubNode2.Enabled = this.BtnDelNode2.Enabled = this.BtnMoveTop2.Enabled = this.BtnMovebottom2.Enabled
@@ -205,7 +205,7 @@ namespace CourseEditor {
 			else {
 				string strimsmanifestPath = BLL.Constant.sCurCourseImsmanifestPath;
 				if(File.Exists(strimsmanifestPath)) {
-					this.loadTheMsmanifestXML();
+					this.loadImsmanifestXML();
 					tvCourseNav.SelectedNode = tvCourseNav.Nodes[0];
 					this.BtnAddSubNode2.Enabled = this.BtnDelNode2.Enabled = this.BtnMoveTop2.Enabled = this.BtnMovebottom2.Enabled
 							= this.BtnSaveSiteNav2.Enabled = this.btnAddKnowledge.Enabled = this.btnImportKnowledge.Enabled = true;

@@ -362,7 +362,7 @@ namespace CourseEditor
             //改变界面
             if (frmNewCoursePackage.m_Result == DialogResult.OK)
             {
-                loadTheMsmanifestXML();
+                loadImsmanifestXML();
 
                 ribbonTabCourseEdit.Select();
                 this.CurrentEditTab = 1;
@@ -378,7 +378,7 @@ namespace CourseEditor
                 this.controlContainerItem5.Visible = false;
                 this.ribbonBar7.Refresh();
 
-                // Requires loadTheMsmanifestXML to have added at least one root node. There is no
+                // Requires loadImsmanifestXML to have added at least one root node. There is no
                 // try here, so an empty tree throws out of the click handler.
                 tvCourseNav.SelectedNode = tvCourseNav.Nodes[0];
                
@@ -469,7 +469,7 @@ namespace CourseEditor
                             this.CurrentEditTab = 1;
 
                             this.tvCourseNav.Nodes.Clear();
-                            loadTheMsmanifestXML();
+                            loadImsmanifestXML();
 
                             this.BtnAddSubNode2.Enabled = true;
                             this.BtnDelNode2.Enabled = true;
@@ -614,9 +614,9 @@ namespace CourseEditor
                             ribbonTabCourseEdit.Select();
                             this.CurrentEditTab = 1;
 
-                            // The old tree is cleared before loadTheMsmanifestXML repopulates it.
+                            // The old tree is cleared before loadImsmanifestXML repopulates it.
                             this.tvCourseNav.Nodes.Clear();
-                            loadTheMsmanifestXML();
+                            loadImsmanifestXML();
 
                             this.BtnAddSubNode2.Enabled = true;
                             this.BtnDelNode2.Enabled = true;
@@ -632,7 +632,7 @@ namespace CourseEditor
                             this.controlContainerItem5.Visible = false;
                             this.ribbonBar7.Refresh();
 
-                            // Requires loadTheMsmanifestXML to have added at least one root node;
+                            // Requires loadImsmanifestXML to have added at least one root node;
                             // with none, Nodes[0] throws.
                             tvCourseNav.SelectedNode = tvCourseNav.Nodes[0];
                             this.Text = "课程知识点编辑 -【" + Constant.sCurCourseName + "】";

@@ -37,7 +37,7 @@ namespace CourseEditor
             // course-editing mode; a cancelled dialog leaves the current state as it is.
             if (dlg.m_Result == DialogResult.OK)
             {                
-                loadTheMsmanifestXML();
+                loadImsmanifestXML();
                 
                 this.ribbonTabCourseEdit.Select();
                 // A value of 1 sends later saves and node additions down the course-teaching

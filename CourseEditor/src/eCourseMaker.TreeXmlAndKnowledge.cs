@@ -268,7 +268,7 @@ namespace CourseEditor
                 {
                     if (Constant.sCurCourseImsmanifestPath != "")
                     {
-                        loadTheMsmanifestXML();
+                        loadImsmanifestXML();
                         // This assumes loading produced at least one node.
                         tvCourseNav.SelectedNode = tvCourseNav.Nodes[0];
 
@@ -291,7 +291,7 @@ namespace CourseEditor
                     string sImsPath = Constant.sCurCourseImsmanifestPath;
                     if (File.Exists(sImsPath))
                     {
-                        loadTheMsmanifestXML();
+                        loadImsmanifestXML();
 
                         tvCourseNav.SelectedNode = tvCourseNav.Nodes[0];
                         BtnAddSubNode2.Enabled = BtnDelNode2.Enabled = BtnMoveTop2.Enabled = BtnMovebottom2.Enabled = BtnSaveSiteNav2.Enabled = btnAddKnowledge.Enabled = btnImportKnowledge.Enabled = true;
@@ -312,7 +312,7 @@ namespace CourseEditor
             CurrentEditTab = 2;
         }
 
-        private void loadTheMsmanifestXML()
+        private void loadImsmanifestXML()
         {
             tvCourseNav.Enabled = true;
             string imsPath = Constant.sCurCourseImsmanifestPath;

@@ -72,7 +72,7 @@ namespace CoursePublish
                 TsslEditPath.Text = Constant.sCurCoursePath;
                 TsslEditPath.Tooltip = Constant.sCurCoursePath;
 
-                this.loadTheMsmanifestXML();
+                this.loadImsmanifestXML();
 
                 this.hpMainForm.HelpNamespace = System.Windows.Forms.Application.StartupPath + @"\帮助.chm";
                 this.hpMainForm.SetShowHelp(this, true);
@@ -335,7 +335,7 @@ namespace CoursePublish
         /// <summary>
         /// 根据课程imsmanifest路径加载课程目录树
         /// </summary>
-        private void loadTheMsmanifestXML()
+        private void loadImsmanifestXML()
         {
             // Reads the manifest from disk again rather than using docimsmanifest, so the course
             // tree always shows the saved file. The course name is taken from the first
@@ -874,7 +874,7 @@ namespace CoursePublish
                     // The new element is created in the namespace at index 0 of the version's
                     // namespace list, so it matches the manifest's own elements.
                     string[] smxmlns = this.getArrNameSpace();
-                    //操作imsmanifelset数据
+                    //操作imsmanifest数据
                     string sImsxmlPath = Constant.sCurCourseImsmanifestPath;
 
                     // docimsmanifest is loaded again from disk so the insert works on the saved
@@ -1114,7 +1114,7 @@ namespace CoursePublish
 
                     this.TrvCourweS.Refresh();
 
-                    this.loadTheMsmanifestXML();
+                    this.loadImsmanifestXML();
                 }
                 else
                 {
@@ -1514,7 +1514,7 @@ namespace CoursePublish
                 // The picked file is cleared so the next node that is added does not take it.
                 this.LblSuCaiPath.Text = "无";
 
-                this.loadTheMsmanifestXML();
+                this.loadImsmanifestXML();
             }
             else
             {
@@ -1624,7 +1624,7 @@ namespace CoursePublish
         #region 节点的创建、删除、修改部分
 
         /// <summary>
-        /// 功能为：根据传入的节点标识删除课程包imsfestmant文件中的指定数据结构信息。
+        /// 功能为：根据传入的节点标识删除课程包imsmanifest文件中的指定数据结构信息。
         /// </summary>
         /// <param name="sIdentifier"></param>
         private void delOrganizationItemNode(string sIdentifier, XmlNamespaceManager nsMgr)
@@ -1741,7 +1741,7 @@ namespace CoursePublish
                     TsslEditPath.Text = Constant.sCurCoursePath;
                     TsslEditPath.Tooltip = Constant.sCurCoursePath;
 
-                    this.loadTheMsmanifestXML();
+                    this.loadImsmanifestXML();
 
                     this.hpMainForm.HelpNamespace = System.Windows.Forms.Application.StartupPath + @"\帮助.chm";
                     this.hpMainForm.SetShowHelp(this, true);
@@ -1865,7 +1865,7 @@ namespace CoursePublish
                     TsslEditPath.Text = Constant.sCurCoursePath;
                     TsslEditPath.Tooltip = Constant.sCurCoursePath;
 
-                    this.loadTheMsmanifestXML();
+                    this.loadImsmanifestXML();
 
                     this.hpMainForm.HelpNamespace = System.Windows.Forms.Application.StartupPath + @"\帮助.chm";
                     this.hpMainForm.SetShowHelp(this, true);
@@ -2202,7 +2202,7 @@ namespace CoursePublish
                             // again.
                             this.clearXmlnsAttribuit(xndResourcesNode, nsMgr);
 
-                            this.loadTheMsmanifestXML();
+                            this.loadImsmanifestXML();
                         }
                     }
                 }

@@ -616,7 +616,7 @@ namespace SiteEditor
 
                     // The tree is cleared before the manifest is loaded into it.
                     tvCourseNav.Nodes.Clear();
-                    loadTheMsmanifestXML();
+                    loadImsmanifestXML();
 
                     BtnAddSubNode2.Enabled = BtnDelNode2.Enabled = BtnMoveTop2.Enabled = BtnMovebottom2.Enabled = BtnSaveSiteNav2.Enabled  = btnAddKnowledge.Enabled= btnImportKnowledge.Enabled=true;
                     // This item is shown in site mode and hidden in package mode.
@@ -648,7 +648,7 @@ namespace SiteEditor
             //当对话框返回参数为OK，则表示成功创建课程
             if (projwin.m_Result == DialogResult.OK)
             {
-                loadTheMsmanifestXML();
+                loadImsmanifestXML();
 
                 ribbonTabCourseEdit.Select();
 

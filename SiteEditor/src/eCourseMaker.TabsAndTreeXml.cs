@@ -317,7 +317,7 @@ namespace SiteEditor
                 {
                     treeToXml();
                 }
-                else if (CurrentEditTab == 1)//课件  CurrentSite.mapshxml
+                else if (CurrentEditTab == 1)//课件  imsmanifest.xml
                 {
                     saveProjectImsmanifest();
                 }
@@ -411,7 +411,7 @@ namespace SiteEditor
                 // With no site config, the four fixed nodes are reset to a placeholder site
                 // structure. When a manifest path exists, the tree is cleared instead.
                 if (Program.currentSiteConfigPath == "")
-                {//不存在课程网站结构配置文件（课程网站文件夹下的SiteCofig.xml）则初始化加载网站导航节点内容
+                {//不存在课程网站结构配置文件（课程网站文件夹下的siteConfig.xml）则初始化加载网站导航节点内容
                     node1.Text = "课程网站名称";
                     node1.Image = global::SiteEditor.Properties.Resources.folder_home;
                     node2.Text = "首  页";
@@ -458,7 +458,7 @@ namespace SiteEditor
                 {
                     if (Constant.sCurCourseImsmanifestPath != "")//但是不是新建的课程网站
                     {
-                        loadTheMsmanifestXML();//imsmanifest.xml格式
+                        loadImsmanifestXML();//imsmanifest.xml格式
                         this.tvCourseNav.SelectedNode = this.tvCourseNav.Nodes[0];
                         this.BtnAddSubNode2.Enabled = this.BtnDelNode2.Enabled = this.BtnMoveTop2.Enabled = this.BtnMovebottom2.Enabled = this.BtnSaveSiteNav2.Enabled = this.btnAddKnowledge.Enabled = this.btnImportKnowledge.Enabled = true;
                     }
@@ -481,7 +481,7 @@ namespace SiteEditor
                     // node editing buttons are disabled.
                     if (File.Exists(courseImsmanifestFile))
                     {
-                        loadTheMsmanifestXML();//imsmanifest.xml格式
+                        loadImsmanifestXML();//imsmanifest.xml格式
                         this.tvCourseNav.SelectedNode = this.tvCourseNav.Nodes[0];
                         this.BtnAddSubNode2.Enabled = this.BtnDelNode2.Enabled = this.BtnMoveTop2.Enabled = this.BtnMovebottom2.Enabled = this.BtnSaveSiteNav2.Enabled = this.btnAddKnowledge.Enabled = this.btnImportKnowledge.Enabled = true;
                     }
@@ -505,7 +505,7 @@ namespace SiteEditor
       
         #region SiteNav
 
-private void loadTheMsmanifestXML()
+private void loadImsmanifestXML()
         {
             this.tvCourseNav.Enabled = true;
             string sXmlPath = Constant.sCurCourseImsmanifestPath;
