@@ -19,34 +19,34 @@ namespace SiteEditor
         /// </summary>
         private void CreateFileByNodeAdd(Node tvND, int tvNDid, string tvNDnavType, string folderPath, string filePath, string tvNDnavText, string navFileName, int navDesign)
         {
-            Node node;
-            Node node3;
-            string[] strArray;
-            string[] strArray2;
-            string str11;
-            string[] strArray3;
-            bool flag;
+            Node parentNode;
+            Node sectionNode;
+            string[] parentHrefParts;
+            string[] sectionFields;
+            string sectionHref;
+            string[] sectionHrefParts;
+            bool copied;
             libBase lib = new libBase();
             string currentSitePath = Program.currentSitePath;
 
             if (tvNDid == 1)
             {
-                string str2 = currentSitePath + @"\sModel\";
-                string str3 = Program.currentSitePath + @"\s" + navFileName;
+                string modelFolder = currentSitePath + @"\sModel\";
+                string sectionFolder = Program.currentSitePath + @"\s" + navFileName;
 
                 // If the folder already exists, the level-1 branch does nothing: no files, no tag
                 // and no menu update. Only the form fields below change.
-                if (!Directory.Exists(str3))
+                if (!Directory.Exists(sectionFolder))
                 {
-                    Directory.CreateDirectory(str3);
-                    folderPath = str3;
-                    bool flag1 = lib.copyDirectory(str2, str3, false);
+                    Directory.CreateDirectory(sectionFolder);
+                    folderPath = sectionFolder;
+                    bool modelCopied = lib.copyDirectory(modelFolder, sectionFolder, false);
 
-                    if (flag1)
+                    if (modelCopied)
                     {
-                        string str4 = "s" + navFileName + "_frame.html";
-                        string sourceFileName = str3 + @"\xxx_frame.html";
-                        string destFileName = str3 + @"\" + str4;
+                        string frameFileName = "s" + navFileName + "_frame.html";
+                        string sourceFileName = sectionFolder + @"\xxx_frame.html";
+                        string destFileName = sectionFolder + @"\" + frameFileName;
                         // UpdateHtmlFile opens s{name}\s{name}_frame.html, so the rename must
                         // happen before it runs.
                         File.Move(sourceFileName, destFileName);
@@ -58,12 +58,12 @@ namespace SiteEditor
                                 // Design 1 points the frame at the shared xxx.html placeholder.
                                 // Otherwise a page named after the entry is copied and used. When
                                 // the nav type is not model1, filePath stays as passed in.
-                                filePath = "s" + navFileName + @"\" + str4 + "?url=xxx.html";
+                                filePath = "s" + navFileName + @"\" + frameFileName + "?url=xxx.html";
                             }
                             else
                             {
-                                lib.copyFile(str2 + @"\xxx.html", str3 + @"\" + navFileName + ".html");
-                                filePath = "s" + navFileName + @"\" + str4 + "?url=" + navFileName + ".html";
+                                lib.copyFile(modelFolder + @"\xxx.html", sectionFolder + @"\" + navFileName + ".html");
+                                filePath = "s" + navFileName + @"\" + frameFileName + "?url=" + navFileName + ".html";
                             }
                         }
 
@@ -74,57 +74,57 @@ namespace SiteEditor
             }
             else
             {
-                string str5 = (currentSitePath + @"\sModel\") + "xxx.html";
+                string templatePage = (currentSitePath + @"\sModel\") + "xxx.html";
 
                 // Walks up to the level-1 ancestor, whose folder holds every page of the section.
-                // If no ancestor has id "1", node3 becomes null and the loop throws.
-                for (node3 = this.select_node.Parent; node3.Tag.ToString().Split(new char[] { ',' })[0].ToString() != "1"; node3 = node3.Parent)
+                // If no ancestor has id "1", sectionNode becomes null and the loop throws.
+                for (sectionNode = this.select_node.Parent; sectionNode.Tag.ToString().Split(new char[] { ',' })[0] != "1"; sectionNode = sectionNode.Parent)
                 {
                 }
 
-                string path = node3.Tag.ToString().Split(new char[] { ',' })[3].ToString() + @"\" + navFileName + ".html";
-                folderPath = node3.Tag.ToString().Split(new char[] { ',' })[3].ToString();
+                string path = sectionNode.Tag.ToString().Split(new char[] { ',' })[3] + @"\" + navFileName + ".html";
+                folderPath = sectionNode.Tag.ToString().Split(new char[] { ',' })[3];
                 // select_node's parent is taken as tvND's parent, and the first-child checks below
                 // compare its Nodes[0] with tvND.
-                node = this.select_node.Parent;
-                string s = node.Tag.ToString().Split(new char[] { ',' })[0].ToString();
-                string str7 = node.Tag.ToString().Split(new char[] { ',' })[1].ToString();
-                string str8 = node.Tag.ToString().Split(new char[] { ',' })[2].ToString();
-                string str9 = node.Tag.ToString().Split(new char[] { ',' })[3].ToString();
-                string str10 = node.Tag.ToString().Split(new char[] { ',' })[4].ToString();
-                string str1 = node.Tag.ToString().Split(new char[] { ',' })[5].ToString();
+                parentNode = this.select_node.Parent;
+                string parentLevel = parentNode.Tag.ToString().Split(new char[] { ',' })[0];
+                string parentText = parentNode.Tag.ToString().Split(new char[] { ',' })[1];
+                string parentNavType = parentNode.Tag.ToString().Split(new char[] { ',' })[2];
+                string parentFolder = parentNode.Tag.ToString().Split(new char[] { ',' })[3];
+                string parentHref = parentNode.Tag.ToString().Split(new char[] { ',' })[4];
+                string parentDesign = parentNode.Tag.ToString().Split(new char[] { ',' })[5];
 
                 if (navDesign == 1)
                 {
                     filePath = "xxx.html";
                     if (tvNDid == 2)
                     {
-                        if (node.Nodes[0] == tvND)
+                        if (parentNode.Nodes[0] == tvND)
                         {
-                            str1 = "1";
+                            parentDesign = "1";
                             // Only the url after '=' is swapped and the frame page is kept, so
                             // "sA\sA_frame.html?url=A.html" becomes
                             // "sA\sA_frame.html?url=xxx.html".
-                            strArray = str10.Split(new char[] { '=' });
-                            str10 = strArray[0].ToString() + "=xxx.html";
-                            node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
+                            parentHrefParts = parentHref.Split(new char[] { '=' });
+                            parentHref = parentHrefParts[0] + "=xxx.html";
+                            parentNode.Tag = parentLevel + "," + parentText + "," + parentNavType + "," + parentFolder + "," + parentHref + "," + parentDesign;
                         }
                     }
                     else if (tvNDid == 3)
                     {
-                        if (node.Nodes[0] == tvND)
+                        if (parentNode.Nodes[0] == tvND)
                         {
-                            str1 = "1";
-                            str10 = "xxx.html";
-                            node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
+                            parentDesign = "1";
+                            parentHref = "xxx.html";
+                            parentNode.Tag = parentLevel + "," + parentText + "," + parentNavType + "," + parentFolder + "," + parentHref + "," + parentDesign;
                         }
 
-                        if ((node3.Nodes[0] == node) && (node.Nodes[0] == tvND))
+                        if ((sectionNode.Nodes[0] == parentNode) && (parentNode.Nodes[0] == tvND))
                         {
-                            strArray2 = node3.Tag.ToString().Split(new char[] { ',' });
-                            strArray3 = node3.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
-                            str11 = strArray3[0] + "=xxx.html";
-                            node3.Tag = strArray2[0] + "," + strArray2[1] + "," + strArray2[2] + "," + strArray2[3] + "," + str11 + ",1";
+                            sectionFields = sectionNode.Tag.ToString().Split(new char[] { ',' });
+                            sectionHrefParts = sectionNode.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
+                            sectionHref = sectionHrefParts[0] + "=xxx.html";
+                            sectionNode.Tag = sectionFields[0] + "," + sectionFields[1] + "," + sectionFields[2] + "," + sectionFields[3] + "," + sectionHref + ",1";
                         }
                     }
 
@@ -134,36 +134,36 @@ namespace SiteEditor
                     if (tvNDid == Program.currentSiteNavCount)
                     {
                         navDesign = 0;
-                        flag = lib.copyFile(str5, path);
+                        copied = lib.copyFile(templatePage, path);
 
-                        if (flag)
+                        if (copied)
                         {
                             filePath = navFileName + ".html";
                             if (tvNDid == 2)
                             {
-                                if (node.Nodes[0] == tvND)
+                                if (parentNode.Nodes[0] == tvND)
                                 {
-                                    str1 = "1";
-                                    strArray = str10.Split(new char[] { '=' });
-                                    str10 = strArray[0].ToString() + "=" + navFileName + ".html";
-                                    node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
+                                    parentDesign = "1";
+                                    parentHrefParts = parentHref.Split(new char[] { '=' });
+                                    parentHref = parentHrefParts[0] + "=" + navFileName + ".html";
+                                    parentNode.Tag = parentLevel + "," + parentText + "," + parentNavType + "," + parentFolder + "," + parentHref + "," + parentDesign;
                                 }
                             }
                             else if (tvNDid == 3)
                             {
-                                if (node.Nodes[0] == tvND)
+                                if (parentNode.Nodes[0] == tvND)
                                 {
-                                    str1 = "1";
-                                    str10 = navFileName + ".html";
-                                    node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
+                                    parentDesign = "1";
+                                    parentHref = navFileName + ".html";
+                                    parentNode.Tag = parentLevel + "," + parentText + "," + parentNavType + "," + parentFolder + "," + parentHref + "," + parentDesign;
                                 }
 
-                                if ((node3.Nodes[0] == node) && (node.Nodes[0] == tvND))
+                                if ((sectionNode.Nodes[0] == parentNode) && (parentNode.Nodes[0] == tvND))
                                 {
-                                    strArray2 = node3.Tag.ToString().Split(new char[] { ',' });
-                                    strArray3 = node3.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
-                                    str11 = strArray3[0] + "=" + navFileName + ".html";
-                                    node3.Tag = strArray2[0] + "," + strArray2[1] + "," + strArray2[2] + "," + strArray2[3] + "," + str11 + ",1";
+                                    sectionFields = sectionNode.Tag.ToString().Split(new char[] { ',' });
+                                    sectionHrefParts = sectionNode.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
+                                    sectionHref = sectionHrefParts[0] + "=" + navFileName + ".html";
+                                    sectionNode.Tag = sectionFields[0] + "," + sectionFields[1] + "," + sectionFields[2] + "," + sectionFields[3] + "," + sectionHref + ",1";
                                 }
                             }
                         }
@@ -171,36 +171,36 @@ namespace SiteEditor
                 }
                 else
                 {
-                    flag = lib.copyFile(str5, path);
+                    copied = lib.copyFile(templatePage, path);
 
-                    if (flag)
+                    if (copied)
                     {
                         filePath = navFileName + ".html";
                         if (tvNDid == 2)
                         {
-                            if (node.Nodes[0] == tvND)
+                            if (parentNode.Nodes[0] == tvND)
                             {
-                                str1 = "1";
-                                strArray = str10.Split(new char[] { '=' });
-                                str10 = strArray[0].ToString() + "=" + navFileName + ".html";
-                                node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
+                                parentDesign = "1";
+                                parentHrefParts = parentHref.Split(new char[] { '=' });
+                                parentHref = parentHrefParts[0] + "=" + navFileName + ".html";
+                                parentNode.Tag = parentLevel + "," + parentText + "," + parentNavType + "," + parentFolder + "," + parentHref + "," + parentDesign;
                             }
                         }
                         else if (tvNDid == 3)
                         {
-                            if (node.Nodes[0] == tvND)
+                            if (parentNode.Nodes[0] == tvND)
                             {
-                                str1 = "1";
-                                str10 = navFileName + ".html";
-                                node.Tag = s + "," + str7 + "," + str8 + "," + str9 + "," + str10 + "," + str1;
+                                parentDesign = "1";
+                                parentHref = navFileName + ".html";
+                                parentNode.Tag = parentLevel + "," + parentText + "," + parentNavType + "," + parentFolder + "," + parentHref + "," + parentDesign;
                             }
 
-                            if ((node3.Nodes[0] == node) && (node.Nodes[0] == tvND))
+                            if ((sectionNode.Nodes[0] == parentNode) && (parentNode.Nodes[0] == tvND))
                             {
-                                strArray2 = node3.Tag.ToString().Split(new char[] { ',' });
-                                strArray3 = node3.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
-                                str11 = strArray3[0] + "=" + navFileName + ".html";
-                                node3.Tag = strArray2[0] + "," + strArray2[1] + "," + strArray2[2] + "," + strArray2[3] + "," + str11 + ",1";
+                                sectionFields = sectionNode.Tag.ToString().Split(new char[] { ',' });
+                                sectionHrefParts = sectionNode.Tag.ToString().Split(new char[] { ',' })[4].Split(new char[] { '=' });
+                                sectionHref = sectionHrefParts[0] + "=" + navFileName + ".html";
+                                sectionNode.Tag = sectionFields[0] + "," + sectionFields[1] + "," + sectionFields[2] + "," + sectionFields[3] + "," + sectionHref + ",1";
                             }
                         }
                     }
