@@ -242,133 +242,133 @@ namespace SiteEditor
         private void UpdateHtmlFile(Node addNd, string navFileName, string tvNDid, string navDesign)
         {
             libBase lib = new libBase();
-            StringBuilder builder = new StringBuilder();
-            StringBuilder builder2 = new StringBuilder();
+            StringBuilder indexMenu = new StringBuilder();
+            StringBuilder headerMenu = new StringBuilder();
 
             if (tvNDid == "1")
             {
                 NodeCollection nodes = this.tvCourseNav.Nodes;
-                Node node = null;
-                foreach (Node node2 in nodes)
+                Node homeNode = null;
+                foreach (Node rootNode in nodes)
                 {
-                    if (node2.Tag.ToString().Split(new char[] { ',' })[0] == "0")
+                    if (rootNode.Tag.ToString().Split(new char[] { ',' })[0] == "0")
                     {
-                        node = node2;
-                        if (node.Nodes.Count > 0)
+                        homeNode = rootNode;
+                        if (homeNode.Nodes.Count > 0)
                         {
-                            int num4 = 0;
+                            int i = 0;
 
-                            while (num4 < node.Nodes.Count)
+                            while (i < homeNode.Nodes.Count)
                             {
-                                Node node3 = node.Nodes[num4];
-                                string str = node3.Tag.ToString();
-                                string[] strArray = str.Split(new char[] { ',' });
-                                string str2 = strArray[0].ToString();
-                                string str3 = strArray[1].ToString();
-                                string str4 = strArray[2].ToString();
-                                string str5 = strArray[3].ToString();
-                                string str6 = strArray[4].ToString();
+                                Node sectionNode = homeNode.Nodes[i];
+                                string tag = sectionNode.Tag.ToString();
+                                string[] fields = tag.Split(new char[] { ',' });
+                                string level = fields[0];
+                                string navText = fields[1];
+                                string navType = fields[2];
+                                string folder = fields[3];
+                                string href = fields[4];
                                 // Stored paths use backslashes but links need '/', e.g.
                                 // "sA\sA_frame.html?url=A.html" becomes
                                 // "sA/sA_frame.html?url=A.html".
-                                str6 = str6.Replace(@"\", "/");
-                                string str7 = string.Empty;
-                                int i1 = num4 + 1;
+                                href = href.Replace(@"\", "/");
+                                string navId = string.Empty;
+                                int number = i + 1;
 
                                 // Ids are padded to two digits to match the change_Class argument
                                 // in the frame page: item 3 gives nav03 and item 12 gives nav12.
                                 // From 100 on, the id has three digits.
-                                if (i1 < 10)
+                                if (number < 10)
                                 {
-                                    str7 = "nav0" + i1.ToString();
+                                    navId = "nav0" + number.ToString();
                                 }
                                 else
                                 {
-                                    str7 = "nav" + i1.ToString();
+                                    navId = "nav" + number.ToString();
                                 }
 
                                 // Only the first item is li_action, and only in index.html. The
                                 // header copy always uses li_normal and prefixes "../" to each
                                 // link, while the index copy links from the site root.
-                                if (num4 == 0)
+                                if (i == 0)
                                 {
                                     // Level-1 entries with nav type "3" open the fixed
                                     // skjxx/jhyd.html in a popup instead of linking to their own
                                     // file, and show the full text without getStr.
-                                    if ((str2 == "1") && (str4 == "3"))
+                                    if ((level == "1") && (navType == "3"))
                                     {
-                                        builder.Append(" \r\n<li class=\"li_action\" id=\"" + str7 + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + str3 + "</a></li>");
-                                        builder2.Append(" \r\n<li class=\"li_normal\" id=\"" + str7 + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + str3 + "</a></li>");
+                                        indexMenu.Append(" \r\n<li class=\"li_action\" id=\"" + navId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + navText + "</a></li>");
+                                        headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + navId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + navText + "</a></li>");
                                     }
                                     else
                                     {
-                                        builder.Append(" \r\n<li class=\"li_action\" id=\"" + str7 + "\"><a href=\"" + str6 + "\" title=\"" + str3 + "\">" + lib.getStr(str3, 8, false) + "</a></li>");
-                                        builder2.Append(" \r\n<li class=\"li_normal\" id=\"" + str7 + "\"><a href=\"../" + str6 + "\" title=\"" + str3 + "\">" + lib.getStr(str3, 8, false) + "</a></li>");
+                                        indexMenu.Append(" \r\n<li class=\"li_action\" id=\"" + navId + "\"><a href=\"" + href + "\" title=\"" + navText + "\">" + lib.getStr(navText, 8, false) + "</a></li>");
+                                        headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + navId + "\"><a href=\"../" + href + "\" title=\"" + navText + "\">" + lib.getStr(navText, 8, false) + "</a></li>");
                                     }
                                 }
-                                else if ((str2 == "1") && (str4 == "3"))
+                                else if ((level == "1") && (navType == "3"))
                                 {
-                                    builder.Append(" \r\n<li class=\"li_normal\" id=\"" + str7 + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + str3 + "</a></li>");
-                                    builder2.Append(" \r\n<li class=\"li_normal\" id=\"" + str7 + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + str3 + "</a></li>");
+                                    indexMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + navId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + navText + "</a></li>");
+                                    headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + navId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + navText + "</a></li>");
                                 }
                                 else
                                 {
-                                    builder.Append(" \r\n<li class=\"li_normal\" id=\"" + str7 + "\"><a href=\"" + str6 + "\" title=\"" + str3 + "\">" + lib.getStr(str3, 8, false) + "</a></li>");
-                                    builder2.Append(" \r\n<li class=\"li_normal\" id=\"" + str7 + "\"><a href=\"../" + str6 + "\" title=\"" + str3 + "\">" + lib.getStr(str3, 8, false) + "</a></li>");
+                                    indexMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + navId + "\"><a href=\"" + href + "\" title=\"" + navText + "\">" + lib.getStr(navText, 8, false) + "</a></li>");
+                                    headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + navId + "\"><a href=\"../" + href + "\" title=\"" + navText + "\">" + lib.getStr(navText, 8, false) + "</a></li>");
                                 }
 
-                                ++num4;
+                                ++i;
                             }
                         }
                     }
                 }
-                string src = Program.currentSitePath + @"\index.html";
-                FileStream stream = new FileStream(src, FileMode.Open, FileAccess.Read);
+                string indexPath = Program.currentSitePath + @"\index.html";
+                FileStream stream = new FileStream(indexPath, FileMode.Open, FileAccess.Read);
                 StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
                 string input = reader.ReadToEnd();
-                string str9 = "<ul>";
-                string str10 = "</ul>";
+                string menuStart = "<ul>";
+                string menuEnd = "</ul>";
                 // The lazy match replaces the content between every "<ul>" and the next "</ul>" in
                 // index.html, so any other list there is overwritten too. Regex.Replace treats '$'
                 // in the replacement as a substitution, so a '$' in a navigation text is not
                 // written literally.
-                input = Regex.Replace(input, "(?<=(" + str9 + "))[.\\s\\S]*?(?=(" + str10 + "))", builder.ToString());
+                input = Regex.Replace(input, "(?<=(" + menuStart + "))[.\\s\\S]*?(?=(" + menuEnd + "))", indexMenu.ToString());
                 // The read stream must be closed before the file is reopened with FileMode.Create,
                 // which truncates it. The reader's default share mode blocks a second handle with
                 // write access.
                 reader.Close();
                 stream.Close();
-                FileStream stream2 = new FileStream(src, FileMode.Create, FileAccess.Write);
+                FileStream stream2 = new FileStream(indexPath, FileMode.Create, FileAccess.Write);
                 StreamWriter writer = new StreamWriter(stream2, Encoding.GetEncoding("utf-8"));
                 writer.Write(input);
                 writer.Flush();
                 writer.Close();
                 writer.Dispose();
                 stream2.Dispose();
-                string str11 = Program.currentSitePath + @"\include\header.shtml";
-                FileStream stream3 = new FileStream(str11, FileMode.Open, FileAccess.Read);
+                string headerPath = Program.currentSitePath + @"\include\header.shtml";
+                FileStream stream3 = new FileStream(headerPath, FileMode.Open, FileAccess.Read);
                 StreamReader reader2 = new StreamReader(stream3, Encoding.GetEncoding("utf-8"));
-                string str12 = reader2.ReadToEnd();
-                string str13 = "<div id=\"fnav\">";
-                string str14 = "</div>";
+                string headerHtml = reader2.ReadToEnd();
+                string fnavStart = "<div id=\"fnav\">";
+                string fnavEnd = "</div>";
                 // Content is replaced only up to the first "</div>", so the fnav div must not
                 // contain a nested div.
-                str12 = Regex.Replace(str12, "(?<=(" + str13 + "))[.\\s\\S]*?(?=(" + str14 + "))", "\r\n<ul>" + builder2.ToString() + "\r\n</ul>\r\n");
+                headerHtml = Regex.Replace(headerHtml, "(?<=(" + fnavStart + "))[.\\s\\S]*?(?=(" + fnavEnd + "))", "\r\n<ul>" + headerMenu.ToString() + "\r\n</ul>\r\n");
                 reader2.Close();
                 stream3.Close();
-                FileStream stream4 = new FileStream(str11, FileMode.Create, FileAccess.Write);
+                FileStream stream4 = new FileStream(headerPath, FileMode.Create, FileAccess.Write);
                 StreamWriter writer2 = new StreamWriter(stream4, Encoding.GetEncoding("utf-8"));
-                writer2.Write(str12);
+                writer2.Write(headerHtml);
                 writer2.Flush();
                 writer2.Close();
                 writer2.Dispose();
                 stream4.Dispose();
-                string path = Program.currentSitePath + @"\s" + navFileName + @"\s" + navFileName + "_frame.html";
-                FileStream stream5 = new FileStream(path, FileMode.Open, FileAccess.Read);
+                string framePath = Program.currentSitePath + @"\s" + navFileName + @"\s" + navFileName + "_frame.html";
+                FileStream stream5 = new FileStream(framePath, FileMode.Open, FileAccess.Read);
                 StreamReader reader3 = new StreamReader(stream5, Encoding.GetEncoding("utf-8"));
-                string str16 = reader3.ReadToEnd();
-                string str17 = "<ul id=\"Tree2\">";
-                string str18 = "</ul>";
+                string frameHtml = reader3.ReadToEnd();
+                string treeStart = "<ul id=\"Tree2\">";
+                string treeEnd = "</ul>";
                 string replacement = string.Empty;
 
                 // With design 1 the Tree2 list is emptied. Otherwise it holds a single active link
@@ -378,33 +378,33 @@ namespace SiteEditor
                     replacement = "<li class=\"Menu1_Active\"><span><a href=\"" + navFileName + ".html\" title=\"" + addNd.Text + "\">" + lib.getStr(addNd.Text, 0x10, true) + "</a></span></li>";
                 }
 
-                str16 = Regex.Replace(str16, "(?<=(" + str17 + "))[.\\s\\S]*?(?=(" + str18 + "))", replacement);
-                string str19 = "<title>";
-                string str20 = "</title>";
+                frameHtml = Regex.Replace(frameHtml, "(?<=(" + treeStart + "))[.\\s\\S]*?(?=(" + treeEnd + "))", replacement);
+                string titleStart = "<title>";
+                string titleEnd = "</title>";
                 string newValue = Program.currentCourseName;
-                str16 = Regex.Replace(str16, "(?<=(" + str19 + "))[.\\s\\S]*?(?=(" + str20 + "))", newValue);
-                string str21 = "change_Class";
-                string str22 = ";";
-                string str23 = string.Empty;
+                frameHtml = Regex.Replace(frameHtml, "(?<=(" + titleStart + "))[.\\s\\S]*?(?=(" + titleEnd + "))", newValue);
+                string changeClassStart = "change_Class";
+                string changeClassEnd = ";";
+                string changeClassArg = string.Empty;
                 // Uses the same numbering as the header ids: the entry at Index 2 gives ('nav03').
                 int index = addNd.Index + 1;
 
                 if (index < 10)
                 {
-                    str23 = "('nav0" + index.ToString() + "')";
+                    changeClassArg = "('nav0" + index.ToString() + "')";
                 }
                 else
                 {
-                    str23 = "('nav" + index.ToString() + "')";
+                    changeClassArg = "('nav" + index.ToString() + "')";
                 }
 
                 // Every change_Class occurrence has its text up to the next ';' replaced.
-                str16 = Regex.Replace(str16, "(?<=(" + str21 + "))[.\\s\\S]*?(?=(" + str22 + "))", str23);
+                frameHtml = Regex.Replace(frameHtml, "(?<=(" + changeClassStart + "))[.\\s\\S]*?(?=(" + changeClassEnd + "))", changeClassArg);
                 reader3.Close();
                 stream5.Close();
-                FileStream stream6 = new FileStream(path, FileMode.Create, FileAccess.Write);
+                FileStream stream6 = new FileStream(framePath, FileMode.Create, FileAccess.Write);
                 StreamWriter writer3 = new StreamWriter(stream6, Encoding.GetEncoding("utf-8"));
-                writer3.Write(str16);
+                writer3.Write(frameHtml);
                 writer3.Flush();
                 writer3.Close();
                 writer3.Dispose();
@@ -413,8 +413,8 @@ namespace SiteEditor
             }
             else
             {
-                Node node5;
-                for (node5 = addNd.Parent; node5.Tag.ToString().Split(new char[] { ',' })[0].ToString() != "1"; node5 = node5.Parent)
+                Node sectionNode;
+                for (sectionNode = addNd.Parent; sectionNode.Tag.ToString().Split(new char[] { ',' })[0] != "1"; sectionNode = sectionNode.Parent)
                 {
                 }
 
@@ -425,26 +425,26 @@ namespace SiteEditor
                     if (addNd.Parent.Nodes[0] == addNd)
                     {
                         this.UpdateIndex();
-                        this.UpdateFrameFile(node5);
+                        this.UpdateFrameFile(sectionNode);
                         return;
                     }
                     else
                     {
-                        this.UpdateFrameFile(node5);
+                        this.UpdateFrameFile(sectionNode);
                         return;
                     }
                 }
                 else if (tvNDid == "3")
                 {
-                    if ((node5.Nodes[0] == addNd.Parent) && (addNd.Parent.Nodes[0] == addNd))
+                    if ((sectionNode.Nodes[0] == addNd.Parent) && (addNd.Parent.Nodes[0] == addNd))
                     {
                         this.UpdateIndex();
-                        this.UpdateFrameFile(node5);
+                        this.UpdateFrameFile(sectionNode);
                         return;
                     }
                     else
                     {
-                        this.UpdateFrameFile(node5);
+                        this.UpdateFrameFile(sectionNode);
                         return;
                     }
                 }
