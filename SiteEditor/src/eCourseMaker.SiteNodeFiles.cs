@@ -451,36 +451,36 @@ namespace SiteEditor
             }
         }
 
-        private void EditFile(int curLine, string newLineValue, string patch)
+        private void EditFile(int curLine, string newLineValue, string path)
         {
-            FileStream stream = new FileStream(patch, FileMode.Open, FileAccess.Read);
+            FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
             StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
-            string str = reader.ReadLine();
+            string line = reader.ReadLine();
             StringBuilder builder = new StringBuilder();
-            int num2 = 1;
+            int lineNumber = 1;
 
-            while (str != null)
+            while (line != null)
             {
                 // Every line, including the last, is written with "\r\n".
-                builder.Append(str + "\r\n");
+                builder.Append(line + "\r\n");
                 // With curLine 1 no line matches and the file is rewritten unchanged. If curLine-1
                 // is the last line, newLineValue is added as an extra line.
-                if (num2 != (curLine - 1))
+                if (lineNumber != (curLine - 1))
                 {
-                    str = reader.ReadLine();
+                    line = reader.ReadLine();
                 }
                 else
                 {
                     reader.ReadLine();
-                    str = newLineValue;
+                    line = newLineValue;
                 }
-                num2++;
+                lineNumber++;
             }
 
             reader.Close();
             stream.Close();
 
-            FileStream stream2 = new FileStream(patch, FileMode.Create, FileAccess.Write);
+            FileStream stream2 = new FileStream(path, FileMode.Create, FileAccess.Write);
             // No encoding is given, so StreamWriter writes UTF-8 without a byte-order mark, unlike
             // the writers in UpdateHtmlFile.
             StreamWriter writer = new StreamWriter(stream2);
