@@ -154,7 +154,7 @@ namespace CourseEditor
             treeToXml();
         }
 
-        private void CourseNodeSetUo()
+        private void CourseNodeSetUp()
         {
             bool blnPrepared = SetTreeNodeUp(tvCourseNav.SelectedNode);
             if (blnPrepared)

@@ -756,7 +756,7 @@ namespace CourseEditor
                 }
                 else if (CurrentEditTab == 1)
                 {
-                    CourseNodeSetUo();
+                    CourseNodeSetUp();
                 }
             }
         }

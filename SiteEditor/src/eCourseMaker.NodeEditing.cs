@@ -331,7 +331,7 @@ namespace SiteEditor
         /// <summary>
         /// 课程树节点上移
         /// </summary>
-        private void CourseNodeSetUo()
+        private void CourseNodeSetUp()
         {
             bool IsSuscess = SetTreeNodeUp(tvCourseNav.SelectedNode);
             if (IsSuscess)

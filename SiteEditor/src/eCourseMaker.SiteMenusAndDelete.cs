@@ -883,7 +883,7 @@ namespace SiteEditor
                 }
                 else if (CurrentEditTab == 1)
                 {
-                    CourseNodeSetUo();
+                    CourseNodeSetUp();
                 }
 
             }
