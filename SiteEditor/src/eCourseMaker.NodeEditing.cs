@@ -25,13 +25,13 @@ namespace SiteEditor
         {
             // The move runs before the tag is read, so nd.Index below is already the new position.
             // The tree is written out by treeToXml even when the move fails.
-            bool IsSuscess = SetTreeNodeUp(tvCourseNav.SelectedNode);
+            bool moved = SetTreeNodeUp(tvCourseNav.SelectedNode);
             DevComponents.AdvTree.Node nd = this.tvCourseNav.SelectedNode;
             string strtag = nd.Tag.ToString();
             string[] tag = strtag.Split(',');
             string CurrentNodeRank = tag[0];
             DevComponents.AdvTree.Node NodeParent = nd.Parent;
-            if (IsSuscess)
+            if (moved)
             {
                 if (CurrentNodeRank == "1")
                 {
@@ -41,7 +41,7 @@ namespace SiteEditor
                         string navpagePath = tag[3] + "\\" + System.IO.Path.GetFileName(tag[3]) + "_frame.html";
                         FileStream fs = new System.IO.FileStream(navpagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                         StreamReader sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
-                        string strReader = sr.ReadToEnd();
+                        string htmlSource = sr.ReadToEnd();
                         string BegParen = "change_Class";
                         string EndParen = ";";
                         string nodeNumberName = string.Empty;
@@ -60,14 +60,14 @@ namespace SiteEditor
                         // Every span between "change_Class" and the next ";" is replaced, not just
                         // the first, so every change_Class call in the frame file gets the same
                         // argument. With nd at index 2 the result is change_Class('nav03');.
-                        strReader = System.Text.RegularExpressions.Regex.Replace(strReader, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", nodeNumberName);
+                        htmlSource = System.Text.RegularExpressions.Regex.Replace(htmlSource, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", nodeNumberName);
                         sr.Close();
                         fs.Close();
                         // The reader must be closed first. FileMode.Create then truncates the
-                        // file, so the whole rewritten text has to be in strReader at this point.
+                        // file, so the whole rewritten text has to be in htmlSource at this point.
                         FileStream fsNew = new FileStream(navpagePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                         StreamWriter sw = new StreamWriter(fsNew, System.Text.Encoding.GetEncoding("utf-8"));
-                        sw.Write(strReader);
+                        sw.Write(htmlSource);
                         sw.Flush();
                         sw.Close();
                         sw.Dispose();
@@ -145,13 +145,13 @@ namespace SiteEditor
         /// </summary>
         private void SiteNodeSetDown()
         {
-            bool IsSuscess = SetTreeNodeDown(tvCourseNav.SelectedNode);
+            bool moved = SetTreeNodeDown(tvCourseNav.SelectedNode);
             DevComponents.AdvTree.Node nd = this.tvCourseNav.SelectedNode;
             string strtag = nd.Tag.ToString();
             string[] tag = strtag.Split(',');
             string CurrentNodeRank = tag[0];
             DevComponents.AdvTree.Node NodeParent = nd.Parent;
-            if (IsSuscess)
+            if (moved)
             {
                 if (CurrentNodeRank == "1")
                 {
@@ -161,7 +161,7 @@ namespace SiteEditor
                         string navpagePath = tag[3] + "\\" + System.IO.Path.GetFileName(tag[3]) + "_frame.html";
                         FileStream fs = new System.IO.FileStream(navpagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                         StreamReader sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
-                        string strReader = sr.ReadToEnd();
+                        string htmlSource = sr.ReadToEnd();
                         string BegParen = "change_Class";
                         string EndParen = ";";
                         string nodeNumberName = string.Empty;
@@ -174,12 +174,12 @@ namespace SiteEditor
                         {
                             nodeNumberName = "('nav" + nodeNumber.ToString() + "')";
                         }
-                        strReader = System.Text.RegularExpressions.Regex.Replace(strReader, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", nodeNumberName);
+                        htmlSource = System.Text.RegularExpressions.Regex.Replace(htmlSource, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", nodeNumberName);
                         sr.Close();
                         fs.Close();
                         FileStream fsNew = new FileStream(navpagePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                         StreamWriter sw = new StreamWriter(fsNew, System.Text.Encoding.GetEncoding("utf-8"));
-                        sw.Write(strReader);
+                        sw.Write(htmlSource);
                         sw.Flush();
                         sw.Close();
                         sw.Dispose();
@@ -220,23 +220,23 @@ namespace SiteEditor
                     // link is reset from the node now at index 0.
                     if (NodeParent.Nodes[1] == nd)
                     {
-                        string strGrandadNode = NodeParent.Tag.ToString();
-                        string[] Grandad = strGrandadNode.Split(',');
+                        string parentTag = NodeParent.Tag.ToString();
+                        string[] parentFields = parentTag.Split(',');
 
                         string strUrlTag = NodeParent.Nodes[0].Tag.ToString();
                         string[] Url = strUrlTag.Split(',');
                         string strChildUrl = Url[4];
                         // Same rule as a move up: the second-level parent takes the new first
                         // child's link whole.
-                        NodeParent.Tag = Grandad[0] + "," + Grandad[1] + "," + Grandad[2] + "," + Grandad[3] + "," + strChildUrl + "," + Grandad[5];
+                        NodeParent.Tag = parentFields[0] + "," + parentFields[1] + "," + parentFields[2] + "," + parentFields[3] + "," + strChildUrl + "," + parentFields[5];
                         if (NodeParent.Parent.Nodes[0] == NodeParent)
                         {
                             //处理孙节点的url链接
-                            string strGrandadNodeparent = NodeParent.Parent.Tag.ToString();
-                            string[] GrandadNodeparent = strGrandadNodeparent.Split(',');
-                            string strUrl = GrandadNodeparent[4].Split('=')[0];
+                            string grandadTag = NodeParent.Parent.Tag.ToString();
+                            string[] grandadFields = grandadTag.Split(',');
+                            string strUrl = grandadFields[4].Split('=')[0];
                             string strNodeGrandadUrl = strUrl + '=' + strChildUrl;
-                            NodeParent.Parent.Tag = GrandadNodeparent[0] + "," + GrandadNodeparent[1] + "," + GrandadNodeparent[2] + "," + GrandadNodeparent[3] + "," + strNodeGrandadUrl + "," + GrandadNodeparent[5];
+                            NodeParent.Parent.Tag = grandadFields[0] + "," + grandadFields[1] + "," + grandadFields[2] + "," + grandadFields[3] + "," + strNodeGrandadUrl + "," + grandadFields[5];
                             this.UpdateIndex();
                             //处理父节点的frame文件
 
@@ -333,8 +333,8 @@ namespace SiteEditor
         /// </summary>
         private void CourseNodeSetUp()
         {
-            bool IsSuscess = SetTreeNodeUp(tvCourseNav.SelectedNode);
-            if (IsSuscess)
+            bool moved = SetTreeNodeUp(tvCourseNav.SelectedNode);
+            if (moved)
             {
                 // The manifest is saved only when the node really moved.
                 saveProjectImsmanifest();
@@ -346,8 +346,8 @@ namespace SiteEditor
         /// </summary>
         private void CourseNodeSetDown()
         {
-            bool IsSuscess = SetTreeNodeDown(tvCourseNav.SelectedNode);
-            if (IsSuscess)
+            bool moved = SetTreeNodeDown(tvCourseNav.SelectedNode);
+            if (moved)
             {
                 saveProjectImsmanifest();
             }
@@ -355,7 +355,7 @@ namespace SiteEditor
         }
         private void btnBrowser_Click(object sender, EventArgs e)
         {
-            libBase libfuntion = new libBase();
+            libBase lib = new libBase();
 
             string oldstartPath = this.txtFilePath.Text;
             openFileDialog1.Title = "请选择Html文件";
@@ -376,7 +376,7 @@ namespace SiteEditor
             {
                 string startPath = openFileDialog1.FileName;
                 string targetPath = oldPath + "\\" + newFileName;
-                bool copyresult = libfuntion.copyFile(startPath, targetPath);
+                bool copyresult = lib.copyFile(startPath, targetPath);
                 if (copyresult)
                     this.txtFilePath.Text = oldPath + "\\" + newFileName;
             }
@@ -407,13 +407,13 @@ namespace SiteEditor
         #region 编辑站点收藏夹事件
         private void SiteUpdateNode(Node nd)
         {
-            libBase libfuntion = new libBase();
-            string CpyNodeTag = nd.Tag.ToString();
-            string[] Tag = CpyNodeTag.Split(',');
+            libBase lib = new libBase();
+            string oldTag = nd.Tag.ToString();
+            string[] Tag = oldTag.Split(',');
             string strNodeName = this.txtNodeName.Text;
             // The full name goes into titles and tags, and this shortened form is used as visible
             // menu text.
-            string strNodeNameOut = libfuntion.getStr(strNodeName, 16, true);
+            string strNodeNameOut = lib.getStr(strNodeName, 16, true);
             string strChildNodeUrl = this.txtFilePath.Text;//当前选择节点存在链接url时有效
             // The tag's fields are joined by commas, so a name with one would shift every later
             // field on the next split.
@@ -447,22 +447,22 @@ namespace SiteEditor
                             string IndexPath = oldPath + "\\index.html";
                             FileStream fs = new System.IO.FileStream(IndexPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                             StreamReader sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
-                            string strReader = sr.ReadToEnd();
+                            string htmlSource = sr.ReadToEnd();
                             string TitleBegParen = "<title>";
                             string TitleEndParen = "</title>";
                             string TitleName = strNodeName;
-                            strReader = System.Text.RegularExpressions.Regex.Replace(strReader, "(?<=(" + TitleBegParen + "))[.\\s\\S]*?(?=(" + TitleEndParen + "))", TitleName);
+                            htmlSource = System.Text.RegularExpressions.Regex.Replace(htmlSource, "(?<=(" + TitleBegParen + "))[.\\s\\S]*?(?=(" + TitleEndParen + "))", TitleName);
                             // The replacement stops at the first </div> after the opening tag, so
                             // a nested div would end the match early.
                             string BegParen = "<div id=\"hpagemain2\">";
                             string EndParen = "</div>";
-                            strReader = System.Text.RegularExpressions.Regex.Replace(strReader, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", TitleName);
+                            htmlSource = System.Text.RegularExpressions.Regex.Replace(htmlSource, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", TitleName);
                             sr.Close();
                             fs.Close();
 
                             FileStream fsNew = new FileStream(IndexPath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                             StreamWriter sw = new StreamWriter(fsNew, System.Text.Encoding.GetEncoding("utf-8"));
-                            sw.Write(strReader);
+                            sw.Write(htmlSource);
                             sw.Flush();
                             sw.Close();
                             sw.Dispose();
@@ -493,7 +493,7 @@ namespace SiteEditor
                         string frame_path = Tag[3] + "\\" + System.IO.Path.GetFileName(Tag[3]) + "_frame.html";
                         FileStream fs = new System.IO.FileStream(frame_path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                         StreamReader sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
-                        string strReader = sr.ReadToEnd();
+                        string htmlSource = sr.ReadToEnd();
                         string BegParen = "<ul id=\"Tree2\">";
                         string EndParen = "</ul>";
                         string newNode = string.Empty;
@@ -501,13 +501,13 @@ namespace SiteEditor
                         // Everything between <ul id="Tree2"> and the first following </ul> is
                         // replaced by a single active item. The link text is the shortened name
                         // and the title holds the full name.
-                        strReader = System.Text.RegularExpressions.Regex.Replace(strReader, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", newNode);
+                        htmlSource = System.Text.RegularExpressions.Regex.Replace(htmlSource, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", newNode);
                         sr.Close();
 
                         fs.Close();
                         FileStream fsNew = new FileStream(frame_path, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                         StreamWriter sw = new StreamWriter(fsNew, System.Text.Encoding.GetEncoding("utf-8"));
-                        sw.Write(strReader);
+                        sw.Write(htmlSource);
                         sw.Flush();
                         sw.Close();
                         sw.Dispose();
@@ -544,7 +544,7 @@ namespace SiteEditor
             // A new file confirmed above is also the link of each parent the node stands first
             // under, as when a node is moved up.
             Node first = nd;
-            while (nd.Tag.ToString() != CpyNodeTag && Tag[4] != CpyNodeTag.Split(',')[4] && first.Level > 1 && first.Parent.Nodes[0] == first)
+            while (nd.Tag.ToString() != oldTag && Tag[4] != oldTag.Split(',')[4] && first.Level > 1 && first.Parent.Nodes[0] == first)
             {
                 string[] up = first.Parent.Tag.ToString().Split(',');
                 up[4] = first.Level == 2 ? up[4].Split('=')[0] + "=" + Tag[4] : Tag[4];
@@ -650,12 +650,12 @@ namespace SiteEditor
         #region 编辑课程收藏夹
         private void CourseNodeSelect(Node nd)
         {
-            libBase libfuntion = new libBase();
+            libBase lib = new libBase();
 
             string saveXmlfilePath = Constant.sCurCourseImsmanifestPath;
             // The manifest is parsed from disk again on every selection, so it reflects the last
             // saved state.
-            XmlDocument xmldoc = libfuntion.parseXML(saveXmlfilePath);
+            XmlDocument xmldoc = lib.parseXML(saveXmlfilePath);
             XmlNamespaceManager ns = parseImsmanifestXMLNamespace(xmldoc);
 
             string strTag = nd.Tag.ToString();
@@ -766,7 +766,7 @@ namespace SiteEditor
                     string navpagePath = tag[3] + "\\" + System.IO.Path.GetFileName(tag[3]) + "_frame.html";
                     FileStream fs = new System.IO.FileStream(navpagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     StreamReader sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
-                    string strReader = sr.ReadToEnd();
+                    string htmlSource = sr.ReadToEnd();
                     string BegParen = "change_Class";
                     string EndParen = ";";
                     string nodeNumberName = string.Empty;
@@ -779,12 +779,12 @@ namespace SiteEditor
                     {
                         nodeNumberName = "('nav" + nodeNumber.ToString() + "')";
                     }
-                    strReader = System.Text.RegularExpressions.Regex.Replace(strReader, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", nodeNumberName);
+                    htmlSource = System.Text.RegularExpressions.Regex.Replace(htmlSource, "(?<=(" + BegParen + "))[.\\s\\S]*?(?=(" + EndParen + "))", nodeNumberName);
                     sr.Close();
                     fs.Close();
                     FileStream fsNew = new FileStream(navpagePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                     StreamWriter sw = new StreamWriter(fsNew, System.Text.Encoding.GetEncoding("utf-8"));
-                    sw.Write(strReader);
+                    sw.Write(htmlSource);
                     sw.Flush();
                     sw.Close();
                     sw.Dispose();
