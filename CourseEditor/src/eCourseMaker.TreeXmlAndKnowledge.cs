@@ -92,7 +92,7 @@ namespace CourseEditor
             {
                 foreach (DevComponents.AdvTree.Node tn in rootnode.Nodes)
                 {
-                    generateChildNodsNode(tn, FatherNode, doc);
+                    generateChildNode(tn, FatherNode, doc);
                 }
             }
 
@@ -106,7 +106,7 @@ namespace CourseEditor
         /// <param name="nd"></param>
         /// <param name="xd"></param>
         /// <param name="XmlDoc"></param>
-        private void generateChildNodsNode(DevComponents.AdvTree.Node nd, System.Xml.XmlNode xd, XmlDocument XmlDoc)
+        private void generateChildNode(DevComponents.AdvTree.Node nd, System.Xml.XmlNode xd, XmlDocument XmlDoc)
         {
             System.Xml.XmlElement xe = (System.Xml.XmlElement)xd;
             string treenodetag = nd.Tag.ToString();
@@ -125,7 +125,7 @@ namespace CourseEditor
             {
                 foreach (DevComponents.AdvTree.Node childnode in nd.Nodes)
                 {
-                    generateChildNodsNode(childnode, childxe, XmlDoc);
+                    generateChildNode(childnode, childxe, XmlDoc);
                 }
             }
         }
@@ -412,7 +412,7 @@ namespace CourseEditor
                 }
 
                 // Tag holds "identifier,identifierref,isvisible", for example "ITEM-1,RES-1,true".
-                // createChildNodsNode and AppCommandAddKnowledge split it by position, so a comma
+                // createChildItem and AppCommandAddKnowledge split it by position, so a comma
                 // inside any value shifts the fields.
                 string[] treedeepTag = { strIdentifier, ",", strIdRef, ",", strIsvisible };
                 strHRef = string.Concat(treedeepTag);
@@ -537,7 +537,7 @@ namespace CourseEditor
             {
                 foreach (DevComponents.AdvTree.Node childNode in rootNode.Nodes)
                 {
-                    createChildNodsNode(childNode, OrganizationNode, docimsmanifest);
+                    createChildItem(childNode, OrganizationNode, docimsmanifest);
                 }
             }
 
@@ -567,7 +567,7 @@ namespace CourseEditor
 
 
         #region 添加子节点
-        private void createChildNodsNode(DevComponents.AdvTree.Node tn, XmlNode Test, XmlDocument docimsmanifest)
+        private void createChildItem(DevComponents.AdvTree.Node tn, XmlNode Test, XmlDocument docimsmanifest)
         {
              XmlElement xe = (XmlElement)Test;  //将当前节点看做对象
 
@@ -610,7 +610,7 @@ namespace CourseEditor
             {
                 foreach (DevComponents.AdvTree.Node childnode in tn.Nodes)
                 {
-                    createChildNodsNode(childnode,childxe, docimsmanifest);
+                    createChildItem(childnode,childxe, docimsmanifest);
                 }
             }
         }

@@ -268,16 +268,16 @@ namespace SiteEditor
             {
                 foreach (Node childNode in fNode.Nodes)
                 {
-                    generateChildNodsNode(childNode, xmlNode, doc);//递归生成
+                    generateChildNode(childNode, xmlNode, doc);//递归生成
                 }
             }
 
             doc.Save(xmlPath);
         }
 
-        private void generateChildNodsNode(Node tn, XmlNode Test, XmlDocument XmlDoc)
+        private void generateChildNode(Node tn, XmlNode parentNode, XmlDocument XmlDoc)
         {
-            XmlElement an = (XmlElement)Test;
+            XmlElement an = (XmlElement)parentNode;
 
             string[] stringArr;
             char[] chArr = new char[] { ',' };
@@ -300,7 +300,7 @@ namespace SiteEditor
             {
                 foreach (Node childNode in tn.Nodes)
                 {
-                    generateChildNodsNode(childNode, xe, XmlDoc);
+                    generateChildNode(childNode, xe, XmlDoc);
                 }
             }
         }
@@ -696,7 +696,7 @@ private void loadImsmanifestXML()
             {
                 foreach (Node childNode in fNode.Nodes)
                 {
-                    createChildNodsNode(childNode, org, docimsmanifest);//递归生成
+                    createChildItem(childNode, org, docimsmanifest);//递归生成
                 }
             }
 
@@ -719,9 +719,9 @@ private void loadImsmanifestXML()
             return ns;
         }
 
-        private void createChildNodsNode(Node tn, XmlNode Test, XmlDocument docimsmanifest)
+        private void createChildItem(Node tn, XmlNode parentNode, XmlDocument docimsmanifest)
         {
-            XmlElement an = (XmlElement)Test;
+            XmlElement an = (XmlElement)parentNode;
 
             string[] stringArrTag;
             string attrString = tn.Tag.ToString();
@@ -755,7 +755,7 @@ private void loadImsmanifestXML()
             {
                 foreach (Node childNode in tn.Nodes)
                 {
-                    createChildNodsNode(childNode, xe, docimsmanifest);
+                    createChildItem(childNode, xe, docimsmanifest);
                 }
             }
         }
