@@ -34,26 +34,26 @@ namespace SiteEditor
 
             if (nodeType == "0")
             {
-                    string tabNameb = string.Empty;
+                    string homeTabName = string.Empty;
                     if (tabStripFile.Tabs.Count > 0)
                     {
                         foreach (TabItem ti in tabStripFile.Tabs)
                         {
                             // Either home tab title counts. If several match, the last one stays
-                            // selected. A non-empty tabNameb means an existing tab was reused and
+                            // selected. A non-empty homeTabName means an existing tab was reused and
                             // no editor is opened.
                             if (ti.Text.Trim() == "课程首页" || ti.Text.Trim() == "首页")
                             {
                                 tabStripFile.SelectedTab = ti;
-                                tabNameb = ti.Text.Trim();
+                                homeTabName = ti.Text.Trim();
                             }
                         }
                     }
-                    if (tabNameb == "")
+                    if (homeTabName == "")
                     {
                         HtmlEditer htmlForm = new HtmlEditer();
                         htmlForm.Text = "课程首页";
-                        firstTabName = tabNameb;
+                        firstTabName = homeTabName;
                         firstTabName = htmlForm.Text;//标签名
                         htmlForm.Tag = nd;
                         // The home page always opens index.html under the current site, whatever
@@ -73,7 +73,7 @@ namespace SiteEditor
             {
                 if (nodeHtmlType == "1")
                 {
-                    string tabNameb = string.Empty;
+                    string homeTabName = string.Empty;
                     if (tabStripFile.Tabs.Count > 0)
                     {
                         foreach (TabItem ti in tabStripFile.Tabs)
@@ -81,11 +81,11 @@ namespace SiteEditor
                             if (ti.Text.Trim() == "课程首页" || ti.Text.Trim() == "首页")
                             {
                                 tabStripFile.SelectedTab = ti;
-                                tabNameb = ti.Text;
+                                homeTabName = ti.Text;
                             }
                         }
                     }
-                    if (tabNameb == "")
+                    if (homeTabName == "")
                     {
                         HtmlEditer htmlForm = new HtmlEditer();
                         htmlForm.Text = "课程首页";
@@ -509,13 +509,13 @@ private void loadImsmanifestXML()
         {
             this.tvCourseNav.Enabled = true;
             string sXmlPath = Constant.sCurCourseImsmanifestPath;
-            libBase blb = new libBase();
-            XmlDocument doc = blb.parseXML(sXmlPath);
-            XmlNamespaceManager imsmanifest = parseImsmanifestXMLNamespace(doc);
-            XmlNode nodeOrg = getOrganizationNode(doc, imsmanifest);
-            XmlNode courseTitle = doc.SelectSingleNode("/ns:manifest/ns:organizations/ns:organization/ns:title", imsmanifest);
+            libBase lib = new libBase();
+            XmlDocument doc = lib.parseXML(sXmlPath);
+            XmlNamespaceManager nsMgr = parseImsmanifestXMLNamespace(doc);
+            XmlNode nodeOrg = getOrganizationNode(doc, nsMgr);
+            XmlNode courseTitle = doc.SelectSingleNode("/ns:manifest/ns:organizations/ns:organization/ns:title", nsMgr);
             tvCourseNav.Nodes.Clear();
-            LoadCourseSXml(tvCourseNav.Nodes, nodeOrg, imsmanifest);
+            LoadCourseSXml(tvCourseNav.Nodes, nodeOrg, nsMgr);
         }
 
         private XmlNamespaceManager parseImsmanifestXMLNamespace(XmlDocument xd)
@@ -559,16 +559,16 @@ private void loadImsmanifestXML()
 
         private void LoadCourseSXml(NodeCollection treeNodes, XmlNode xmlNodes, XmlNamespaceManager nsMgr)
         {
-            string Text = string.Empty;
+            string title = string.Empty;
             string attrString = string.Empty;
-            string itemType = string.Empty;//identifierref
+            string identifierref = string.Empty;
             string isvisible = string.Empty;
             string identifier = string.Empty;
             libBase ibl = new libBase();
             // The title's parent is the current organization or item, so the attributes below are
             // read from the node being loaded.
             XmlNode xnTitle = xmlNodes.SelectSingleNode("./ns:title", nsMgr);
-            XmlNode ItemAttr = null;
+            XmlNode itemNode = null;
             XmlNodeList nodes = xmlNodes.SelectNodes("./ns:item", nsMgr);
     
             Node tn = new Node();
@@ -577,19 +577,19 @@ private void loadImsmanifestXML()
             // they do not show in the tree.
             if (xnTitle != null)
             {
-                Text = xnTitle.InnerText;
-                ItemAttr = xnTitle.ParentNode;
-                xa = ItemAttr.Attributes["identifier"];
+                title = xnTitle.InnerText;
+                itemNode = xnTitle.ParentNode;
+                xa = itemNode.Attributes["identifier"];
                 if (xa != null)
                 {
                     identifier = xa.Value;
                 }
-                xa = ItemAttr.Attributes["identifierref"];
+                xa = itemNode.Attributes["identifierref"];
                 if (xa != null)
                 {
-                    itemType = xa.Value;
+                    identifierref = xa.Value;
                 }
-                xa = ItemAttr.Attributes["isvisible"];
+                xa = itemNode.Attributes["isvisible"];
                 if (xa != null)
                 {
                     isvisible = xa.Value;
@@ -597,13 +597,13 @@ private void loadImsmanifestXML()
 
                 // Course tree tags hold three fields, identifier,identifierref,isvisible, e.g.
                 // "ITEM-1,RES-1,true". A missing attribute leaves its field empty.
-                attrString = identifier + "," + itemType + "," + isvisible;
+                attrString = identifier + "," + identifierref + "," + isvisible;
 
-                tn.Text = Text;
+                tn.Text = title;
                 // Icon order: the course name gets the folder icon, a node with items gets
                 // sitemap, a leaf with identifierref gets course_learn, and any other leaf gets
                 // sitemap.
-                if (Text == Constant.sCurCourseName)
+                if (title == Constant.sCurCourseName)
                 {
                     tn.Image = global::SiteEditor.Properties.Resources.vt_folder;
                 }
@@ -613,7 +613,7 @@ private void loadImsmanifestXML()
                 }
                 else
                 {
-                    if (itemType != "")
+                    if (identifierref != "")
                     {
                         tn.Image = global::SiteEditor.Properties.Resources.course_learn;
                     }
@@ -661,11 +661,11 @@ private void loadImsmanifestXML()
         private void saveProjectImsmanifest()
         {           
             string sXmlPath = Constant.sCurCourseImsmanifestPath;
-            libBase blb = new libBase();
-            docimsmanifest = blb.parseXML(sXmlPath);
-            XmlNamespaceManager imsmanifest = parseImsmanifestXMLNamespace(docimsmanifest);//ns:  
+            libBase lib = new libBase();
+            docimsmanifest = lib.parseXML(sXmlPath);
+            XmlNamespaceManager nsMgr = parseImsmanifestXMLNamespace(docimsmanifest);//ns:  
            
-            XmlNode org = docimsmanifest.SelectSingleNode("/ns:manifest/ns:organizations/ns:organization", imsmanifest);
+            XmlNode org = docimsmanifest.SelectSingleNode("/ns:manifest/ns:organizations/ns:organization", nsMgr);
             // The organization must carry an identifier attribute, or this throws.
             string identifier = org.Attributes["identifier"].Value;
             // RemoveAll clears every attribute and child of the organization. Only its identifier
@@ -691,7 +691,7 @@ private void loadImsmanifestXML()
             // Requires at least one node in the tree.
             Node fNode = this.tvCourseNav.Nodes[0];
 
-            //attString:identifier,itemType,isvisible
+            //attString:identifier,identifierref,isvisible
             if (fNode.HasChildNodes)
             {
                 foreach (Node childNode in fNode.Nodes)
@@ -733,7 +733,7 @@ private void loadImsmanifestXML()
             string identifierref = stringArrTag[1];
             string isvisible = stringArrTag[2];
 
-            libBase blb = new libBase();
+            libBase lib = new libBase();
             string[] ns = getArrNameSpace();
             XmlElement xe = docimsmanifest.CreateElement("item", ns[0]);  //创建一个<item>节点
             xe.SetAttribute("identifier", identifier);
