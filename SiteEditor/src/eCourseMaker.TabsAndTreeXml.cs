@@ -53,7 +53,6 @@ namespace SiteEditor
                     {
                         HtmlEditer htmlForm = new HtmlEditer();
                         htmlForm.Text = "课程首页";
-                        firstTabName = homeTabName;
                         firstTabName = htmlForm.Text;//标签名
                         htmlForm.Tag = nd;
                         // The home page always opens index.html under the current site, whatever
