@@ -23,13 +23,13 @@ namespace SiteEditor
         {
             // The save acts on the active MDI child, and the code below expects it to be an
             // HtmlEditer whose Tag holds the tree node the page was opened from.
-            HtmlEditer myNewMdiChild = this.ActiveMdiChild as HtmlEditer;
+            HtmlEditer editor = this.ActiveMdiChild as HtmlEditer;
             // 清除style标签及contentEditable属性
-            IHTMLDocument2 doc = myNewMdiChild.webBrowserEx.Document.DomDocument as IHTMLDocument2;
+            IHTMLDocument2 doc = editor.webBrowserEx.Document.DomDocument as IHTMLDocument2;
             // Only a page in edit mode is cleaned and written; otherwise the handler does nothing.
-            if (myNewMdiChild.isEdit)
+            if (editor.isEdit)
             {
-                HTMLDocumentClass HTMLDoc = myNewMdiChild.webBrowserEx.Document.DomDocument as HTMLDocumentClass;
+                HTMLDocumentClass HTMLDoc = editor.webBrowserEx.Document.DomDocument as HTMLDocumentClass;
                 // Every style element is removed before saving, including the one createStyleSheet
                 // adds further down to outline paragraphs. This keeps that editing-only border
                 // rule out of the saved file.
@@ -49,7 +49,7 @@ namespace SiteEditor
                 string filepath = string.Empty;
                 string docimsmanifestNodeidentifier = string.Empty;
 
-                DevComponents.AdvTree.Node currentNode = myNewMdiChild.Tag as DevComponents.AdvTree.Node;
+                DevComponents.AdvTree.Node currentNode = editor.Tag as DevComponents.AdvTree.Node;
                 // The node Tag is a comma-separated list. Site nodes hold level, name, type, path,
                 // href and a can-have-sub flag. Course nodes hold identifier, identifierref and
                 // isvisible.
@@ -79,11 +79,11 @@ namespace SiteEditor
                     // In course mode dataInfo[1] is the identifierref, which matches the
                     // identifier of the page's resource in the manifest.
                     docimsmanifestNodeidentifier = dataInfo[1];
-                    filepath = myNewMdiChild.webBrowserEx.Url.ToString();
+                    filepath = editor.webBrowserEx.Url.ToString();
                     filepath = filepath.Replace("file:///", "");
                 }
                 #region 初始化参数
-                HTMLDocument xDoc = (HTMLDocument)myNewMdiChild.webBrowserEx.Document.DomDocument;
+                HTMLDocument xDoc = (HTMLDocument)editor.webBrowserEx.Document.DomDocument;
                 IHTMLBodyElement body = (IHTMLBodyElement)xDoc.body as IHTMLBodyElement;
                 // Any script that calls loadF4v is reset to Constant.script first. The calls
                 // appended below for each player then start from that base and do not pile up
@@ -94,13 +94,13 @@ namespace SiteEditor
                     foreach (IHTMLScriptElement script in scripts)
                     {
 
-                        string scritpText = script.text;
-                        if (scritpText != "")
+                        string scriptText = script.text;
+                        if (scriptText != "")
                         {
-                            if (scritpText.Contains("loadF4v"))
+                            if (scriptText.Contains("loadF4v"))
                             {
-                                IHTMLElement scriptElememt = script as IHTMLElement;
-                                scriptElememt.setAttribute("text", Constant.script, 1);
+                                IHTMLElement scriptElement = script as IHTMLElement;
+                                scriptElement.setAttribute("text", Constant.script, 1);
 
                             }
                         }
@@ -145,10 +145,10 @@ namespace SiteEditor
                             IHTMLElement div = xDoc.createElement("div") as IHTMLElement;
                             div.setAttribute("id", temp_Id, 1);
                             div.setAttribute("data-tag", ketag, 1);
-                            IHTMLDOMNode ihtm6 = (IHTMLDOMNode)img;
+                            IHTMLDOMNode imgNode = (IHTMLDOMNode)img;
                             // The div keeps the player id and the full tag, so the saved page
                             // still carries what the player was built from.
-                            ihtm6.replaceNode((IHTMLDOMNode)div);
+                            imgNode.replaceNode((IHTMLDOMNode)div);
 
                             IHTMLElementCollection scriptlist = (IHTMLElementCollection)xDoc.scripts;
                             if (scriptlist.length > 0)
@@ -159,14 +159,14 @@ namespace SiteEditor
                                 // unquoted.
                                 foreach (IHTMLScriptElement script in ((IHTMLDocument2)xDoc).scripts)
                                 {
-                                    string scritpText = script.text;
-                                    if (scritpText != "")
+                                    string scriptText = script.text;
+                                    if (scriptText != "")
                                     {
-                                        if (scritpText.Contains("loadF4v"))
+                                        if (scriptText.Contains("loadF4v"))
                                         {
-                                            string text = scritpText + "\r\n        loadF4v('" + temp_src + "'," + temp_Id + "," + temp_width + "," + temp_height + ");\r\n";
-                                            IHTMLElement scriptElememt = script as IHTMLElement;
-                                            scriptElememt.setAttribute("text", text, 1);
+                                            string text = scriptText + "\r\n        loadF4v('" + temp_src + "'," + temp_Id + "," + temp_width + "," + temp_height + ");\r\n";
+                                            IHTMLElement scriptElement = script as IHTMLElement;
+                                            scriptElement.setAttribute("text", text, 1);
 
                                         }
                                     }
@@ -206,9 +206,9 @@ namespace SiteEditor
                                 txtRange.select();
                                 txtRange.pasteHTML(ketag);
 
-                                IHTMLDOMNode ihtm6 = (IHTMLDOMNode)img;
+                                IHTMLDOMNode imgNode = (IHTMLDOMNode)img;
 
-                                ihtm6.removeNode(true);
+                                imgNode.removeNode(true);
                             }
                             else
                             {
@@ -225,9 +225,9 @@ namespace SiteEditor
                                     txtRange.select();
                                     txtRange.pasteHTML(ketag);
 
-                                    IHTMLDOMNode ihtm6 = (IHTMLDOMNode)img;
+                                    IHTMLDOMNode imgNode = (IHTMLDOMNode)img;
 
-                                    ihtm6.removeNode(true);
+                                    imgNode.removeNode(true);
                                 }
                             }
                         }
@@ -235,10 +235,10 @@ namespace SiteEditor
                 }
                 #endregion
                 #region 保存Html
-                IHTMLDocument2 htmlDoc = myNewMdiChild.webBrowserEx.Document.DomDocument as IHTMLDocument2;
+                IHTMLDocument2 htmlDoc = editor.webBrowserEx.Document.DomDocument as IHTMLDocument2;
                 // The file is rebuilt from a fixed XHTML doctype, a new html tag, the head and the
                 // body. Attributes on the page's own html element are not written.
-                var headElement = myNewMdiChild.webBrowserEx.Document.GetElementsByTagName("head")[0];
+                var headElement = editor.webBrowserEx.Document.GetElementsByTagName("head")[0];
                 string heads = headElement.OuterHtml;
                 string bodyContent = htmlDoc.body.outerHTML;
                 StringBuilder sb = new StringBuilder();
@@ -259,11 +259,11 @@ namespace SiteEditor
                     }
                     stream.Close();
                 }
-                myNewMdiChild.setDoc(htmlDoc);
+                editor.setDoc(htmlDoc);
 
                 //开启样式
                 htmlDoc.body.setAttribute("contentEditable", "true", 1);
-                HTMLDocument objDoc = (HTMLDocument)myNewMdiChild.webBrowserEx.Document.DomDocument;
+                HTMLDocument objDoc = (HTMLDocument)editor.webBrowserEx.Document.DomDocument;
                 IHTMLStyleSheet css = objDoc.createStyleSheet("", 0);
 
                 css.addRule("P", "border:1px solid #E1F4EB;", 0);
@@ -421,23 +421,23 @@ namespace SiteEditor
             pPath = param[3].ToString();
             pHref = param[4].ToString();
             pCanHaveSub = param[5].ToString();
-            int cc = 0;
+            int level = 0;
             if (nIndex != "")
             {
-                cc = int.Parse(nIndex.ToString());
+                level = int.Parse(nIndex.ToString());
             }
             //已达最大级数
-            if (cc == Program.currentSiteNavCount)
+            if (level == Program.currentSiteNavCount)
             {
                 MessageBox.Show("模版只提供" + Program.currentSiteNavCount + "级导航设计！", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             //一级节点下 不能加子类
-            else if (cc == 1 && pType == "1")
+            else if (level == 1 && pType == "1")
             {
                 MessageBox.Show("\"" + pName + "\"下不能添加子导航！", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             //知识点节点下 不能加子类
-            else if (cc == 1 && pType == "2")
+            else if (level == 1 && pType == "2")
             {
                 MessageBox.Show("\"" + pName + "\"下不能添加子导航！请到课件编辑模式下编辑！", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -472,7 +472,7 @@ namespace SiteEditor
                         // The new node is one level deeper, has type "4" and an empty path and
                         // href, and stores navDesign last. For example, under a level-1 parent its
                         // Tag is "2,Name,4,,,1".
-                        int sIndex = cc + 1;
+                        int sIndex = level + 1;
                         string sType = "4";
                         string sPath = "";
                         string sHref = "";
@@ -651,21 +651,21 @@ namespace SiteEditor
                         organization_node = getOrganizationItemNode(oldNode[0], nsMgr);
                     }
                 }
-                XmlElement resource_node = null;
+                XmlElement itemNode = null;
                 // The item is created in the manifest's default namespace so that later
                 // ns:-prefixed XPath queries can find it.
-                resource_node = docimsmanifest.CreateElement("item", aryNS[0]);
-                resource_node.SetAttribute("identifier", identifier);
+                itemNode = docimsmanifest.CreateElement("item", aryNS[0]);
+                itemNode.SetAttribute("identifier", identifier);
                 if (AddNodeType == "CourseNode")
                 {
-                    resource_node.SetAttribute("identifierref", identifierref);
+                    itemNode.SetAttribute("identifierref", identifierref);
                 }
-                resource_node.SetAttribute("isvisible", isvisible);
+                itemNode.SetAttribute("isvisible", isvisible);
                 //添加title节点
                 XmlElement titleNode = docimsmanifest.CreateElement("title", aryNS[0]);
                 titleNode.InnerText = "New Node";
-                resource_node.AppendChild(titleNode);
-                organization_node.AppendChild(resource_node);
+                itemNode.AppendChild(titleNode);
+                organization_node.AppendChild(itemNode);
                 //xml 存储
                 saveDocimsmanifestNode();
                 clearXmlnsAttribuit(organization_node, nsMgr);
