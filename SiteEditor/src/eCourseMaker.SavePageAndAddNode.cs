@@ -33,7 +33,7 @@ namespace SiteEditor
                 // Every style element is removed before saving, including the one createStyleSheet
                 // adds further down to outline paragraphs. This keeps that editing-only border
                 // rule out of the saved file.
-                IHTMLElementCollection collection = (IHTMLElementCollection)HTMLDoc.getElementsByTagName("style");
+                IHTMLElementCollection collection = HTMLDoc.getElementsByTagName("style");
                 foreach (IHTMLElement element in collection.Cast<IHTMLElement>().ToList())
                 {
                     IHTMLDOMNode node = (IHTMLDOMNode)element;
@@ -84,7 +84,7 @@ namespace SiteEditor
                 }
                 #region 初始化参数
                 HTMLDocument xDoc = (HTMLDocument)editor.webBrowserEx.Document.DomDocument;
-                IHTMLBodyElement body = (IHTMLBodyElement)xDoc.body as IHTMLBodyElement;
+                IHTMLBodyElement body = (IHTMLBodyElement)xDoc.body;
                 // Any script that calls loadF4v is reset to Constant.script first. The calls
                 // appended below for each player then start from that base and do not pile up
                 // across repeated saves.
@@ -113,7 +113,7 @@ namespace SiteEditor
                 {
                     // A fresh text range per image is used only to paste replacement markup next
                     // to that image.
-                    IHTMLTxtRange txtRange = (IHTMLTxtRange)body.createTextRange();
+                    IHTMLTxtRange txtRange = body.createTextRange();
                     string id = string.Empty;
                     if (img.getAttribute("id", 0) != null)
                     {
@@ -150,7 +150,7 @@ namespace SiteEditor
                             // still carries what the player was built from.
                             imgNode.replaceNode((IHTMLDOMNode)div);
 
-                            IHTMLElementCollection scriptlist = (IHTMLElementCollection)xDoc.scripts;
+                            IHTMLElementCollection scriptlist = xDoc.scripts;
                             if (scriptlist.length > 0)
                             {
 
@@ -201,7 +201,7 @@ namespace SiteEditor
                                 // The range is collapsed to the end of the image and the markup is
                                 // pasted there before the image is removed. Removing it first
                                 // would leave the range without an anchor.
-                                txtRange.moveToElementText((IHTMLElement)img);
+                                txtRange.moveToElementText(img);
                                 txtRange.collapse(false);
                                 txtRange.select();
                                 txtRange.pasteHTML(ketag);
@@ -220,7 +220,7 @@ namespace SiteEditor
                                     string width = (img.offsetWidth - 2).ToString();
                                     string height = (img.offsetHeight - 2).ToString();
                                     ketag = GetMediaHtmlCode(tempSrc, int.Parse(width), int.Parse(height), id);
-                                    txtRange.moveToElementText((IHTMLElement)img);
+                                    txtRange.moveToElementText(img);
                                     txtRange.collapse(false);
                                     txtRange.select();
                                     txtRange.pasteHTML(ketag);
@@ -424,7 +424,7 @@ namespace SiteEditor
             int level = 0;
             if (nIndex != "")
             {
-                level = int.Parse(nIndex.ToString());
+                level = int.Parse(nIndex);
             }
             //已达最大级数
             if (level == Program.currentSiteNavCount)
