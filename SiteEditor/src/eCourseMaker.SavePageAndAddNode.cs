@@ -580,11 +580,11 @@ namespace SiteEditor
             if (result == DialogResult.OK)
             {
                 // A NavNode gets no identifierref, so its manifest item references no resource.
-                identifier = lib.generateSCORMIdentifierID(0);
+                identifier = lib.generateSCORMIdentifierID((int)Constant.SCORMIdentifyPrefixE.itemIdentify);
 
                 if (AddNodeType == "CourseNode")
                 {
-                    identifierref = lib.generateSCORMIdentifierID(1);
+                    identifierref = lib.generateSCORMIdentifierID((int)Constant.SCORMIdentifyPrefixE.resIdentify);
                 }
                 isvisible = "true";
                 // The Tag follows the course layout identifier,identifierref,isvisible, and the
