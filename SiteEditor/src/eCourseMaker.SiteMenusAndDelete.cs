@@ -24,42 +24,42 @@ namespace SiteEditor
         {
             libBase libbase = new libBase();
 
-            StringBuilder sbmenu = new StringBuilder();
-            StringBuilder sbmenu1 = new StringBuilder();
+            StringBuilder indexMenu = new StringBuilder();
+            StringBuilder headerMenu = new StringBuilder();
             DevComponents.AdvTree.NodeCollection nodes = tvCourseNav.Nodes;
 
-            DevComponents.AdvTree.Node nd = null;
+            DevComponents.AdvTree.Node homeNode = null;
             foreach (DevComponents.AdvTree.Node rootNode in nodes)
             {
-                // nd keeps the first matching root across iterations, so any later root whose kind
+                // homeNode keeps the first matching root across iterations, so any later root whose kind
                 // is not "0" is skipped. A second "0" root would also be processed, and its items
                 // appended with ids starting again at nav01.
                 string equalStr = rootNode.Tag.ToString().Split(',')[0];
                 switch (equalStr)
                 {
                     case "0":
-                        nd = rootNode;
+                        homeNode = rootNode;
                         break;
                 }
-                if (nd != rootNode)
+                if (homeNode != rootNode)
                 {
                     continue;
                 }
 
-                if (nd.Nodes.Count > 0)
+                if (homeNode.Nodes.Count > 0)
                 {
-                    for (int i = 0; i < nd.Nodes.Count; i++)
+                    for (int i = 0; i < homeNode.Nodes.Count; i++)
                     {
-                        DevComponents.AdvTree.Node node = nd.Nodes[i];
-                        string[] str = node.Tag.ToString().Split(',');
-                        string nodekind = str[0].ToString();
-                        string nodename = str[1].ToString();
+                        DevComponents.AdvTree.Node node = homeNode.Nodes[i];
+                        string[] fields = node.Tag.ToString().Split(',');
+                        string nodekind = fields[0];
+                        string nodename = fields[1];
                         // The link text comes from getStr with 8, while the title attribute keeps
                         // the full name.
-                        string nodenamechange = libbase.getStr(nodename, 8,false);
-                        string nodetype = str[2].ToString();
-                        string nodecourseselect = str[3].ToString();
-                        string path = str[4].ToString();
+                        string shortName = libbase.getStr(nodename, 8,false);
+                        string nodetype = fields[2];
+                        string nodecourseselect = fields[3];
+                        string path = fields[4];
 
                         // Backslashes in the stored path are turned into forward slashes for use
                         // in URLs.
@@ -86,28 +86,28 @@ namespace SiteEditor
                             // linking to the node's path.
                             if (nodekind == "1" && nodetype == "3")
                             {
-                                sbmenu.Append(" \r\n<li class=\"li_action\" id=\""+ DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + nodenamechange + "</a></li>");
-                                sbmenu1.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + nodenamechange + "</a></li>");
+                                indexMenu.Append(" \r\n<li class=\"li_action\" id=\""+ DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + shortName + "</a></li>");
+                                headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + shortName + "</a></li>");
                             }
                             else
                             {
-                                sbmenu.Append(" \r\n<li class=\"li_action\" id=\""+DomId+"\"><a href=\"" + path + "\" title=\"" + nodename + "\">" + nodenamechange + "</a></li>");
+                                indexMenu.Append(" \r\n<li class=\"li_action\" id=\""+DomId+"\"><a href=\"" + path + "\" title=\"" + nodename + "\">" + shortName + "</a></li>");
                                 // The header copy prefixes every path with "../", while the index
                                 // copy uses it as stored.
-                                sbmenu1.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"../" + path + "\" title=\"" + nodename + "\">" + nodenamechange + "</a></li>");
+                                headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"../" + path + "\" title=\"" + nodename + "\">" + shortName + "</a></li>");
                             }
                         }
                         else
                         {
                             if (nodekind == "1" && nodetype == "3")
                             {
-                                sbmenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + nodenamechange + "</a></li>");
-                                sbmenu1.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + nodenamechange + "</a></li>");
+                                indexMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + shortName + "</a></li>");
+                                headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"#\" onclick=\"javascript:call_openWindow('../skjxx/jhyd.html','&nbsp;','500');\" style=\"cursor:pointer;\">" + shortName + "</a></li>");
                             }
                             else
                             {
-                                sbmenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"" + path + "\" title=\"" + nodename + "\">" + nodenamechange + "</a></li>");
-                                sbmenu1.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"../" + path + "\" title=\"" + nodename + "\">" + nodenamechange + "</a></li>");
+                                indexMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"" + path + "\" title=\"" + nodename + "\">" + shortName + "</a></li>");
+                                headerMenu.Append(" \r\n<li class=\"li_normal\" id=\"" + DomId + "\"><a href=\"../" + path + "\" title=\"" + nodename + "\">" + shortName + "</a></li>");
                             }
                         }
 
@@ -117,12 +117,12 @@ namespace SiteEditor
 
 
 
-            string path1 = Program.currentSitePath + "\\index.html";
+            string indexPath = Program.currentSitePath + "\\index.html";
 
        
 
 
-            FileStream fs = new FileStream(path1, FileMode.Open, FileAccess.Read);
+            FileStream fs = new FileStream(indexPath, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
             string htmlSource = sr.ReadToEnd();
             string strStart = "<ul>";
@@ -130,7 +130,7 @@ namespace SiteEditor
             // The lookbehind and lookahead keep both markers and replace only the text between
             // them. Regex.Replace rewrites every <ul> … </ul> span in the file, and the lazy match
             // stops at the first </ul> after each <ul>.
-            htmlSource = Regex.Replace(htmlSource, "(?<=(" + strStart + "))[.\\s\\S]*?(?=(" + strEnd + "))", sbmenu.ToString());
+            htmlSource = Regex.Replace(htmlSource, "(?<=(" + strStart + "))[.\\s\\S]*?(?=(" + strEnd + "))", indexMenu.ToString());
             // The reader is closed before the same path is reopened for writing, so the write does
             // not collide with the read handle.
             sr.Close();
@@ -138,7 +138,7 @@ namespace SiteEditor
 
             // FileMode.Create truncates the file. Encoding.GetEncoding("utf-8") writes a byte
             // order mark at the start.
-            FileStream fs11 = new FileStream(path1, FileMode.Create, FileAccess.Write);
+            FileStream fs11 = new FileStream(indexPath, FileMode.Create, FileAccess.Write);
             StreamWriter sw11 = new StreamWriter(fs11, Encoding.GetEncoding("utf-8"));
             sw11.Write(htmlSource);
             sw11.Flush();
@@ -148,22 +148,22 @@ namespace SiteEditor
 
 
 
-            string path2 = Program.currentSitePath + "\\include\\header.shtml";
+            string headerPath = Program.currentSitePath + "\\include\\header.shtml";
 
 
 
-            fs = new FileStream(path2, FileMode.Open, FileAccess.Read);
+            fs = new FileStream(headerPath, FileMode.Open, FileAccess.Read);
             sr = new StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
            htmlSource = sr.ReadToEnd();
             strStart = "<div id=\"fnav\">";
             strEnd = "</div>";
             // Here the menu is wrapped in its own <ul>, because the replaced span is the whole
             // content of the fnav div up to its first </div>.
-            htmlSource = Regex.Replace(htmlSource, "(?<=(" + strStart + "))[.\\s\\S]*?(?=(" + strEnd + "))", "\r\n<ul>" +sbmenu1.ToString() + "\r\n</ul>\r\n");
+            htmlSource = Regex.Replace(htmlSource, "(?<=(" + strStart + "))[.\\s\\S]*?(?=(" + strEnd + "))", "\r\n<ul>" +headerMenu.ToString() + "\r\n</ul>\r\n");
             sr.Close();
             fs.Close();
 
-           fs11 = new FileStream(path2, FileMode.Create, FileAccess.Write);
+           fs11 = new FileStream(headerPath, FileMode.Create, FileAccess.Write);
            sw11 = new StreamWriter(fs11, Encoding.GetEncoding("utf-8"));
             sw11.Write(htmlSource);
             sw11.Flush();
@@ -177,27 +177,27 @@ namespace SiteEditor
         }
 
         /// <summary>
-        /// Rebuilds the left menu in the frame page of a section. Children of firstParenNd become
+        /// Rebuilds the left menu in the frame page of a section. Children of sectionNode become
         /// top entries and their children a nested list; deeper nodes are not written. With no
         /// children the page gets an empty Tree2 list.
         /// </summary>
-        private void UpdateFrameFile(DevComponents.AdvTree.Node firstParenNd)
+        private void UpdateFrameFile(DevComponents.AdvTree.Node sectionNode)
         {
             libBase libbase = new libBase();
             StringBuilder sbmenu = new StringBuilder();
             sbmenu.Append("\r\n<ul id=\"Tree2\">\r\n");
-            int totle = firstParenNd.Nodes.Count;
+            int count = sectionNode.Nodes.Count;
             string nodenamechange = string.Empty;
             string chnage = string.Empty;
             string nodename = string.Empty;
             string nodename1 = string.Empty;
             string path = string.Empty;
-            if (totle > 0)
+            if (count > 0)
             {
 
-                for (int i = 0; i < totle; i++)
+                for (int i = 0; i < count; i++)
                 {
-                    DevComponents.AdvTree.Node nd = firstParenNd.Nodes[i];
+                    DevComponents.AdvTree.Node nd = sectionNode.Nodes[i];
                     nodename = nd.Tag.ToString().Split(',')[1].ToString();
                     nodenamechange = libbase.getStr(nodename, 16, true);
 
@@ -273,7 +273,7 @@ namespace SiteEditor
 
             // The frame page is named after the last folder in field 3. A field of C:\site\ch01
             // gives C:\site\ch01\ch01_frame.html.
-            string dirpath2 = firstParenNd.Tag.ToString().Split(',')[3];
+            string dirpath2 = sectionNode.Tag.ToString().Split(',')[3];
             string pathrom = Path.GetFileName(dirpath2);
             string pathfile = dirpath2 + "\\" + pathrom + "_frame.html";
 
@@ -303,12 +303,12 @@ namespace SiteEditor
         /// </summary>
         private void UpdateCssFile()
         {
-            int totlewith = Program.currentSiteNavTotleWidth;
-            int sitecourseNum = tvCourseNav.Nodes[0].Nodes.Count;
+            int totalWidth = Program.currentSiteNavTotleWidth;
+            int navItemCount = tvCourseNav.Nodes[0].Nodes.Count;
             // Integer division, then 5 subtracted per item. A total of 900 with 6 items gives 900
             // / 6 - 5 = 145. The count comes from the first root node; with no children under it
             // the division throws DivideByZeroException.
-            int width = totlewith / sitecourseNum - 5;
+            int width = totalWidth / navItemCount - 5;
             string pathCss =  Program.currentSitePath + "\\css\\frame.css";
 
 
@@ -486,18 +486,18 @@ namespace SiteEditor
 
 
 
-                                DevComponents.AdvTree.Node parentparentNode = parentNode.Parent;
+                                DevComponents.AdvTree.Node grandparentNode = parentNode.Parent;
 
                                 // When the parent is also the first child of its own parent, the
                                 // grandparent's "left=file" field is moved along to the parent's
                                 // new first file.
-                                if (parentparentNode.Nodes[0] == parentNode)
+                                if (grandparentNode.Nodes[0] == parentNode)
                                 {
-                                    string[] htmlFrameOfParentParentNode = parentparentNode.Tag.ToString().Split(',');
+                                    string[] htmlFrameOfParentParentNode = grandparentNode.Tag.ToString().Split(',');
                                     string htmlFileFramOfParentParentNode = htmlFrameOfParentParentNode[4];
                                     string[] htmlFileFramOfParentParentNodeArr = htmlFileFramOfParentParentNode.Split('=');
                                     htmlFileFrame =htmlFileFramOfParentParentNodeArr[0].ToString() + "=" + parentNode.Tag.ToString().Split(',')[4];
-                                    parentparentNode.Tag = htmlFrameOfParentParentNode[0] + "," + htmlFrameOfParentParentNode[1] + "," + htmlFrameOfParentParentNode[2] + "," + htmlFrameOfParentParentNode[3] + "," + htmlFileFrame + "," + htmlFrameOfParentParentNode[5];
+                                    grandparentNode.Tag = htmlFrameOfParentParentNode[0] + "," + htmlFrameOfParentParentNode[1] + "," + htmlFrameOfParentParentNode[2] + "," + htmlFrameOfParentParentNode[3] + "," + htmlFileFrame + "," + htmlFrameOfParentParentNode[5];
                                 }
                             }
                         }
