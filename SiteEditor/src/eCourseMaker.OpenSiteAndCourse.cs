@@ -173,8 +173,8 @@ namespace SiteEditor
                 // The first element named XmlNode in document order holds the site entries. With
                 // several entries, the last one's attributes win. A missing attribute or a
                 // non-numeric navCount throws, which ends in the message below.
-                XmlNodeList siteattro = dom.SelectSingleNode("descendant::XmlNode").ChildNodes;//获取站点子节点集合
-                foreach (XmlNode i in siteattro)
+                XmlNodeList siteNodes = dom.SelectSingleNode("descendant::XmlNode").ChildNodes;//获取站点子节点集合
+                foreach (XmlNode i in siteNodes)
                 {
                     //读取并保存出站点名称
                     Program.currentCourseName = i.Attributes["Text"].Value;
@@ -394,12 +394,12 @@ namespace SiteEditor
                 if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
                 {
 
-                    string m_siteConfigPath = openFileDialog1.FileName;
+                    string siteConfigPath = openFileDialog1.FileName;
 
                     // The site path must be set before copyCss, which builds its target from it.
                     // The paths are updated even when the same file is chosen again: the course
                     // package is the site's courseware folder, as after a new site.
-                    Program.currentSitePath = Path.GetDirectoryName(m_siteConfigPath);
+                    Program.currentSitePath = Path.GetDirectoryName(siteConfigPath);
 
                     BLL.Constant.sCurCoursePath = Program.currentSitePath + "\\courseware";
                     BLL.Constant.sCurCourseImsmanifestPath = BLL.Constant.sCurCoursePath + "\\imsmanifest.xml";
@@ -411,9 +411,9 @@ namespace SiteEditor
                     copyCss();//复制css
 
 
-                    if (m_siteConfigPath != m_CurrentSiteConfigPath)
+                    if (siteConfigPath != m_CurrentSiteConfigPath)
                     {
-                        m_CurrentSiteConfigPath = m_siteConfigPath;
+                        m_CurrentSiteConfigPath = siteConfigPath;
 
                         btnNewHtml.Enabled = false;
                         btnOpenHtml.Enabled = false;
@@ -425,7 +425,7 @@ namespace SiteEditor
                         BtnAddSubNode.Enabled = BtnDelNode.Enabled = BtnMoveTop.Enabled = BtnMovebottom.Enabled = BtnSaveSiteNav.Enabled = true;
                        
                         //获取Site.xml路径并读取该XML
-                        GetSiteXML(m_siteConfigPath);
+                        GetSiteXML(siteConfigPath);
 
                         
                             // The page is opened only when the config produced at least one root
@@ -545,10 +545,10 @@ namespace SiteEditor
                 if (openFileDialog1.ShowDialog(this) == DialogResult.OK && Path.GetFileName(openFileDialog1.FileName).Contains("imsmanifest"))
                 {
                    
-                    string m_CurFilePath = openFileDialog1.FileName;
-                    string path = Path.GetDirectoryName(m_CurFilePath);
+                    string manifestPath = openFileDialog1.FileName;
+                    string path = Path.GetDirectoryName(manifestPath);
                     #region  获取当前课件版本 
-                    BLL.Constant.sCurCourseImsmanifestPath = m_CurFilePath;
+                    BLL.Constant.sCurCourseImsmanifestPath = manifestPath;
 
                     BLL.Constant.sCurCoursePath = path;
                     CommonLib.libBase lib = new CommonLib.libBase();
@@ -566,7 +566,7 @@ namespace SiteEditor
 
                     // Results -1 and 0 are both handled as version 0. Only 1 reads the title from
                     // the root's second child.
-                    int iSCORMVer = lib.getSCORMVersion(m_CurFilePath);
+                    int iSCORMVer = lib.getSCORMVersion(manifestPath);
                     
                     if (iSCORMVer == -1)
                     {
