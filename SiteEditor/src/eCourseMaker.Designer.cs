@@ -257,12 +257,12 @@ namespace SiteEditor
         private string getAdlcpScormType()
         {
             string sAdlcpScormType = string.Empty;
-            if (BLL.Constant.iCurSCORMVer == 0)
+            if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm12)
             {
                 sAdlcpScormType = "scormtype";
 
             }
-            else if (BLL.Constant.iCurSCORMVer == 1)
+            else if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm2004)
             {
                 sAdlcpScormType = "scormType";
             }

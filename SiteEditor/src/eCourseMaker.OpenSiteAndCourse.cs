@@ -570,7 +570,7 @@ namespace SiteEditor
                     
                     if (iSCORMVer == -1)
                     {
-                        BLL.Constant.iCurSCORMVer = 0;
+                        BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm12;
                         // The null check covers only the last step. A missing intermediate child
                         // throws and is swallowed by the catch below.
                         XmlNode cNode = rootEle.ChildNodes[0].ChildNodes[0].ChildNodes[0];
@@ -582,7 +582,7 @@ namespace SiteEditor
                     }
                     else if (iSCORMVer == 0)
                     {
-                        BLL.Constant.iCurSCORMVer = 0;
+                        BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm12;
                         XmlNode cNode = rootEle.ChildNodes[0].ChildNodes[0].ChildNodes[0];
                         if (cNode != null)
                         {
@@ -592,7 +592,7 @@ namespace SiteEditor
                     }
                     else if (iSCORMVer == 1)
                     {
-                        BLL.Constant.iCurSCORMVer = 1;
+                        BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm2004;
 
                         XmlNode cNode = rootEle.ChildNodes[1].ChildNodes[0].ChildNodes[0];
                         if (cNode != null)

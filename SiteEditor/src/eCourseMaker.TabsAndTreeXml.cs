@@ -523,7 +523,7 @@ private void loadImsmanifestXML()
             // The manifest root must carry an identifier attribute, or this throws.
             string identifier = xd.DocumentElement.Attributes["identifier"].Value;
             // Only 0 selects the 1.2 set; any other value selects 2004.
-            if (Constant.iCurSCORMVer==0)
+            if (Constant.iCurSCORMVer==(int)Constant.enumSCORMVer.scorm12)
             {
                 // XPath 1.0 does not apply a default namespace to unprefixed names. The manifest's
                 // default namespace is therefore bound to "ns", and every query here uses ns:.
@@ -707,11 +707,11 @@ private void loadImsmanifestXML()
             // Only 1 selects 2004 here; any other value keeps 1.2. This differs from
             // parseImsmanifestXMLNamespace for values other than 0 and 1.
             string[] ns = Constant.Xmlns12;
-            if (Constant.iCurSCORMVer == 0)
+            if (Constant.iCurSCORMVer == (int)Constant.enumSCORMVer.scorm12)
             {
                 ns = Constant.Xmlns12;
             }
-            else if (Constant.iCurSCORMVer == 1)
+            else if (Constant.iCurSCORMVer == (int)Constant.enumSCORMVer.scorm2004)
             {
                 ns = Constant.Xmlns2004;
             }
