@@ -44,13 +44,13 @@ namespace SiteEditor
 
                             string sBegin = "<tr>";
                             string sEnd = "</tr>";
-                            string sNewRen = @"
+                            string sReplacement = @"
       <td align=""left"" valign=""top""><div id=""idleftframe""></div></td>
       <td align=""left""  valign=""top""><iframe src=""" + sHref + @""" scrolling=""No"" name=""RightMain"" id=""RightMain""  frameborder=""0"" style=""width:760px;
       height:600px;""></iframe></td>
 ";
                             
-                            sCon = System.Text.RegularExpressions.Regex.Replace(sCon, @"(?<=(" + sBegin + @"))[.\s\S]*?(?=(" + sEnd + @"))", sNewRen);
+                            sCon = System.Text.RegularExpressions.Regex.Replace(sCon, @"(?<=(" + sBegin + @"))[.\s\S]*?(?=(" + sEnd + @"))", sReplacement);
 
                             oSr.Close();
                             oFs.Close();
@@ -515,7 +515,7 @@ namespace SiteEditor
                     //课件学习页面更新
                     CommonLib.libBase oLib = new CommonLib.libBase();
                     string sLearnIndexPath = Program.currentSitePath + @"\skjxx\llxx.html";
-                    string sLearnPath = string.Empty;
+                    string sCourseIdentifierRef = string.Empty;
 
                     // The linked package becomes the current one, with its version and title.
                     BLL.Constant.sCurCoursePath = Program.currentSitePath + @"\courseware";
@@ -538,7 +538,7 @@ namespace SiteEditor
                                 courseNode = courseNode.ChildNodes[1];
                             }
                             if (courseNode != null)
-                                sLearnPath = courseNode.Attributes["identifierref"].Value;
+                                sCourseIdentifierRef = courseNode.Attributes["identifierref"].Value;
                         }
                     }
                     else if (SCORMVer == 1)
@@ -551,10 +551,9 @@ namespace SiteEditor
                                 courseNode = courseNode.ChildNodes[1];
                             }
                             if (courseNode != null)
-                                sLearnPath = courseNode.Attributes["identifierref"].Value;
+                                sCourseIdentifierRef = courseNode.Attributes["identifierref"].Value;
                         }
                     }
-                    string sCourseIdentifierRef = sLearnPath;
 
                     if (sCourseIdentifierRef != "")
                     {
@@ -590,12 +589,12 @@ namespace SiteEditor
 
                             string sBegin = "<div id=\"fcolumnright\">";
                             string sEnd = "</div>";
-                            string sNewRen = @"
+                            string sReplacement = @"
       <iframe src=""" + sHref + @""" scrolling=""No"" name=""RightMain"" id=""RightMain""  frameborder=""0"" style=""width:760px;
       height:600px;""></iframe>
 ";
 
-                            sCon = System.Text.RegularExpressions.Regex.Replace(sCon, @"(?<=(" + sBegin + @"))[.\s\S]*?(?=(" + sEnd + @"))", sNewRen);
+                            sCon = System.Text.RegularExpressions.Regex.Replace(sCon, @"(?<=(" + sBegin + @"))[.\s\S]*?(?=(" + sEnd + @"))", sReplacement);
 
                             oSr.Close();
                             oFs.Close();
