@@ -111,7 +111,7 @@ namespace SiteEditor
                                 updateResource = true;
                                 nActiveNode.Image = global::SiteEditor.Properties.Resources.course_learn;
                                 string[] sInformation2 = nActiveNode.Tag.ToString().Split(',');
-                                sCourseIdentifierRef = oLibBase.generateSCORMIdentifierID(1);
+                                sCourseIdentifierRef = oLibBase.generateSCORMIdentifierID((int)BLL.Constant.SCORMIdentifyPrefixE.resIdentify);
                                 string sTag = sInformation2[0] + "," + sCourseIdentifierRef + "," + sInformation2[2];
                                 nActiveNode.Tag = sTag;
                             }
@@ -345,7 +345,7 @@ namespace SiteEditor
                                 updateResource = true;
                                 nActiveNode.Image = global::SiteEditor.Properties.Resources.course_learn;
                                 string[] sInformation2 = nActiveNode.Tag.ToString().Split(',');
-                                sCourseIdentifierRef = oLibBase.generateSCORMIdentifierID(1);
+                                sCourseIdentifierRef = oLibBase.generateSCORMIdentifierID((int)BLL.Constant.SCORMIdentifyPrefixE.resIdentify);
                                 string sTag = sInformation2[0] + "," + sCourseIdentifierRef + "," + sInformation2[2];
                                 nActiveNode.Tag = sTag;
                             }
