@@ -105,14 +105,14 @@ namespace SiteEditor
 
         private void butConfirm_Click(object sender, EventArgs e)
         {
-            string text = this.txtCourseName.Text;
-            if ((text == "") || (this.txtSavePath.Text == ""))
+            string siteName = this.txtCourseName.Text;
+            if ((siteName == "") || (this.txtSavePath.Text == ""))
             {
-                if ((text == "") && (this.txtSavePath.Text != ""))
+                if ((siteName == "") && (this.txtSavePath.Text != ""))
                 {
                     MessageBox.Show("请输入课程网站名称！");
                 }
-                else if ((this.txtSavePath.Text == "") && (text != ""))
+                else if ((this.txtSavePath.Text == "") && (siteName != ""))
                 {
                     MessageBox.Show("请选择保存路径！");
                 }
@@ -129,30 +129,30 @@ namespace SiteEditor
                 // gives imageVersion "blue", oldRootPath StartupPath\templates\t1 and source
                 // StartupPath\templates\t1\site.
                 string[] strArray = templatePath.Split(new char[] { @"\"[0] });
-                string destFolder = string.Empty;
+                string templateFolder = string.Empty;
                 this.imageVersion = strArray[strArray.Length - 1];
                 for (int i = 0; i < (strArray.Length - 1); i++)
                 {
-                    if (destFolder == "")
+                    if (templateFolder == "")
                     {
-                        destFolder = strArray[i];
+                        templateFolder = strArray[i];
                     }
                     else
                     {
-                        destFolder = destFolder + @"\" + strArray[i];
+                        templateFolder = templateFolder + @"\" + strArray[i];
                     }
                 }
-                this.oldRootPath = Application.StartupPath + @"\" + destFolder;
-                destFolder = Application.StartupPath + @"\" + destFolder + @"\site";
-                string siteDir = this.txtSavePath.Text + @"\" + text;
+                this.oldRootPath = Application.StartupPath + @"\" + templateFolder;
+                templateFolder = Application.StartupPath + @"\" + templateFolder + @"\site";
+                string siteDir = this.txtSavePath.Text + @"\" + siteName;
                 string pathRoot = Path.GetPathRoot(this.txtSavePath.Text);
                 // A drive root such as "D:\" already ends in a backslash, so the name is appended
                 // directly. "D:\" and "Course" give "D:\Course", not "D:\\Course".
                 if (this.txtSavePath.Text == pathRoot)
                 {
-                    siteDir = this.txtSavePath.Text + text;
+                    siteDir = this.txtSavePath.Text + siteName;
                 }
-                this.oldPath = destFolder;
+                this.oldPath = templateFolder;
                 this.newPath = siteDir;
                 if (!Directory.Exists(siteDir))
                 {
@@ -205,11 +205,11 @@ namespace SiteEditor
                             if (libBase.copyDirectory(srcFolder, coursewareFolder, false))
                             {
                                 BLL.Constant.sCurCourseImsmanifestPath = coursewareFolder + @"\imsmanifest.xml";
-                                this.modifyCourseName(coursewareFolder + @"\imsmanifest.xml", text);
-                                BLL.Constant.sCurCourseName = text;
+                                this.modifyCourseName(coursewareFolder + @"\imsmanifest.xml", siteName);
+                                BLL.Constant.sCurCourseName = siteName;
                             }
                         }
-                        string str7 = string.Empty;
+                        string copyrightHtml = string.Empty;
                         string htmlContext = string.Empty;
                         string path = siteDir + @"\index.html";
                         if (File.Exists(path))
@@ -222,9 +222,9 @@ namespace SiteEditor
                             // The lookbehind and lookahead keep the tags and replace only the text
                             // between them. The lazy match stops at the first closing div after
                             // the opening tag. Every occurrence is replaced, not just the first.
-                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + pSdStartTag + "))[.\\s\\S]*?(?=(" + pSdEndTag + "))", text);
-                            string str11 = "<div id=\"hfooter\">";
-                            string str12 = "</div>";
+                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + pSdStartTag + "))[.\\s\\S]*?(?=(" + pSdEndTag + "))", siteName);
+                            string footerStartTag = "<div id=\"hfooter\">";
+                            string footerEndTag = "</div>";
                             string companySite = this.txtCompanySite.Text;
                             if (companySite == "")
                             {
@@ -235,11 +235,11 @@ namespace SiteEditor
                                 companySite = "http://" + companySite;
                             }
                             string companyName = this.txtCompanyName.Text;
-                            str7 = "版权所有：<a  href=\"" + companySite + "\" target=\"_blank\">" + companyName + "</a>";
-                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + str11 + "))[.\\s\\S]*?(?=(" + str12 + "))", str7);
-                            string str15 = "<title>";
-                            string str16 = "</title>";
-                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + str15 + "))[.\\s\\S]*?(?=(" + str16 + "))", text);
+                            copyrightHtml = "版权所有：<a  href=\"" + companySite + "\" target=\"_blank\">" + companyName + "</a>";
+                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + footerStartTag + "))[.\\s\\S]*?(?=(" + footerEndTag + "))", copyrightHtml);
+                            string titleStartTag = "<title>";
+                            string titleEndTag = "</title>";
+                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + titleStartTag + "))[.\\s\\S]*?(?=(" + titleEndTag + "))", siteName);
                             // The reader and stream are closed before the same file is reopened
                             // with FileMode.Create. Create truncates the file, so the whole text
                             // is rewritten.
@@ -259,7 +259,7 @@ namespace SiteEditor
                             FileStream stream4 = new FileStream(path, FileMode.Open, FileAccess.Read);
                             StreamReader reader3 = new StreamReader(stream4, Encoding.GetEncoding("utf-8"));
                             htmlContext = reader3.ReadToEnd();
-                            htmlContext = str7;
+                            htmlContext = copyrightHtml;
                             reader3.Close();
                             stream4.Close();
                             FileStream stream5 = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -276,9 +276,9 @@ namespace SiteEditor
                             FileStream stream6 = new FileStream(path, FileMode.Open, FileAccess.Read);
                             StreamReader reader4 = new StreamReader(stream6, Encoding.GetEncoding("utf-8"));
                             htmlContext = reader4.ReadToEnd();
-                            string str17 = "<title>";
-                            string str18 = "</title>";
-                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + str17 + "))[.\\s\\S]*?(?=(" + str18 + "))", text);
+                            string titleStartTag = "<title>";
+                            string titleEndTag = "</title>";
+                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + titleStartTag + "))[.\\s\\S]*?(?=(" + titleEndTag + "))", siteName);
                             reader4.Close();
                             stream6.Close();
                             FileStream stream7 = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -295,9 +295,9 @@ namespace SiteEditor
                             FileStream stream8 = new FileStream(path, FileMode.Open, FileAccess.Read);
                             StreamReader reader5 = new StreamReader(stream8, Encoding.GetEncoding("utf-8"));
                             htmlContext = reader5.ReadToEnd();
-                            string str19 = "<title>";
-                            string str20 = "</title>";
-                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + str19 + "))[.\\s\\S]*?(?=(" + str20 + "))", text);
+                            string titleStartTag = "<title>";
+                            string titleEndTag = "</title>";
+                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + titleStartTag + "))[.\\s\\S]*?(?=(" + titleEndTag + "))", siteName);
                             reader5.Close();
                             stream8.Close();
                             FileStream stream9 = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -314,9 +314,9 @@ namespace SiteEditor
                             FileStream stream10 = new FileStream(path, FileMode.Open, FileAccess.Read);
                             StreamReader reader6 = new StreamReader(stream10, Encoding.GetEncoding("utf-8"));
                             htmlContext = reader6.ReadToEnd();
-                            string str21 = "<title>";
-                            string str22 = "</title>";
-                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + str21 + "))[.\\s\\S]*?(?=(" + str22 + "))", text);
+                            string titleStartTag = "<title>";
+                            string titleEndTag = "</title>";
+                            htmlContext = Regex.Replace(htmlContext, "(?<=(" + titleStartTag + "))[.\\s\\S]*?(?=(" + titleEndTag + "))", siteName);
                             reader6.Close();
                             stream10.Close();
                             FileStream stream11 = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -340,7 +340,7 @@ namespace SiteEditor
                             // The dialog closes with OK only when siteConfig.xml exists and has
                             // been updated. In every other path it stays open and m_Result remains
                             // Cancel.
-                            if (this.updateCourseConfig(xmldoc, xdNodes, siteConfigPath, text, siteDir))
+                            if (this.updateCourseConfig(xmldoc, xdNodes, siteConfigPath, siteName, siteDir))
                             {
                                 this.m_Result = DialogResult.OK;
                                 base.Close();
@@ -948,9 +948,9 @@ namespace SiteEditor
                     // ToolTipText holds the template folder relative to the startup path, taken
                     // from the node's Icon attribute. The last part of the Tag names the image set
                     // copied into that folder's images directory for the preview.
-                    string destFolder = this.treeViewTemplates.SelectedNode.ToolTipText;
-                    string srcFolder = destFolder + @"\" + iconName;
-                    string imageFolder = destFolder + @"\images";
+                    string templateFolder = this.treeViewTemplates.SelectedNode.ToolTipText;
+                    string srcFolder = templateFolder + @"\" + iconName;
+                    string imageFolder = templateFolder + @"\images";
                     imageFolder = Application.StartupPath + @"\" + imageFolder;
                     CommonLib.libBase libBase = new CommonLib.libBase();
                     // The preview images folder is deleted and recreated first, so images from a
@@ -1053,27 +1053,27 @@ namespace SiteEditor
         {
             foreach (XmlNode node in XmlNodes)
             {
-                string str = node.Attributes["Text"].Value;
-                string str2 = node.Attributes["Path"].Value;
-                string str3 = node.Attributes["Icon"].Value;
-                TreeNode node2 = new TreeNode(str);
-                node2.Tag = str2;
-                node2.ToolTipText = str3;
+                string nodeText = node.Attributes["Text"].Value;
+                string nodePath = node.Attributes["Path"].Value;
+                string nodeIcon = node.Attributes["Icon"].Value;
+                TreeNode treeNode = new TreeNode(nodeText);
+                treeNode.Tag = nodePath;
+                treeNode.ToolTipText = nodeIcon;
                 if (node.HasChildNodes)
                 {
-                    this.XmlToTreeNode(node.ChildNodes, node2.Nodes);
+                    this.XmlToTreeNode(node.ChildNodes, treeNode.Nodes);
                 }
                 // Only the node titled with this exact text gets the folder image. All other nodes
                 // get the page image.
-                if (node2.Text == "选择课程模板")
+                if (treeNode.Text == "选择课程模板")
                 {
-                    node2.ImageIndex = 0;
+                    treeNode.ImageIndex = 0;
                 }
                 else
                 {
-                    node2.ImageIndex = 1;
+                    treeNode.ImageIndex = 1;
                 }
-                TreeNodes.Add(node2);
+                TreeNodes.Add(treeNode);
             }
         }
 
