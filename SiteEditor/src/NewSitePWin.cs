@@ -94,7 +94,7 @@ namespace SiteEditor
             FolderDialog dialog = new FolderDialog();
             if (dialog.DisplayDialog() == DialogResult.OK)
             {
-                this.txtSavePath.Text = dialog.Path.ToString();
+                this.txtSavePath.Text = dialog.Path;
             }
         }
 
@@ -128,7 +128,7 @@ namespace SiteEditor
                 // and the parts before it name the template root. For example, "templates\t1\blue"
                 // gives imageVersion "blue", oldRootPath StartupPath\templates\t1 and source
                 // StartupPath\templates\t1\site.
-                string[] strArray = templatePath.Split(new char[] { @"\"[0] });
+                string[] strArray = templatePath.Split(new char[] { '\\' });
                 string templateFolder = string.Empty;
                 this.imageVersion = strArray[strArray.Length - 1];
                 for (int i = 0; i < (strArray.Length - 1); i++)
@@ -940,7 +940,7 @@ namespace SiteEditor
                 if (this.treeViewTemplates.SelectedNode.Tag.ToString() != "#")
                 {
                     string iconName = string.Empty;
-                    string[] strArray = this.treeViewTemplates.SelectedNode.Tag.ToString().Split(new char[] { @"\"[0] });
+                    string[] strArray = this.treeViewTemplates.SelectedNode.Tag.ToString().Split(new char[] { '\\' });
                     if (strArray.Length > 0)
                     {
                         iconName = strArray[strArray.Length - 1];
