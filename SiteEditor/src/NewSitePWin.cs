@@ -187,12 +187,12 @@ namespace SiteEditor
                         // parseImsmanifestXMLNamespace picks the namespace set from it.
                         if (this.SCORMType == 1)
                         {
-                            BLL.Constant.iCurSCORMVer = 1;
+                            BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm2004;
                             srcFolder = Application.StartupPath + @"\templates\scorm\2004ims\";
                         }
                         else if (this.SCORMType == 0)
                         {
-                            BLL.Constant.iCurSCORMVer = 0;
+                            BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm12;
                             srcFolder = Application.StartupPath + @"\templates\scorm\1.2ims\";
                         }
                         // With type 3, srcFolder stays empty and no courseware folder or manifest
@@ -902,7 +902,7 @@ namespace SiteEditor
         {
             XmlNamespaceManager manager = new XmlNamespaceManager(xd.NameTable);
             string str = xd.DocumentElement.Attributes["identifier"].Value;
-            if (BLL.Constant.iCurSCORMVer == 0)
+            if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm12)
             {
                 manager.AddNamespace("ns", BLL.Constant.Xmlns12[0]);
                 manager.AddNamespace(string.Empty, BLL.Constant.Xmlns12[0]);
