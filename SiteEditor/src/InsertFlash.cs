@@ -91,8 +91,8 @@ namespace SiteEditor
                 // The path box is filled even when the file is not an swf, so the insert button
                 // still sees that path.
                 txtSavePath.Text = openFileDialog1.FileName.ToString();
-                string extName = openFileDialog1.FileName.ToString();
-                string ext = Path.GetExtension(extName);
+                string filePath = openFileDialog1.FileName.ToString();
+                string ext = Path.GetExtension(filePath);
                 // This comparison is case-sensitive, so only a lowercase ".swf" extension has its
                 // size read here.
                 if (ext == ".swf")
@@ -134,15 +134,15 @@ namespace SiteEditor
                     else
                     {
                         // The ratio always comes from the size read from the file, not from the
-                        // current text, so repeated edits do not drift. For a 400×300 file, a =
+                        // current text, so repeated edits do not drift. For a 400×300 file, ratio =
                         // 0.75, and typing 200 gives a height of 150.
-                        double a = Convert.ToDouble(flashHeight) / Convert.ToDouble(flashWidth);
+                        double ratio = Convert.ToDouble(flashHeight) / Convert.ToDouble(flashWidth);
                         int changeWidth;
                         if (flashWidth <= 0 || flashHeight <= 0 || !int.TryParse(txtFlashWidth.Text, out changeWidth))
                         {
                             return;
                         }
-                        int newHeight = Convert.ToInt32(changeWidth * a);
+                        int newHeight = Convert.ToInt32(changeWidth * ratio);
                         txtFlashHeight.Text = newHeight.ToString();
                     }
                 }
@@ -167,16 +167,16 @@ namespace SiteEditor
                     else
                     {
 
-                        double a = Convert.ToDouble(flashHeight) / Convert.ToDouble(flashWidth);
+                        double ratio = Convert.ToDouble(flashHeight) / Convert.ToDouble(flashWidth);
 
                         int changeHeight;
                         if (flashWidth <= 0 || flashHeight <= 0 || !int.TryParse(txtFlashHeight.Text, out changeHeight))
                         {
                             return;
                         }
-                        // This is the inverse of the width case. With a = 0.75, a height of 150
+                        // This is the inverse of the width case. With ratio = 0.75, a height of 150
                         // gives 150 / 0.75 = 200.
-                        int newWidth = Convert.ToInt32(changeHeight / a);
+                        int newWidth = Convert.ToInt32(changeHeight / ratio);
                         txtFlashWidth.Text = newWidth.ToString();
                     }
                 }
@@ -204,16 +204,16 @@ namespace SiteEditor
         /// <summary>
         /// 检查文件名称里面是否包含中文字符
         /// </summary>
-        /// <param name="CString"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        private bool IsChina(string CString)
+        private bool HasNonAscii(string text)
         {
             bool BoolValue = false;
-            for (int i = 0; i < CString.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
                 // Any character with a code of 128 or more counts, not only Chinese. The loop
                 // returns at the first such character, and an empty name returns false.
-                if (Convert.ToInt32(Convert.ToChar(CString.Substring(i, 1))) < Convert.ToInt32(Convert.ToChar(128)))
+                if (Convert.ToInt32(Convert.ToChar(text.Substring(i, 1))) < Convert.ToInt32(Convert.ToChar(128)))
                 {
                     BoolValue = false;
                 }
@@ -232,8 +232,8 @@ namespace SiteEditor
         /// <param name="e"></param>
         private void btnInsertFlash_Click(object sender, EventArgs e)
         {
-            string flashWidth = string.Empty;
-            string flashHeight = string.Empty;
+            string widthText = string.Empty;
+            string heightText = string.Empty;
             string pathOfOpenedFile = txtSavePath.Text;  //将要插入的flash的绝对路径
             string fileName = Path.GetFileName(pathOfOpenedFile);
             if (pathOfOpenedFile == null)
@@ -241,7 +241,7 @@ namespace SiteEditor
                 MessageBox.Show("没有选择文件");
                 return;
             }
-            if (IsChina(fileName))
+            if (HasNonAscii(fileName))
             {
                 MessageBox.Show("插入文件名包含中文字符，不符合html规范，请更改文件名后再插入");
                 return;
@@ -257,8 +257,8 @@ namespace SiteEditor
             List<string> format = new List<string>(formatStrings);
             if (format.Contains(fileExt))
             {
-                string destDirect = Path.GetDirectoryName(pathOfOpenedFile);
-                string flashPath = Path.GetFileName(pathOfOpenedFile);
+                string sourceFolder = Path.GetDirectoryName(pathOfOpenedFile);
+                string flashFileName = Path.GetFileName(pathOfOpenedFile);
                 string destFolderName = string.Empty;
                 string destPath = string.Empty;
 
@@ -296,17 +296,17 @@ namespace SiteEditor
                 }
                 // When the chosen file already sits in the media folder, it is not copied and its
                 // own path is handed back. The paths are compared as plain strings.
-                if (destDirect != destPath)
+                if (sourceFolder != destPath)
                 {
                     libBase opt = new libBase();
                     // The copy keeps the source file name inside the media folder.
-                    destPath = destPath + "\\" + flashPath;
+                    destPath = destPath + "\\" + flashFileName;
                     bool isCopied = opt.copyFile(pathOfOpenedFile, destPath);  //复制文件，返回布尔值
                     if (isCopied)
                     {
-                        flashWidth = txtFlashWidth.Text; //如果成功则设置插入flash的width，height值
-                        flashHeight = txtFlashHeight.Text;
-                        string[] flashPars = { destPath, flashWidth, flashHeight };
+                        widthText = txtFlashWidth.Text; //如果成功则设置插入flash的width，height值
+                        heightText = txtFlashHeight.Text;
+                        string[] flashPars = { destPath, widthText, heightText };
                         // The caller reads path, width and height from this array in that order.
                         // Width and height are the box texts, not parsed numbers.
                         Program.argsFlashPars = flashPars;     //将值赋给外部变量
@@ -321,9 +321,9 @@ namespace SiteEditor
                 }
                 else
                 {
-                    flashWidth = txtFlashWidth.Text; //设置插入flash的width，height值
-                    flashHeight = txtFlashHeight.Text;
-                    string[] flashPars = { pathOfOpenedFile, flashWidth, flashHeight };
+                    widthText = txtFlashWidth.Text; //设置插入flash的width，height值
+                    heightText = txtFlashHeight.Text;
+                    string[] flashPars = { pathOfOpenedFile, widthText, heightText };
                     Program.argsFlashPars = flashPars;     //将值赋给外部变量
                     DialogResult = DialogResult.OK;
                     Close();
