@@ -90,8 +90,8 @@ namespace SiteEditor
             {
                 // The path box is filled even when the file is not an swf, so the insert button
                 // still sees that path.
-                txtSavePath.Text = openFileDialog1.FileName.ToString();
-                string filePath = openFileDialog1.FileName.ToString();
+                txtSavePath.Text = openFileDialog1.FileName;
+                string filePath = openFileDialog1.FileName;
                 string ext = Path.GetExtension(filePath);
                 // This comparison is case-sensitive, so only a lowercase ".swf" extension has its
                 // size read here.
@@ -213,7 +213,7 @@ namespace SiteEditor
             {
                 // Any character with a code of 128 or more counts, not only Chinese. The loop
                 // returns at the first such character, and an empty name returns false.
-                if (Convert.ToInt32(Convert.ToChar(text.Substring(i, 1))) < Convert.ToInt32(Convert.ToChar(128)))
+                if (text[i] < 128)
                 {
                     BoolValue = false;
                 }
@@ -265,7 +265,7 @@ namespace SiteEditor
                 string[] subDirectorys;
                 // openFileDirectory is taken as the project folder, and only its direct subfolders
                 // are searched.
-                subDirectorys = Directory.GetDirectories(Path.GetFullPath(openFileDirectory).ToString());   //抓取当前工程文件夹下所有的文件夹名
+                subDirectorys = Directory.GetDirectories(Path.GetFullPath(openFileDirectory));   //抓取当前工程文件夹下所有的文件夹名
 
                 bool hasMediaFolder = false;
                 for (int i = 0; i < subDirectorys.Length; i++) //如果文件夹存在，且名称包含media
