@@ -47,8 +47,8 @@ namespace SiteEditor
         /// </summary>
         private bool IsCheck = false;
         public string openFileDirectory = "";
-        private string deimageP = string.Empty;//配给的图片路径
-        private string setimageP = string.Empty;
+        private string defaultImagePath = string.Empty;//配给的图片路径
+        private string customImagePath = string.Empty;
 
         /// <summary>
         /// 文本框是否输入了非数字
@@ -457,25 +457,25 @@ namespace SiteEditor
                     }
                     else if (extension == ".flv")//调用插件工具读取flv视频信息
                     {
-                        // The external tool is run first because getFlvFilesize reads the XML file
+                        // The external tool is run first because getFlvVideoSize reads the XML file
                         // it writes next to the video.
-                        string fileP = Application.StartupPath + @"\tool\f4vmdi\f4vmdi.exe";
+                        string toolPath = Application.StartupPath + @"\tool\f4vmdi\f4vmdi.exe";
                         string fileArgs = "f \"" + fileName + "\"";//执行命令行
-                        libbase.excuteCMD(fileP, fileArgs);
-                        videoSize = getFlvFilesize(fileName);
+                        libbase.excuteCMD(toolPath, fileArgs);
+                        videoSize = getFlvVideoSize(fileName);
                     }
 
 
                     // An empty result splits into one element, so a missing size skips this block
                     // and the fields keep the previous values (320 x 240 at first).
-                    string[] wandh = videoSize.Split(',');
+                    string[] sizeParts = videoSize.Split(',');
                     string width = "";
                     string height = "";
 
-                    if (wandh.Length > 1)
+                    if (sizeParts.Length > 1)
                     {
-                        width = wandh[0].ToString();
-                        height = wandh[1].ToString();
+                        width = sizeParts[0].ToString();
+                        height = sizeParts[1].ToString();
 
                         // An empty part keeps the stored value, so "," from a failed probe changes
                         // nothing.
@@ -539,14 +539,14 @@ namespace SiteEditor
         /// Reads the "root/width" and "root/height" XML written by the flv tool and deletes that
         /// file afterwards; returns an empty string if the XML is absent.
         /// </summary>
-        string getFlvFilesize(string filePath)
+        string getFlvVideoSize(string filePath)
         {
-            string filesize =string.Empty;
+            string videoSize =string.Empty;
 
             // The tool names the XML after the video without its extension: "a.b.flv" gives "a.b.xml".
-            string fileNname = System.IO.Path.GetFileNameWithoutExtension(filePath);
+            string fileName = System.IO.Path.GetFileNameWithoutExtension(filePath);
             string fileDirectory = System.IO.Path.GetDirectoryName(filePath);
-            filePath = fileDirectory + "\\" + fileNname + ".xml";
+            filePath = fileDirectory + "\\" + fileName + ".xml";
 
 
             System.Xml.XmlDocument xdoc = new System.Xml.XmlDocument();
@@ -564,7 +564,7 @@ namespace SiteEditor
                 string width = Xwidth.InnerText;
                 string height = Xheight.InnerText;
 
-                filesize = width + "," + height;
+                videoSize = width + "," + height;
 
                 // Deleted after reading so a later run of the tool on the same name is not read
                 // stale.
@@ -572,7 +572,7 @@ namespace SiteEditor
             }
 
 
-            return filesize;
+            return videoSize;
         
         }
 
@@ -595,7 +595,7 @@ namespace SiteEditor
             {
                 MessageBox.Show("请选择视频文件以及设置视频截图，并输入视频名称");
             }
-            else if (IsChina(VpathName)||IsChina(IpathName))//路径中包含中文
+            else if (HasNonAscii(VpathName)||HasNonAscii(IpathName))//路径中包含中文
             {
                 MessageBox.Show("插入文件名包含中文字符，不符合html规范，请更改文件名后再插入");
             }
@@ -739,7 +739,7 @@ namespace SiteEditor
                     if (isCopy)
                     {
                         // Kept so switching back to the custom option restores this picture.
-                        setimageP = newDirectory;
+                        customImagePath = newDirectory;
                         // Loaded from the copy to read its pixel size; the size goes to
                         // Program.argsImagePars as path, width, height. Read as bytes: Mono's GDI+
                         // opens no path written with "\".
@@ -767,7 +767,7 @@ namespace SiteEditor
             if (this.chbdef.Checked == true)
             {
                 this.butBrowser2.Enabled = false;
-                this.txtVideoImage.Text = deimageP;
+                this.txtVideoImage.Text = defaultImagePath;
             }
         }
 
@@ -784,7 +784,7 @@ namespace SiteEditor
             if (this.chbSet.Checked == true)
             {
                 this.butBrowser2.Enabled = true;
-                this.txtVideoImage.Text = setimageP;
+                this.txtVideoImage.Text = customImagePath;
             }
         }
 
@@ -833,7 +833,7 @@ namespace SiteEditor
             {
                 this.txtVideoImage.Text = newDirectory;
                 // Remembered so choosing the default option again restores this path.
-                deimageP = newDirectory;
+                defaultImagePath = newDirectory;
                System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                 string[] argsImagePars = new string[] { newDirectory, myimg.Width.ToString(), myimg.Height.ToString() };
                 // Sets the thumbnail result up front; picking a custom image replaces it.
@@ -863,7 +863,7 @@ namespace SiteEditor
                     {
                         // Ratio height/width from the last measured size, e.g. 240/320 = 0.75, so
                         // a width of 400 gives 300.
-                        double height = System.Convert.ToDouble(this.videoHeight) / System.Convert.ToDouble(this.videoWidth);
+                        double ratio = System.Convert.ToDouble(this.videoHeight) / System.Convert.ToDouble(this.videoWidth);
                         int width;
                         // Text that is not a whole number leaves the height as it is.
                         if (!int.TryParse(this.txtVideoW.Text, out width))
@@ -871,8 +871,8 @@ namespace SiteEditor
                             return;
                         }
                         // Convert.ToInt32 rounds to the nearest integer, halves to even.
-                        int intheight = System.Convert.ToInt32(width * height);
-                        this.txtVideoH.Text = intheight.ToString();
+                        int newHeight = System.Convert.ToInt32(width * ratio);
+                        this.txtVideoH.Text = newHeight.ToString();
                     }
                 }
             }
@@ -897,28 +897,28 @@ namespace SiteEditor
                     else
                     {
                         // Same ratio; a height of 300 with 0.75 gives a width of 400.
-                        double height = System.Convert.ToDouble(this.videoHeight) / System.Convert.ToDouble(this.videoWidth);
-                        int width;
-                        if (!int.TryParse(this.txtVideoH.Text, out width))
+                        double ratio = System.Convert.ToDouble(this.videoHeight) / System.Convert.ToDouble(this.videoWidth);
+                        int typedHeight;
+                        if (!int.TryParse(this.txtVideoH.Text, out typedHeight))
                         {
                             return;
                         }
                         // Divides by the ratio; rounding means a round trip may differ by one
                         // pixel.
-                        int intwidth = System.Convert.ToInt32(width / height);
+                        int newWidth = System.Convert.ToInt32(typedHeight / ratio);
                         //计算后的宽度值赋值到txt文本改动件中
-                        this.txtVideoW.Text = intwidth.ToString();
+                        this.txtVideoW.Text = newWidth.ToString();
                     }
                 }
             }
         }
-        private bool IsChina(string CString)//判断字符串中是否包含中文
+        private bool HasNonAscii(string text)//判断字符串中是否包含中文
         {
             bool BoolValue = false;
-            for (int i = 0; i < CString.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
                 // True at the first character with code 128 or above; an empty string gives false.
-                if (Convert.ToInt32(Convert.ToChar(CString.Substring(i, 1))) < Convert.ToInt32(Convert.ToChar(128)))
+                if (Convert.ToInt32(Convert.ToChar(text.Substring(i, 1))) < Convert.ToInt32(Convert.ToChar(128)))
                 {
                     BoolValue = false;
 
