@@ -433,9 +433,9 @@ namespace SiteEditor
 
             if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                this.txtSavePath.Text = openFileDialog1.FileName.ToString();
+                this.txtSavePath.Text = openFileDialog1.FileName;
 
-                string fileName = openFileDialog1.FileName.ToString();
+                string fileName = openFileDialog1.FileName;
                 string extension = System.IO.Path.GetExtension(fileName);
                 extension = extension.ToLower();
 
@@ -474,8 +474,8 @@ namespace SiteEditor
 
                     if (sizeParts.Length > 1)
                     {
-                        width = sizeParts[0].ToString();
-                        height = sizeParts[1].ToString();
+                        width = sizeParts[0];
+                        height = sizeParts[1];
 
                         // An empty part keeps the stored value, so "," from a failed probe changes
                         // nothing.
@@ -616,7 +616,7 @@ namespace SiteEditor
                     // openFileDirectory must be set before this dialog is used; the first
                     // subfolder whose name contains "media", any case, is used, otherwise "media"
                     // is created.
-                    string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory).ToString());
+                    string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory));
                     bool isYes = false;
                     for (int i = 0; i < directoryNames.Length; i++)
                     {
@@ -695,7 +695,7 @@ namespace SiteEditor
 
             if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                this.txtVideoImage.Text = openFileDialog1.FileName.ToString();
+                this.txtVideoImage.Text = openFileDialog1.FileName;
 
                 string imagepath = this.txtVideoImage.Text;//读取原始图片路径
                 string extension = System.IO.Path.GetExtension(imagepath);//图片后缀
@@ -710,7 +710,7 @@ namespace SiteEditor
                     string newDirectory = string.Empty;
                     // Same folder rule as the video, but matching "image" and creating "images"
                     // when none exists.
-                    string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory).ToString());
+                    string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory));
                     bool isYes = false;
                     for (int i = 0; i < directoryNames.Length; i++)
                     {
@@ -801,7 +801,7 @@ namespace SiteEditor
             string oldDirectory = Application.StartupPath + @"\Templates\videoImage\videoPic.jpg";
             string newDirectory = string.Empty;
 
-            string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory).ToString());
+            string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory));
             bool isYes = false;
             for (int i = 0; i < directoryNames.Length; i++)
             {
@@ -918,7 +918,7 @@ namespace SiteEditor
             for (int i = 0; i < text.Length; i++)
             {
                 // True at the first character with code 128 or above; an empty string gives false.
-                if (Convert.ToInt32(Convert.ToChar(text.Substring(i, 1))) < Convert.ToInt32(Convert.ToChar(128)))
+                if (text[i] < 128)
                 {
                     BoolValue = false;
 
