@@ -310,7 +310,7 @@ namespace SiteEditor
 		{
 			bool bResult = false;
 			libBase lb = new libBase();
-			string str1=lb.generateSCORMIdentifierID(3);//生成有效的SCORM课程清单相关标识符identifie
+			string sOrgIdentifier=lb.generateSCORMIdentifierID(3);//生成有效的SCORM课程清单相关标识符identifie
 			XmlDocument xdmanifest = lb.parseXML(sXMLPath);
 			XmlNamespaceManager xmlnsManager = this.parseImsmanifestXMLNamespace(xdmanifest);
 
@@ -321,14 +321,14 @@ namespace SiteEditor
 			{
 				//修改课件名称
 				xnTitle.InnerText=sCourseName;
-				// The root identifier gets its own generated value, separate from str1, so the
+				// The root identifier gets its own generated value, separate from sOrgIdentifier, so the
 				// manifest and its default organization never share an identifier.
 				xdmanifest.DocumentElement.Attributes["identifier"].Value=lb.generateSCORMIdentifierID(2);
 				// The organizations default attribute and the organization identifier must both
-				// hold str1; the default must name an existing organization, so these two lines
+				// hold sOrgIdentifier; the default must name an existing organization, so these two lines
 				// change together.
-				xdmanifest.DocumentElement.SelectSingleNode("./ns:organizations",xmlnsManager).Attributes["default"].Value=str1;
-				xdmanifest.DocumentElement.SelectSingleNode("./ns:organizations/ns:organization",xmlnsManager).Attributes["identifier"].Value=str1;
+				xdmanifest.DocumentElement.SelectSingleNode("./ns:organizations",xmlnsManager).Attributes["default"].Value=sOrgIdentifier;
+				xdmanifest.DocumentElement.SelectSingleNode("./ns:organizations/ns:organization",xmlnsManager).Attributes["identifier"].Value=sOrgIdentifier;
 				xdmanifest.Save(sXMLPath);
 				bResult = true;
 			}
@@ -404,7 +404,7 @@ namespace SiteEditor
 				// Example: path D:\out and name Demo give D:\out\Demo, with the manifest at
 				// D:\out\Demo\imsmanifest.xml.
 				string sCoursePath = temp+"\\"+CourseNameEnter;
-				string sSaveDir= sCoursePath+"\\imsmanifest.xml";//新建课件imsmanifest.xml文件绝对路径
+				string sManifestPath= sCoursePath+"\\imsmanifest.xml";//新建课件imsmanifest.xml文件绝对路径
 
 				//设置课件模板的源路径
 				if(this.SCORMType==0)
@@ -451,11 +451,11 @@ namespace SiteEditor
 							// The current course globals are set before the manifest edit, so they
 							// already point at the new folder even if modifyCourseName returns
 							// false.
-							Constant.sCurCourseImsmanifestPath = sSaveDir;
+							Constant.sCurCourseImsmanifestPath = sManifestPath;
 							Constant.sCurCoursePath = sCoursePath;
 							Constant.sCurCourseName = CourseNameEnter;
 
-							if(modifyCourseName(sSaveDir, CourseNameEnter))
+							if(modifyCourseName(sManifestPath, CourseNameEnter))
 							{
 								// m_Result stays Cancel on every failure path; only a full copy
 								// and rename reports OK to the caller.
