@@ -345,7 +345,7 @@ namespace SiteEditor
 			string manifestid = xd.DocumentElement.Attributes["identifier"].Value;
 			// The prefix "ns" is what modifyCourseName queries with, so Constant.iCurSCORMVer must
 			// be set before this runs; butConfirm_Click sets it from SCORMType first.
-			if(Constant.iCurSCORMVer==0)
+			if(Constant.iCurSCORMVer==(int)Constant.enumSCORMVer.scorm12)
 			{
 				xmlnsManager.AddNamespace("ns", Constant.Xmlns12[0]);
 				xmlnsManager.AddNamespace(String.Empty, Constant.Xmlns12[0]); 
@@ -412,12 +412,12 @@ namespace SiteEditor
 					sSrcPath=Application.StartupPath + "\\templates\\scorm\\1.2ims\\";
 					// Constant.iCurSCORMVer is read later by parseImsmanifestXMLNamespace, so it
 					// must match the template copied here.
-					Constant.iCurSCORMVer = 0;
+					Constant.iCurSCORMVer = (int)Constant.enumSCORMVer.scorm12;
 				}
 				else if(this.SCORMType==1)
 				{
 					sSrcPath=Application.StartupPath + "\\templates\\scorm\\2004ims\\";
-					Constant.iCurSCORMVer=1;
+					Constant.iCurSCORMVer=(int)Constant.enumSCORMVer.scorm2004;
 				}
 				bool bexist =false;	//判断课件包保存的路径下是否有同名文件夹
 				// An existing folder is refused rather than reused, so a new course never
