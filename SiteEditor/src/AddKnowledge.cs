@@ -58,7 +58,7 @@ namespace SiteEditor
                 MessageBox.Show("该知识点已存在，请更换名称");
                 return;
             }
-            m_ScormType = Constant.arrScormtypeType[rdoSco.Checked ? 0 : 1];
+            m_ScormType = Constant.arrScormtypeType[rdoSco.Checked ? (int)Constant.enumScormtypeType.sSco : (int)Constant.enumScormtypeType.sAsset];
             if (createKnowledge(folder))
             {
                 m_Result = DialogResult.OK;
