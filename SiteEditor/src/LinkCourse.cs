@@ -153,29 +153,29 @@ namespace SiteEditor
                 string fileDir = Path.GetDirectoryName(path);
                 string OriginalFileDir = fileDir;
                 string newCourseFolderPath = Program.currentSitePath + @"\courseware";
-                libBase uc = new libBase();
+                libBase lib = new libBase();
                 // The package is staged outside the courseware folder first, so the source and the
                 // old content survive until the copy has succeeded.
                 string stagingPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(stagingPath);
-                bool result = uc.copyDirectory(OriginalFileDir, stagingPath, false);
+                bool result = lib.copyDirectory(OriginalFileDir, stagingPath, false);
                 if (result)
                 {
                     // Clearing first keeps no files from a previously linked package.
-                    uc.deleteDirectory(newCourseFolderPath);
+                    lib.deleteDirectory(newCourseFolderPath);
                     if (!Directory.Exists(newCourseFolderPath))
                     {
                         Directory.CreateDirectory(newCourseFolderPath);
                     }
-                    result = uc.copyDirectory(stagingPath, newCourseFolderPath, false);
+                    result = lib.copyDirectory(stagingPath, newCourseFolderPath, false);
                     if (result)
                     {
-                        uc.deleteDirectory(stagingPath);
+                        lib.deleteDirectory(stagingPath);
                     }
                 }
                 else
                 {
-                    uc.deleteDirectory(stagingPath);
+                    lib.deleteDirectory(stagingPath);
                 }
                 // On failure dr stays Cancel and the dialog remains open.
                 if (result)
