@@ -151,14 +151,13 @@ namespace SiteEditor
             {
                 // The whole folder containing the manifest is copied, not just the file.
                 string fileDir = Path.GetDirectoryName(path);
-                string OriginalFileDir = fileDir;
                 string newCourseFolderPath = Program.currentSitePath + @"\courseware";
                 libBase lib = new libBase();
                 // The package is staged outside the courseware folder first, so the source and the
                 // old content survive until the copy has succeeded.
                 string stagingPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(stagingPath);
-                bool result = lib.copyDirectory(OriginalFileDir, stagingPath, false);
+                bool result = lib.copyDirectory(fileDir, stagingPath, false);
                 if (result)
                 {
                     // Clearing first keeps no files from a previously linked package.
