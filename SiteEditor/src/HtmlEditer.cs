@@ -612,9 +612,9 @@ namespace SiteEditor
             IHTMLTxtRange rang = body.createTextRange();
 
             string tagData = string.Empty;
-            string corlor = string.Empty;
-            string imageV = string.Empty;
-            string iflash = string.Empty;
+            string width = string.Empty;
+            string height = string.Empty;
+            string dataSrc = string.Empty;
             string id = string.Empty;
             IHTMLDocument3 doc3 = doc as IHTMLDocument3;
             IHTMLElementCollection pElementCollection = doc3.getElementsByTagName("div");
@@ -636,15 +636,15 @@ namespace SiteEditor
                         // The whole data-tag is URL-encoded before it goes into data-ke-tag, so
                         // its '|' and quotes cannot break the attribute.
                         strTag = HttpUtility.UrlEncode(strTag);
-                        iflash = ("media\\" + tagParts[0]);
-                        corlor = tagParts[1];
-                        imageV = tagParts[2];
+                        dataSrc = ("media\\" + tagParts[0]);
+                        width = tagParts[1];
+                        height = tagParts[2];
                         tagData = "<image id =\"" + id + "\" " +
                                             "data-ke-tag=\"" + strTag + "\" " +
-                                            "data-src=\"" + iflash + "\" " +
+                                            "data-src=\"" + dataSrc + "\" " +
                                             "style=\"width:" +
-                                            corlor + "px;height:" +
-                                            imageV + "px;\"" +
+                                            width + "px;height:" +
+                                            height + "px;\"" +
                                             "  src=\"images/design/blank.gif\" " +
                                             "class=\"ke-flv\"/>";
                         rang.moveToElementText(pDiv);
@@ -679,15 +679,15 @@ namespace SiteEditor
                     // The original applet markup is URL-encoded into data-ke-tag. The width and
                     // height come from the rendered offset size at this moment.
                     tagData = HttpUtility.UrlEncode(tagData);
-                    corlor = pElement.offsetWidth.ToString();
-                    imageV = pElement.offsetHeight.ToString();
+                    width = pElement.offsetWidth.ToString();
+                    height = pElement.offsetHeight.ToString();
 
                     tagData = "<image id =\"" + id + "\" " +
                                    "data-ke-tag=\"" + tagData + "\" " +
                                    "data-src=\"" + "" + "\" " +
                                    "style=\"width:" +
-                                   corlor + "px;height:" +
-                                   imageV + "px;\"" +
+                                   width + "px;height:" +
+                                   height + "px;\"" +
                                    "  src=\"images/design/blank.gif\" " +
                                    "class=\"ke-rm\"/>";
 
@@ -704,15 +704,15 @@ namespace SiteEditor
                 {
                     tagData = pElement.outerHTML;
                     tagData = HttpUtility.UrlEncode(tagData);
-                    corlor = pElement.offsetWidth.ToString();
-                    imageV = pElement.offsetHeight.ToString();
+                    width = pElement.offsetWidth.ToString();
+                    height = pElement.offsetHeight.ToString();
 
                     tagData = "<image id =\"" + id + "\" " +
                                    "data-ke-tag=\"" + tagData + "\" " +
                                    "data-src=\"" + "" + "\" " +
                                    "style=\"width:" +
-                                   corlor + "px;height:" +
-                                   imageV + "px;\"" +
+                                   width + "px;height:" +
+                                   height + "px;\"" +
                                    "  src=\"images/design/blank.gif\" " +
                                    "class=\"ke-media\"/>";
 
@@ -727,15 +727,15 @@ namespace SiteEditor
                 {
                     tagData = pElement.outerHTML;
                     tagData = HttpUtility.UrlEncode(tagData);
-                    corlor = pElement.offsetWidth.ToString();
-                    imageV = pElement.offsetHeight.ToString();
+                    width = pElement.offsetWidth.ToString();
+                    height = pElement.offsetHeight.ToString();
 
                     tagData = "<image id =\"" + id + "\" " +
                                    "data-ke-tag=\"" + tagData + "\" " +
                                    "data-src=\"" + "" + "\" " +
                                    "style=\"width:" +
-                                   corlor + "px;height:" +
-                                   imageV + "px;\"" +
+                                   width + "px;height:" +
+                                   height + "px;\"" +
                                    "  src=\"images/design/blank.gif\" " +
                                    "class=\"ke-audio\"/>";
 
@@ -765,15 +765,15 @@ namespace SiteEditor
                     {
                         tagData = pElement.outerHTML;
                         tagData = HttpUtility.UrlEncode(tagData);
-                        corlor = pElement.offsetWidth.ToString();
-                        imageV = pElement.offsetHeight.ToString();
+                        width = pElement.offsetWidth.ToString();
+                        height = pElement.offsetHeight.ToString();
                         // Embed placeholders keep the src in data-src and leave data-ke-tag empty.
                         tagData = "<image id =\"" + id + "\" " +
                                         "data-ke-tag=\"" + "" + "\" " +
                                         "data-src=\"" + playPath + "\" " +
                                         "style=\"width:" +
-                                        corlor + "px;height:" +
-                                        imageV + "px;\"" +
+                                        width + "px;height:" +
+                                        height + "px;\"" +
                                         "  src=\"images/design/blank.gif\" " +
                                         "class=\"ke-flash\"/>";
                         rang.moveToElementText(pElement);
@@ -787,14 +787,14 @@ namespace SiteEditor
                     {
                         tagData = pElement.outerHTML;
                         tagData = HttpUtility.UrlEncode(tagData);
-                        corlor = pElement.offsetWidth.ToString();
-                        imageV = pElement.offsetHeight.ToString();
+                        width = pElement.offsetWidth.ToString();
+                        height = pElement.offsetHeight.ToString();
                         tagData = "<image id =\"" + id + "\" " +
                                         "data-ke-tag=\"" + "" + "\" " +
                                         "data-src=\"" + playPath + "\" " +
                                         "style=\"width:" +
-                                        corlor + "px;height:" +
-                                        imageV + "px;\"" +
+                                        width + "px;height:" +
+                                        height + "px;\"" +
                                         "  src=\"images/design/blank.gif\" " +
                                         "class=\"ke-audio\"/>";
                         rang.moveToElementText(pElement);
@@ -808,14 +808,14 @@ namespace SiteEditor
                     {
                         tagData = pElement.outerHTML;
                         tagData = HttpUtility.UrlEncode(tagData);
-                        corlor = pElement.offsetWidth.ToString();
-                        imageV = pElement.offsetHeight.ToString();
+                        width = pElement.offsetWidth.ToString();
+                        height = pElement.offsetHeight.ToString();
                         tagData = "<image id =\"" + id + "\" " +
                                         "data-ke-tag=\"" + "" + "\" " +
                                         "data-src=\"" + playPath + "\" " +
                                         "style=\"width:" +
-                                        corlor + "px;height:" +
-                                        imageV + "px;\"" +
+                                        width + "px;height:" +
+                                        height + "px;\"" +
                                         "  src=\"images/design/blank.gif\" " +
                                         "class=\"ke-media\"/>";
                         rang.moveToElementText(pElement);
@@ -847,15 +847,15 @@ namespace SiteEditor
                             }
                             tagData = _FrameItem.outerHTML;
                             tagData = HttpUtility.UrlEncode(tagData);
-                            corlor = _FrameItem.offsetWidth.ToString();
-                            imageV = _FrameItem.offsetHeight.ToString();
+                            width = _FrameItem.offsetWidth.ToString();
+                            height = _FrameItem.offsetHeight.ToString();
 
                             tagData = "<image id =\"" + id + "\" " +
                                         "data-ke-tag=\"" + tagData + "\" " +
                                         "data-src=\"" + "" + "\" " +
                                         "style=\"width:" +
-                                        corlor + "px;height:" +
-                                        imageV + "px;\"" +
+                                        width + "px;height:" +
+                                        height + "px;\"" +
                                         "  src=\"images/design/blank.gif\" " +
                                         "class=\"ke-flv\"/>";
                             rang.moveToElementText((IHTMLElement)_FrameItem);
@@ -874,15 +874,15 @@ namespace SiteEditor
                             }
                             tagData = _FrameItem.outerHTML;
                             tagData = HttpUtility.UrlEncode(tagData);
-                            corlor = _FrameItem.offsetWidth.ToString();
-                            imageV = _FrameItem.offsetHeight.ToString();
+                            width = _FrameItem.offsetWidth.ToString();
+                            height = _FrameItem.offsetHeight.ToString();
 
                             tagData = "<image id =\"" + id + "\" " +
                                         "data-ke-tag=\"" + tagData + "\" " +
                                         "data-src=\"" + "" + "\" " +
                                         "style=\"width:" +
-                                        corlor + "px;height:" +
-                                        imageV + "px;\"" +
+                                        width + "px;height:" +
+                                        height + "px;\"" +
                                         "  src=\"images/design/blank.gif\" " +
                                         "class=\"ke-flv\"/>";
                             rang.moveToElementText((IHTMLElement)_FrameItem);
