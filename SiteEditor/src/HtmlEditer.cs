@@ -2377,20 +2377,20 @@ namespace SiteEditor
             IHTMLBodyElement pbody = doc.body as IHTMLBodyElement;
             if (pbody != null)
             {
-                IHTMLElement pdivleft = doc2.getElementById("frighttop");
-                IHTMLElement pdivmiddle = doc2.getElementById("frightmiddle");
-                IHTMLElement pdivright = doc2.getElementById("pageframe");
-                IHTMLElement ptwo = doc2.getElementById("frightbottom");
+                IHTMLElement divTop = doc2.getElementById("frighttop");
+                IHTMLElement divMiddle = doc2.getElementById("frightmiddle");
+                IHTMLElement divPageFrame = doc2.getElementById("pageframe");
+                IHTMLElement divBottom = doc2.getElementById("frightbottom");
                 IHTMLTxtRange _mainRang = pbody.createTextRange();
-                IHTMLTxtRange anchorRang = doc.selection.createRange() as IHTMLTxtRange;
-                if (anchorRang != null)
+                IHTMLTxtRange caretRange = doc.selection.createRange() as IHTMLTxtRange;
+                if (caretRange != null)
                 {
-                    IHTMLElement pAnchorParent = anchorRang.parentElement();
-                    if (pdivleft != null)
+                    IHTMLElement pAnchorParent = caretRange.parentElement();
+                    if (divTop != null)
                     {
                         // A text of null means a collapsed caret, so a real selection inside these
                         // containers is never moved.
-                        if (pAnchorParent.id == pdivleft.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divTop.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2411,9 +2411,9 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (pdivmiddle != null)
+                    if (divMiddle != null)
                     {
-                        if (pAnchorParent.id == pdivmiddle.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divMiddle.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2434,9 +2434,9 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (pdivright != null)
+                    if (divPageFrame != null)
                     {
-                        if (pAnchorParent.id == pdivright.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divPageFrame.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2457,9 +2457,9 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (ptwo != null)
+                    if (divBottom != null)
                     {
-                        if (pAnchorParent.id == ptwo.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divBottom.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2480,7 +2480,7 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (pAnchorParent.tagName == "BODY" && anchorRang.text == null)
+                    if (pAnchorParent.tagName == "BODY" && caretRange.text == null)
                     {
                         //获取文档中的最后一个p标记
                         //移动到p最尾端
@@ -2515,18 +2515,18 @@ namespace SiteEditor
             IHTMLBodyElement pbody = doc.body as IHTMLBodyElement;
             if (pbody != null)
             {
-                IHTMLElement pdivleft = doc2.getElementById("frighttop");
-                IHTMLElement pdivmiddle = doc2.getElementById("frightmiddle");
-                IHTMLElement pdivright = doc2.getElementById("pageframe");
-                IHTMLElement ptwo = doc2.getElementById("frightbottom");
+                IHTMLElement divTop = doc2.getElementById("frighttop");
+                IHTMLElement divMiddle = doc2.getElementById("frightmiddle");
+                IHTMLElement divPageFrame = doc2.getElementById("pageframe");
+                IHTMLElement divBottom = doc2.getElementById("frightbottom");
                 IHTMLTxtRange _mainRang = pbody.createTextRange();
-                IHTMLTxtRange anchorRang = doc.selection.createRange() as IHTMLTxtRange;
-                if (anchorRang != null)
+                IHTMLTxtRange caretRange = doc.selection.createRange() as IHTMLTxtRange;
+                if (caretRange != null)
                 {
-                    IHTMLElement pAnchorParent = anchorRang.parentElement();
-                    if (pdivleft != null)
+                    IHTMLElement pAnchorParent = caretRange.parentElement();
+                    if (divTop != null)
                     {
-                        if (pAnchorParent.id == pdivleft.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divTop.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2547,9 +2547,9 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (pdivmiddle != null)
+                    if (divMiddle != null)
                     {
-                        if (pAnchorParent.id == pdivmiddle.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divMiddle.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2570,9 +2570,9 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (pdivright != null)
+                    if (divPageFrame != null)
                     {
-                        if (pAnchorParent.id == pdivright.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divPageFrame.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2593,9 +2593,9 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (ptwo != null)
+                    if (divBottom != null)
                     {
-                        if (pAnchorParent.id == ptwo.id && anchorRang.text == null)
+                        if (pAnchorParent.id == divBottom.id && caretRange.text == null)
                         {
                             //获取文档中的最后一个p标记
                             //移动到p最尾端
@@ -2616,7 +2616,7 @@ namespace SiteEditor
                             }
                         }
                     }
-                    if (pAnchorParent.tagName == "BODY" && anchorRang.text == null)
+                    if (pAnchorParent.tagName == "BODY" && caretRange.text == null)
                     {
                         //获取文档中的最后一个p标记
                         //移动到p最尾端
