@@ -1832,7 +1832,7 @@ namespace SiteEditor
         {
             try
             {
-                string strVedio = "";
+                string videoPath = "";
                 string width = "";
                 string height = "";
                 InsertVideo openDialog = new InsertVideo();
@@ -1841,30 +1841,30 @@ namespace SiteEditor
                 openDialog.openFileDirectory = System.IO.Path.GetDirectoryName(currentFile);
                 if (openDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
-                    strVedio = Program.argsVideoPars[0];
+                    videoPath = Program.argsVideoPars[0];
                     width = Program.argsVideoPars[1];
                     height = Program.argsVideoPars[2];
-                    if (strVedio != null)
+                    if (videoPath != null)
                     {
-                        if (System.IO.File.Exists(strVedio))
+                        if (System.IO.File.Exists(videoPath))
                         {
                             IHTMLDocument2 doc = (IHTMLDocument2)webBrowserEx.Document.DomDocument;
 
                             string strTxt = string.Empty;
-                            string excName = System.IO.Path.GetExtension(strVedio);
+                            string excName = System.IO.Path.GetExtension(videoPath);
                             excName = excName.ToLower();
-                            string fileName = System.IO.Path.GetFileName(strVedio);
+                            string fileName = System.IO.Path.GetFileName(videoPath);
                             string[] spath = currentFile.Split('\\');
-                            string ciuPath = string.Empty;
+                            string pageFolder = string.Empty;
                             if (spath.Length > 1)
                             {
-                                ciuPath = spath[spath.Length - 2];
+                                pageFolder = spath[spath.Length - 2];
                             }
-                            string[] vPath = strVedio.Split('\\');
-                            string varPath = string.Empty;
-                            if (vPath.Length > 1)
+                            string[] videoPathParts = videoPath.Split('\\');
+                            string videoFolder = string.Empty;
+                            if (videoPathParts.Length > 1)
                             {
-                                varPath = vPath[vPath.Length - 2];
+                                videoFolder = videoPathParts[videoPathParts.Length - 2];
                             }
                             // .flv and .f4v paths are prefixed with the page's own folder name.
                             // For example, page "C:\site\page\a.html" and video
@@ -1872,11 +1872,11 @@ namespace SiteEditor
                             // gives "media/v.wmv".
                             if (excName == ".flv" || excName == ".f4v")
                             {
-                                strVedio = ciuPath + "/" + varPath + "/" + fileName;
+                                videoPath = pageFolder + "/" + videoFolder + "/" + fileName;
                             }
                             else
                             {
-                                strVedio = varPath + "/" + fileName;
+                                videoPath = videoFolder + "/" + fileName;
                             }
                             int idNumber = 1;
                             foreach (IHTMLImgElement image in doc.images)
@@ -1894,7 +1894,7 @@ namespace SiteEditor
                                     }
                                 }
                             }
-                            strTxt = InsertCode(excName, strVedio, int.Parse(width), int.Parse(height), idNumber);
+                            strTxt = InsertCode(excName, videoPath, int.Parse(width), int.Parse(height), idNumber);
                             IHTMLSelectionObject docSel = doc.selection;
                             string selType = docSel.type;
                             if (selType != "Control")
@@ -1925,24 +1925,24 @@ namespace SiteEditor
                 openDialog.openFileDirectory = System.IO.Path.GetDirectoryName(currentFile);
                 if (openDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
-                    string strflash = Program.argsFlashPars[0];
+                    string flashPath = Program.argsFlashPars[0];
                     string width = Program.argsFlashPars[1];
                     string height = Program.argsFlashPars[2];
-                    if (strflash != null)
+                    if (flashPath != null)
                     {
-                        if (System.IO.File.Exists(strflash))
+                        if (System.IO.File.Exists(flashPath))
                         {
-                            string excName = System.IO.Path.GetExtension(strflash);
+                            string excName = System.IO.Path.GetExtension(flashPath);
                             excName = excName.ToLower();
-                            string fileName = System.IO.Path.GetFileName(strflash);
-                            string[] spath = strflash.Split('\\');
-                            string diskDic = string.Empty;
+                            string fileName = System.IO.Path.GetFileName(flashPath);
+                            string[] spath = flashPath.Split('\\');
+                            string flashFolder = string.Empty;
                             if (spath.Length > 1)
                             {
-                                diskDic = spath[spath.Length - 2];
+                                flashFolder = spath[spath.Length - 2];
                             }
                             // For example, "C:\site\flash\b.swf" becomes "flash/b.swf".
-                            strflash = diskDic + "/" + fileName;
+                            flashPath = flashFolder + "/" + fileName;
 
                             string strTxt = string.Empty;
 
@@ -1961,7 +1961,7 @@ namespace SiteEditor
                                     }
                                 }
                             }
-                            strTxt = InsertCode(excName, strflash, int.Parse(width), int.Parse(height), idNumber);
+                            strTxt = InsertCode(excName, flashPath, int.Parse(width), int.Parse(height), idNumber);
 
                             IHTMLSelectionObject docSel = doc.selection;
                             string selType = docSel.type;
