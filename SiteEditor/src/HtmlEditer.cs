@@ -1460,7 +1460,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "left", (int)1);
+                        pElement.setAttribute("align", "left", 1);
                     }
                 }
                 else
@@ -1477,7 +1477,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "left", (int)1);
+                        pElement.setAttribute("align", "left", 1);
                     }
                 }
             }
@@ -1510,7 +1510,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "center", (int)1);
+                        pElement.setAttribute("align", "center", 1);
                     }
                 }
                 else
@@ -1527,7 +1527,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "center", (int)1);
+                        pElement.setAttribute("align", "center", 1);
                     }
                 }
             }
@@ -1561,7 +1561,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "right", (int)1);
+                        pElement.setAttribute("align", "right", 1);
                     }
                 }
                 else
@@ -1578,7 +1578,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "right", (int)1);
+                        pElement.setAttribute("align", "right", 1);
                     }
                 }
             }
@@ -1612,7 +1612,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "justify", (int)1);
+                        pElement.setAttribute("align", "justify", 1);
                     }
                 }
                 else
@@ -1629,7 +1629,7 @@ namespace SiteEditor
                     }
                     if (pElement.tagName == "P")
                     {
-                        pElement.setAttribute("align", "justify", (int)1);
+                        pElement.setAttribute("align", "justify", 1);
                     }
                 }
             }
