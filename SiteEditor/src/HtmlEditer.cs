@@ -538,10 +538,10 @@ namespace SiteEditor
                 doc.body.setAttribute("contentEditable", "true", 1);
                 saveDoc = doc as HTMLDocument;
 
-                HTMLDocument doc_L = (HTMLDocument)webBrowserEx.Document.DomDocument;
+                HTMLDocument htmlDoc = (HTMLDocument)webBrowserEx.Document.DomDocument;
                 // This stylesheet is injected only into the live document and gives every P a thin
                 // border. Paragraph bounds stay visible while editing.
-                IHTMLStyleSheet pStyleSheet = ((DispHTMLDocument)doc_L).createStyleSheet("", 0); 
+                IHTMLStyleSheet pStyleSheet = ((DispHTMLDocument)htmlDoc).createStyleSheet("", 0); 
                 pStyleSheet.addRule("P", "border:1px solid #E1F4EB;", 0); 
 
                 IHTMLBodyElement body = doc.body as IHTMLBodyElement;
@@ -1122,16 +1122,16 @@ namespace SiteEditor
                             if (input.m_Result == DialogResult.OK)
                             {
                                 strH = input.Htext;
-                                IHTMLDOMNode removeNode = pHElement as IHTMLDOMNode;
+                                IHTMLDOMNode headingNode = pHElement as IHTMLDOMNode;
                                 if (strH == "")
                                 {
-                                    removeNode.removeNode(true);
+                                    headingNode.removeNode(true);
                                 }
                                 else
                                 {
                                     IHTMLDOMTextNode textNode = basedoc.createTextNode(strH);
-                                    IHTMLDOMNode fNode = removeNode.firstChild;
-                                    removeNode.replaceChild(textNode, fNode);
+                                    IHTMLDOMNode fNode = headingNode.firstChild;
+                                    headingNode.replaceChild(textNode, fNode);
                                 }
                             }
                         }
@@ -1153,16 +1153,16 @@ namespace SiteEditor
                             if (input.m_Result == DialogResult.OK)
                             {
                                 strH = input.Htext;
-                                IHTMLDOMNode removeNode = iElement as IHTMLDOMNode;
+                                IHTMLDOMNode headingNode = iElement as IHTMLDOMNode;
                                 if (strH == "")
                                 {
-                                    removeNode.removeNode(true);
+                                    headingNode.removeNode(true);
                                 }
                                 else
                                 {
                                     IHTMLDOMTextNode textNode = basedoc.createTextNode(strH);
-                                    IHTMLDOMNode fNode = removeNode.firstChild;
-                                    removeNode.replaceChild(textNode, fNode);
+                                    IHTMLDOMNode fNode = headingNode.firstChild;
+                                    headingNode.replaceChild(textNode, fNode);
                                 }
                             }
                         }
