@@ -1795,12 +1795,12 @@ namespace SiteEditor
                             int idNumber = 1;
                             foreach (IHTMLImgElement image in doc.images)
                             {
-                                string static_class = string.Empty;
+                                string className = string.Empty;
                                 IHTMLElement element = image as IHTMLElement;
                                 if (element.getAttribute("class", 0) != null)
                                 {
-                                    static_class = element.getAttribute("class", 0).ToString();
-                                    if (static_class == "ke-audio")
+                                    className = element.getAttribute("class", 0).ToString();
+                                    if (className == "ke-audio")
                                     {
                                         idNumber += 1;
                                     }
@@ -1881,14 +1881,14 @@ namespace SiteEditor
                             int idNumber = 1;
                             foreach (IHTMLImgElement image in doc.images)
                             {
-                                string static_class = string.Empty;
+                                string className = string.Empty;
                                 IHTMLElement element = image as IHTMLElement;
                                 if (element.getAttribute("class", 0) != null)
                                 {
-                                    static_class = element.getAttribute("class", 0).ToString();
+                                    className = element.getAttribute("class", 0).ToString();
                                     // Video numbering counts ke-media, ke-rm and ke-flv
                                     // placeholders together.
-                                    if (static_class == "ke-media" || static_class == "ke-rm" || static_class == "ke-flv")
+                                    if (className == "ke-media" || className == "ke-rm" || className == "ke-flv")
                                     {
                                         idNumber += 1;
                                     }
@@ -1950,12 +1950,12 @@ namespace SiteEditor
                             int idNumber = 1;
                             foreach (IHTMLImgElement image in doc.images)
                             {
-                                string static_class = string.Empty;
+                                string className = string.Empty;
                                 IHTMLElement element = image as IHTMLElement;
                                 if (element.getAttribute("class", 0) != null)
                                 {
-                                    static_class = element.getAttribute("class", 0).ToString();
-                                    if (static_class == "ke-flash")
+                                    className = element.getAttribute("class", 0).ToString();
+                                    if (className == "ke-flash")
                                     {
                                         idNumber += 1;
                                     }
