@@ -617,19 +617,19 @@ namespace SiteEditor
                     // subfolder whose name contains "media", any case, is used, otherwise "media"
                     // is created.
                     string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory));
-                    bool isYes = false;
+                    bool found = false;
                     for (int i = 0; i < directoryNames.Length; i++)
                     {
                         string path1 = directoryNames[i];
                         directoryName = System.IO.Path.GetFileName(path1);
                         if (directoryName.ToLower().Contains("media"))
                         {
-                            isYes = true;
+                            found = true;
                             break;
                         }
                     }
 
-                    if (isYes == true)
+                    if (found == true)
                     {
                         mediaPath = openFileDirectory + "\\" + directoryName ;
                     }
@@ -646,9 +646,9 @@ namespace SiteEditor
                     // passed on by its own path without copying.
                     if (oldDirectory != newDirectory)
                     {
-                        CommonLib.libBase CB = new CommonLib.libBase();
+                        CommonLib.libBase lib = new CommonLib.libBase();
                         newDirectory =newDirectory + "\\" + fileName;
-                        bool isCopy = CB.copyFile(path, newDirectory);//拷贝视频文件至guid文件夹内
+                        bool isCopy = lib.copyFile(path, newDirectory);//拷贝视频文件至guid文件夹内
                         // If the copy fails the dialog stays open with no message and no result
                         // set.
                         if (isCopy)
@@ -711,19 +711,19 @@ namespace SiteEditor
                     // Same folder rule as the video, but matching "image" and creating "images"
                     // when none exists.
                     string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory));
-                    bool isYes = false;
+                    bool found = false;
                     for (int i = 0; i < directoryNames.Length; i++)
                     {
                         string path1 = directoryNames[i];
                         directoryName = System.IO.Path.GetFileName(path1);
                         if (directoryName.ToLower().Contains("image"))
                         {
-                            isYes = true;
+                            found = true;
                             break;
                         }
                     }
 
-                    if (isYes == true)
+                    if (found == true)
                     {
                         newDirectory = openFileDirectory + "\\" + directoryName + "\\" + IpathName;
                     }
@@ -734,8 +734,8 @@ namespace SiteEditor
                         newDirectory = openFileDirectory + "\\images" + "\\" + IpathName;
                     }
 
-                    CommonLib.libBase CB = new CommonLib.libBase();
-                    bool isCopy = CB.copyFile(oldDirectory, newDirectory);//拷贝文件至guid文件夹内
+                    CommonLib.libBase lib = new CommonLib.libBase();
+                    bool isCopy = lib.copyFile(oldDirectory, newDirectory);//拷贝文件至guid文件夹内
                     if (isCopy)
                     {
                         // Kept so switching back to the custom option restores this picture.
@@ -802,19 +802,19 @@ namespace SiteEditor
             string newDirectory = string.Empty;
 
             string[] directoryNames = System.IO.Directory.GetDirectories(System.IO.Path.GetFullPath(openFileDirectory));
-            bool isYes = false;
+            bool found = false;
             for (int i = 0; i < directoryNames.Length; i++)
             {
                 string path1 = directoryNames[i];
                 directoryName = System.IO.Path.GetFileName(path1);
                 if (directoryName.ToLower().Contains("image"))
                 {
-                    isYes = true;
+                    found = true;
                     break;
                 }
             }
 
-            if (isYes == true)
+            if (found == true)
             {
                 // Always the name "videoPic.jpg", so each load copies over the same file.
                 newDirectory = openFileDirectory + "\\" + directoryName + "\\" + "videoPic.jpg";
@@ -827,8 +827,8 @@ namespace SiteEditor
             }
 
             
-            CommonLib.libBase CB = new CommonLib.libBase();
-            bool isCopy = CB.copyFile(oldDirectory, newDirectory);//拷贝文件至guid文件夹内
+            CommonLib.libBase lib = new CommonLib.libBase();
+            bool isCopy = lib.copyFile(oldDirectory, newDirectory);//拷贝文件至guid文件夹内
             if (isCopy)
             {
                 this.txtVideoImage.Text = newDirectory;
