@@ -1017,24 +1017,24 @@ namespace SiteEditor
                 }
                 if (node.HasChildNodes)
                 {
-                    foreach (XmlNode node2 in node.ChildNodes)
+                    foreach (XmlNode childNode in node.ChildNodes)
                     {
-                        XmlElement element2 = (XmlElement) node2;
-                        if ((node2.Attributes["id"].Value == "1") && (node2.Attributes["navType"].Value == "1"))
+                        XmlElement childElement = (XmlElement) childNode;
+                        if ((childNode.Attributes["id"].Value == "1") && (childNode.Attributes["navType"].Value == "1"))
                         {
-                            element2.SetAttribute("folderPath", sitPath);
-                            element2.SetAttribute("filePath", "index.html");
+                            childElement.SetAttribute("folderPath", sitPath);
+                            childElement.SetAttribute("filePath", "index.html");
                         }
-                        if ((node2.Attributes["id"].Value == "1") && (node2.Attributes["navType"].Value == "2"))
+                        if ((childNode.Attributes["id"].Value == "1") && (childNode.Attributes["navType"].Value == "2"))
                         {
                             if (this.SCORMType == 3)
                             {
-                                node2.ParentNode.RemoveChild(node2);
+                                childNode.ParentNode.RemoveChild(childNode);
                             }
                             else
                             {
-                                element2.SetAttribute("folderPath", sitPath + @"\skjxx");
-                                element2.SetAttribute("filePath", @"skjxx\kjxx_frame.html");
+                                childElement.SetAttribute("folderPath", sitPath + @"\skjxx");
+                                childElement.SetAttribute("filePath", @"skjxx\kjxx_frame.html");
                             }
                         }
                     }
