@@ -16,7 +16,7 @@ namespace DalFactory
         /// classes. It is read once when the type is first used; a missing key throws from the type
         /// initializer.
         /// </summary>
-        private static readonly string path = ConfigurationManager.AppSettings["DAL"].ToString().Trim();
+        private static readonly string dalAssembly = ConfigurationManager.AppSettings["DAL"].ToString().Trim();
 
         /// <summary>
         /// 创建SampleCode数据层接口。
@@ -25,10 +25,10 @@ namespace DalFactory
         {
             try
             {
-                string ClassNamespace = path + ".SampleCode";
+                string className = dalAssembly + ".SampleCode";
                 // CreateInstance returns null when no class has that full name, so the cast yields
                 // null.
-                return (IDal.ISampleCode)Assembly.Load(path).CreateInstance(ClassNamespace);
+                return (IDal.ISampleCode)Assembly.Load(dalAssembly).CreateInstance(className);
             }
             catch (Exception ex)
             {
@@ -44,8 +44,8 @@ namespace DalFactory
         {
             try
             {
-                string ClassNamespace = path + ".CoursePackage";
-                return (IDal.ICoursePackage)Assembly.Load(path).CreateInstance(ClassNamespace);
+                string className = dalAssembly + ".CoursePackage";
+                return (IDal.ICoursePackage)Assembly.Load(dalAssembly).CreateInstance(className);
             }
             catch (Exception ex)
             {
