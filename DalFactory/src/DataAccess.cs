@@ -16,7 +16,7 @@ namespace DalFactory
         /// classes. It is read once when the type is first used; a missing key throws from the type
         /// initializer.
         /// </summary>
-        private static readonly string dalAssembly = ConfigurationManager.AppSettings["DAL"].ToString().Trim();
+        private static readonly string dalAssembly = ConfigurationManager.AppSettings["DAL"].Trim();
 
         /// <summary>
         /// 创建SampleCode数据层接口。
