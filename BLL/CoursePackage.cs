@@ -20,21 +20,21 @@ namespace BLL
             string identifier = xd.DocumentElement.Attributes["identifier"].Value;
             // "ns" is bound to the manifest's own namespace, so the queries work before
             // Constant.iCurSCORMVer is set from the opened file; the rest follow iCurSCORMVer.
-            string[] ns = Constant.iCurSCORMVer == 0 ? Constant.Xmlns12 : Constant.Xmlns2004;
+            string[] ns = Constant.iCurSCORMVer == (int)Constant.enumSCORMVer.scorm12 ? Constant.Xmlns12 : Constant.Xmlns2004;
             string rootNamespace = xd.DocumentElement.NamespaceURI == "" ? ns[0] : xd.DocumentElement.NamespaceURI;
             nsMgr.AddNamespace("ns", rootNamespace);
             nsMgr.AddNamespace(String.Empty, rootNamespace);
             nsMgr.AddNamespace("xmlns:imsmd", ns[1]);
             nsMgr.AddNamespace("xmlns:xsi", ns[2]);
             nsMgr.AddNamespace("xmlns:adlcp", ns[3]);
-            if (Constant.iCurSCORMVer != 0)
+            if (Constant.iCurSCORMVer != (int)Constant.enumSCORMVer.scorm12)
             {
                 nsMgr.AddNamespace("xmlns:imsss", ns[4]);
                 nsMgr.AddNamespace("xmlns:adlseq", ns[5]);
                 nsMgr.AddNamespace("xmlns:adlnav", ns[6]);
             }
             nsMgr.AddNamespace("identifier", identifier);
-            nsMgr.AddNamespace("xsi:schemaLocation", Constant.iCurSCORMVer == 0 ? ns[5] : ns[8]);
+            nsMgr.AddNamespace("xsi:schemaLocation", Constant.iCurSCORMVer == (int)Constant.enumSCORMVer.scorm12 ? ns[5] : ns[8]);
             return nsMgr;
         }
     }
