@@ -23,7 +23,7 @@ namespace f4vmdi
            
             if (System.IO.File.Exists(mediaPathString))
             {
-                callFlashME(mediaPathString);
+                callFlashMediaPath(mediaPathString);
             }
         }
  
@@ -41,14 +41,14 @@ namespace f4vmdi
             Application.Run(new f4vmdi());
         }
 
-        private void callFlashME(string sMediaPath)
+        private void callFlashMediaPath(string sMediaPath)
         {
             //sMediaPath为媒体文件路径
-            MethodBuilder m = new MethodBuilder("mediaPath");
-            CallFlashParameter createuidparameter = new CallFlashParameter("string", sMediaPath);
-            m.addParameter(createuidparameter);
-            string result = m.ToString();
-            flashobj.CallFunction(result);
+            MethodBuilder method = new MethodBuilder("mediaPath");
+            CallFlashParameter mediaPathParameter = new CallFlashParameter("string", sMediaPath);
+            method.addParameter(mediaPathParameter);
+            string request = method.ToString();
+            flashobj.CallFunction(request);
         }
 
         private void FlashobjFlashCall(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FlashCallEvent call)
@@ -68,7 +68,7 @@ namespace f4vmdi
             }
         }
 
-        private void writeXML(string str)
+        private void writeXML(string xml)
         {
             string mediaDir = Path.GetDirectoryName(mediaPathString);
             string mediaName = Path.GetFileNameWithoutExtension(mediaPathString);
@@ -76,7 +76,7 @@ namespace f4vmdi
             // written as UTF-8.
             string xmlFileName = mediaDir +"\\"+ mediaName +".xml";
             StreamWriter sw = new StreamWriter(xmlFileName,false,Encoding.UTF8);
-            sw.Write(str);
+            sw.Write(xml);
             sw.Close();
             sw.Dispose();
         }
