@@ -22,19 +22,19 @@ namespace CommonLib
             sbyte result = base.sbDecompression(strDecompressionFileName, strPassword, Path.GetDirectoryName(strDecompressionFileName), IsCreateDirectory);
             if (result == 0)
             {
-                string code = Path.GetFileNameWithoutExtension(strDecompressionFileName);
-                string pframe = Path.GetDirectoryName(strDecompressionFileName);
-                string relative = pframe + @"\" + code;
+                string archiveName = Path.GetFileNameWithoutExtension(strDecompressionFileName);
+                string archiveDir = Path.GetDirectoryName(strDecompressionFileName);
+                string extractedDir = archiveDir + @"\" + archiveName;
                 // The extracted folder is found by the archive's name alone. If IsCreateDirectory
                 // is false, the folder exists only if the archive held a folder of that same name.
-                if (!Directory.Exists(relative))
+                if (!Directory.Exists(extractedDir))
                 {
                     throw new Exception("未找到解压后的目标路径");
                 }
                 // If the extracted folder is empty, GetCoursePath returns an empty string, which
                 // the move below would receive.
-                string cp = GetCoursePath(relative);
-                MoveDir(cp, strSavePath);
+                string coursePath = GetCoursePath(extractedDir);
+                MoveDir(coursePath, strSavePath);
             }
             return result;
         }
@@ -57,30 +57,30 @@ namespace CommonLib
         /// <returns></returns>
         public string GetCoursePath(string path)
         {
-            string path1 = "";
-            string[] strs = Directory.GetDirectories(path);
+            string coursePath = "";
+            string[] dirs = Directory.GetDirectories(path);
             string[] files = Directory.GetFiles(path);
             // The descent stops at the first folder holding two or more items in total. For
             // example, a\b\{index.htm, res\} gives a\b.
-            if ((strs.Length + files.Length) > 1)
+            if ((dirs.Length + files.Length) > 1)
             {
-                path1 = path;
+                coursePath = path;
             }
             else
             {
-                if (strs.Length > 0)
+                if (dirs.Length > 0)
                 {
-                    path1 = GetCoursePath(strs[0]);
+                    coursePath = GetCoursePath(dirs[0]);
                 }
                 else
                 {
                     if (files.Length > 0)
                     {
-                        path1 = path;
+                        coursePath = path;
                     }
                 }
             }
-            return path1;
+            return coursePath;
         }
         #endregion
     }
