@@ -21,12 +21,12 @@ namespace CommonLib
                 // The existing file is overwritten, not appended, because the StreamWriter is
                 // opened with append set to false; characters outside GB2312 cannot be stored
                 // exactly in this encoding.
-                System.Text.Encoding uc = System.Text.Encoding.GetEncoding("gb2312");
-                StreamWriter mytext = new StreamWriter(path, false, uc);
-                mytext.Write(content.ToCharArray());
+                System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("gb2312");
+                StreamWriter writer = new StreamWriter(path, false, encoding);
+                writer.Write(content.ToCharArray());
                 // Close is reached only when Write succeeds, so an exception leaves the writer
                 // open until it is finalized, and the method returns false.
-                mytext.Close();
+                writer.Close();
                 return true;
             }
             catch
@@ -46,10 +46,10 @@ namespace CommonLib
             {
                 // The "utf-8" encoding from GetEncoding writes a byte order mark at the start of
                 // the file.
-                System.Text.Encoding uc = System.Text.Encoding.GetEncoding("utf-8");
-                StreamWriter mytext = new StreamWriter(path, false, uc);
-                mytext.Write(content.ToCharArray());
-                mytext.Close();
+                System.Text.Encoding encoding = System.Text.Encoding.GetEncoding("utf-8");
+                StreamWriter writer = new StreamWriter(path, false, encoding);
+                writer.Write(content.ToCharArray());
+                writer.Close();
                 return true;
             }
             catch
@@ -99,11 +99,11 @@ namespace CommonLib
                         return false;
                     }
                 }
-                string[] directory = Directory.GetDirectories(src);
-                int dlen = directory.Length;
+                string[] directories = Directory.GetDirectories(src);
+                int dlen = directories.Length;
                 for (int i = 0; i < dlen; i++)
                 {
-                    string dir = directory[i];
+                    string dir = directories[i];
                     string dirName = GetFileName(dir);
                     bool b = CopyFolder(dir, des + "\\" + dirName);
                     if (!b)
