@@ -123,10 +123,10 @@ namespace CommonLib
             zipOutputStream.Password = strPassword; //加密压缩包（如未密码，将默认密码为null）。
             // The writer closes the output stream on both success and failure, so this method must
             // not touch zipOutputStream after this call.
-            sbyte ReInformation = sbWriteCompressFile(zipOutputStream, strsSourceFileNames); //写入压缩文件。
-            if (ReInformation != 0)//压缩不成功
+            sbyte sbResult = sbWriteCompressFile(zipOutputStream, strsSourceFileNames); //写入压缩文件。
+            if (sbResult != 0)//压缩不成功
             {
-                return ReInformation;
+                return sbResult;
             }
             else
             {
@@ -321,7 +321,7 @@ namespace CommonLib
                     {
                         //创建文件。
                         streamWriter = File.Create(strPath + "\\" + Path.GetFileName(theEntry.Name));
-                        int nLenth = 2048;
+                        int nLength = 2048;
                         byte[] data = new byte[2048];
                         while (true)
                         {
@@ -329,15 +329,15 @@ namespace CommonLib
                             // loop ends without reading, so the file may be left empty.
                             if (zipfile.Length > 0)
                             {
-                                nLenth = zipfile.Read(data, 0, data.Length);
+                                nLength = zipfile.Read(data, 0, data.Length);
                             }
                             else
                             {
-                                nLenth = 0; //表示文件结束。
+                                nLength = 0; //表示文件结束。
                             }
-                            if (nLenth > 0) //如果未结束。
+                            if (nLength > 0) //如果未结束。
                             {
-                                streamWriter.Write(data, 0, nLenth);
+                                streamWriter.Write(data, 0, nLength);
                             }
                             else
                             {
