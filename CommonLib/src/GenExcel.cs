@@ -30,7 +30,7 @@ namespace CommonLib
         /// This method is private and not called from the code shown. When the file is missing, it
         /// creates the workbook by issuing a CREATE TABLE with a placeholder sheet.
         /// </summary>
-        private void Initializtion()
+        private void Initialization()
         {
             FileInfo fi = new FileInfo(_physicalPath);
             if (!fi.Exists)
