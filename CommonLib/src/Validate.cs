@@ -380,41 +380,41 @@ namespace CommonLib
             // Today's date is at midnight, while the parsed value keeps its time, so "today 10:00"
             // is not equal to today.
             DateTime nowTime = DateTime.Now.Date;
-            DateTime wellTime = DateTime.Parse(sDateTime);
+            DateTime dateTime = DateTime.Parse(sDateTime);
             switch (sOperation)
             {
                 case "NotEqual":
-                    if (nowTime != wellTime)
+                    if (nowTime != dateTime)
                     {
                         flag = true;
                     }
                     return flag;
                 case "GreaterThan":
-                    if (nowTime > wellTime)
+                    if (nowTime > dateTime)
                     {
                         flag = true;
                     }
                     return flag;
                 case "GreaterThanEqual":
-                    if (nowTime >= wellTime)
+                    if (nowTime >= dateTime)
                     {
                         flag = true;
                     }
                     return flag;
                 case "LessThan":
-                    if (nowTime < wellTime)
+                    if (nowTime < dateTime)
                     {
                         flag = true;
                     }
                     return flag;
                 case "LessThanEqual":
-                    if (nowTime <= wellTime)
+                    if (nowTime <= dateTime)
                     {
                         flag = true;
                     }
                     return flag;
             }
-            if (nowTime == wellTime)
+            if (nowTime == dateTime)
             {
                 flag = true;
             }
