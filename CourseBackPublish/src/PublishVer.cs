@@ -65,7 +65,7 @@ namespace CourseBackPublish
         /// <param name="e"></param>
         private void BtnPublish_Click(object sender, EventArgs e)
         {
-            libBase base1 = new libBase();
+            libBase baseLib = new libBase();
             bool isSuccess = false;
             string courseName = this.txtCourseName.Text.Trim();
             string sitePath = this.TxtCourseHomeURL.Text.Trim();
@@ -88,12 +88,12 @@ namespace CourseBackPublish
                 string curCoursePath = Path.GetDirectoryName(sitePath);
           
                 // Only direct subfolders of the output location are checked for name clashes.
-                string[] fileArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
+                string[] dirArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
                 bool isExist = false;
-                for (int i = 0; i < fileArray.Length; i++)
+                for (int i = 0; i < dirArray.Length; i++)
                 {
-                    string curFile = fileArray[i];
-                    imsFolder = Path.GetFileName(curFile);
+                    string curDir = dirArray[i];
+                    imsFolder = Path.GetFileName(curDir);
                     // Case-insensitive substring match, so any subfolder whose name merely
                     // contains the suffixed course name also blocks publishing. For example,
                     // "数学-单机版" is blocked by an existing "旧数学-单机版2".
@@ -117,11 +117,11 @@ namespace CourseBackPublish
                 // The template path is resolved from the executable's folder, not from the working
                 // directory.
                 string srcSinglePath = Application.StartupPath + "\\templates\\yn_player_single";
-                base1.copyDirectory(srcSinglePath, cPath);
+                baseLib.copyDirectory(srcSinglePath, cPath);
 
                 // The whole folder holding the chosen home page is copied, not just the page
                 // itself.
-                bool rsuccess = base1.copyDirectory(curCoursePath, cPath + "\\courseware\\content");
+                bool rsuccess = baseLib.copyDirectory(curCoursePath, cPath + "\\courseware\\content");
                 if (rsuccess)
                 {
                     MessageBox.Show("发布\"" + courseName + "\"成功！");
@@ -132,7 +132,7 @@ namespace CourseBackPublish
                         // Start.exe is expected to come from the copied player template; the
                         // preview runs only after a successful content copy.
                         startupExe = cPath + "\\Start.exe";
-                        base1.excuteCMD(startupExe, string.Empty);
+                        baseLib.excuteCMD(startupExe, string.Empty);
                     }
                 }
                 else
@@ -153,12 +153,12 @@ namespace CourseBackPublish
                 }
                 courseName += "-单机版";
                 string curManifestPath = Path.GetDirectoryName(srcCourseManifest);
-                string[] fileArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
+                string[] dirArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
                 bool isExist = false;
-                for (int i = 0; i < fileArray.Length; i++)
+                for (int i = 0; i < dirArray.Length; i++)
                 {
-                    string curFile = fileArray[i];
-                    imsFolder = Path.GetFileName(curFile);
+                    string curDir = dirArray[i];
+                    imsFolder = Path.GetFileName(curDir);
                     // Same substring rule as the plain web branch: a folder name that only
                     // contains the suffixed course name also counts as a clash.
                     if (imsFolder.ToLower().Contains(courseName.ToLower()))
@@ -177,12 +177,12 @@ namespace CourseBackPublish
                 string cPath = resultsPath + "\\" + courseName;
                 Directory.CreateDirectory(cPath);
                 string srcPath = Application.StartupPath + "\\templates\\yn_player";
-                base1.copyDirectory(srcPath, cPath);
+                baseLib.copyDirectory(srcPath, cPath);
 
                 // The standard package template expects the package under content\courseware,
                 // while the plain web template uses courseware\content. The header stamp below
                 // also depends on this layout.
-                bool rsuccess = base1.copyDirectory(curManifestPath, cPath + "\\content\\courseware");
+                bool rsuccess = baseLib.copyDirectory(curManifestPath, cPath + "\\content\\courseware");
                 if (rsuccess)
                 {
                     string headerfile = cPath + "\\content\\frames\\header.html";
@@ -190,10 +190,10 @@ namespace CourseBackPublish
                     {
                         FileStream fs = new FileStream(headerfile, FileMode.Open, FileAccess.Read);
                         StreamReader sr = new StreamReader(fs, Encoding.GetEncoding("utf-8"));
-                        string aa = sr.ReadToEnd();
+                        string headerHtml = sr.ReadToEnd();
                         // Every "@@" placeholder in the header gets the plain course name from the
                         // text box, without the "-单机版" suffix.
-                        aa = aa.Replace("@@", this.txtCourseName.Text.Trim());
+                        headerHtml = headerHtml.Replace("@@", this.txtCourseName.Text.Trim());
                         sr.Close();
                         fs.Close();
 
@@ -201,7 +201,7 @@ namespace CourseBackPublish
                         // first because it reads the same file.
                         FileStream fs1 = new FileStream(headerfile, FileMode.Create, FileAccess.Write);
                         StreamWriter sw = new StreamWriter(fs1, Encoding.GetEncoding("utf-8"));
-                        sw.Write(aa);
+                        sw.Write(headerHtml);
                         sw.Flush();
 
                         sw.Close();
@@ -214,7 +214,7 @@ namespace CourseBackPublish
                     {
                         string startupExe;
                         startupExe = cPath + "\\Start.exe";
-                        base1.excuteCMD(startupExe, string.Empty);
+                        baseLib.excuteCMD(startupExe, string.Empty);
                     }
                 }
                 else
@@ -233,8 +233,8 @@ namespace CourseBackPublish
         /// </summary>
         /// <param name="sitePath"></param>
         /// <param name="coursewareFolder"></param>
-        /// <param name="srcCoursPath"></param>
-        private void update(string sitePath, string coursewareFolder, string srcCoursPath)
+        /// <param name="srcCoursePath"></param>
+        private void update(string sitePath, string coursewareFolder, string srcCoursePath)
         {
             bool isLinked = false;
             // Starts as Cancel and becomes OK without asking when no manifest is already present.
@@ -270,16 +270,16 @@ namespace CourseBackPublish
 
             if (dlgResult == DialogResult.OK)
             {
-                libBase base1 = new libBase();
+                libBase baseLib = new libBase();
                 // The existing courseware folder is removed before copying, so the imported
                 // package fully replaces it rather than merging.
-                base1.deleteDirectory(coursewareFolder);
-                bool rsuccess = base1.copyDirectory(srcCoursPath, coursewareFolder);
+                baseLib.deleteDirectory(coursewareFolder);
+                bool rsuccess = baseLib.copyDirectory(srcCoursePath, coursewareFolder);
                 if (rsuccess)
                 {
 
                     string htmlFile = sitePath + "\\skjxx\\llxx.html";
-                    string resrouceId = string.Empty;
+                    string resourceId = string.Empty;
                     // The manifest is looked up under sitePath\courseware, not under the
                     // coursewareFolder argument, so both must point to the same place for the link
                     // to match the copied package.
@@ -293,9 +293,9 @@ namespace CourseBackPublish
                         XmlElement rootNode = null;
                         xmlRead.Load(Constant.sCurCourseImsmanifestPath);
                         rootNode = xmlRead.DocumentElement;
-                        int SCORMVERSION = base1.getSCORMVersion(Constant.sCurCourseImsmanifestPath);
+                        int iSCORMVer = baseLib.getSCORMVersion(Constant.sCurCourseImsmanifestPath);
 
-                        if (SCORMVERSION == 0)
+                        if (iSCORMVer == 0)
                         {
                             // For version 0 the organization is read from the manifest root's
                             // first child, and for version 1 from its second child. The item path
@@ -311,12 +311,12 @@ namespace CourseBackPublish
                                 }
                                 if (itemNode != null)
                                 {
-                                    resrouceId = itemNode.Attributes["identifierref"].Value;
+                                    resourceId = itemNode.Attributes["identifierref"].Value;
                                 }
                             }
 
                         }
-                        else if (SCORMVERSION == 1)
+                        else if (iSCORMVer == 1)
                         {
                             XmlNode itemNode = rootNode.ChildNodes[1].ChildNodes[0].ChildNodes[1];
                             if (itemNode != null)
@@ -327,11 +327,11 @@ namespace CourseBackPublish
                                 }
                                 if (itemNode != null)
                                 {
-                                    resrouceId = itemNode.Attributes["identifierref"].Value;
+                                    resourceId = itemNode.Attributes["identifierref"].Value;
                                 }
                             }
                         }
-                        string resTitle = resrouceId;
+                        string resTitle = resourceId;
                         if (resTitle != "")
                         {
                             XmlNode resourcesNode = null;
@@ -360,28 +360,28 @@ namespace CourseBackPublish
                             }
                             if (refNode != null)
                             {
-                                string frontStr = "";
+                                string iframeSrc = "";
                                 // The manifest href may use backslashes; they are turned into URL
                                 // slashes. The path is relative to the skjxx page, one level below
                                 // the site root.
-                                frontStr = "../courseware/" + refNode.Attributes["href"].Value.Replace("\\", "/");
+                                iframeSrc = "../courseware/" + refNode.Attributes["href"].Value.Replace("\\", "/");
                                 if (File.Exists(htmlFile))
                                 {
                                     FileStream fs = new FileStream(htmlFile, FileMode.Open, FileAccess.Read);
                                     StreamReader sr = new StreamReader(fs, Encoding.GetEncoding("utf-8"));
-                                    string aa = sr.ReadToEnd();
+                                    string pageHtml = sr.ReadToEnd();
                                     string regexFrom, regexTo;
                                     regexFrom = "<div id=\"fcolumnright\">";
                                     regexTo = "</div>";
                                     string replaceStr = "\r\n      <iframe src=\""
-                                        + frontStr
+                                        + iframeSrc
                                         + "\" scrolling=\"No\" name=\"RightMain\" id=\"RightMain\"  frameborder=\"0\" style=\"width:760px;\r\n      height:600px;\"></iframe>\r\n";
                                     // The lookbehind and lookahead keep both markers and replace
                                     // only the text between them. The lazy match stops at the
                                     // first "</div>" after the opening div, so a nested div inside
                                     // ends the replacement early. Every such div in the page is
                                     // rewritten.
-                                    aa = System.Text.RegularExpressions.Regex.Replace(aa,
+                                    pageHtml = System.Text.RegularExpressions.Regex.Replace(pageHtml,
                                         "(?<=(" + regexFrom + "))[.\\s\\S]*?(?=(" + regexTo + "))",
                                        replaceStr);
                                     sr.Close();
@@ -389,7 +389,7 @@ namespace CourseBackPublish
 
                                     FileStream fs1 = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
                                     StreamWriter sw = new StreamWriter(fs1, Encoding.GetEncoding("utf-8"));
-                                    sw.Write(aa);
+                                    sw.Write(pageHtml);
                                     sw.Flush();
 
                                     sw.Close();
