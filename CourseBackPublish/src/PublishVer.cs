@@ -88,7 +88,7 @@ namespace CourseBackPublish
                 string curCoursePath = Path.GetDirectoryName(sitePath);
           
                 // Only direct subfolders of the output location are checked for name clashes.
-                string[] dirArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
+                string[] dirArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath)) : new string[0];
                 bool isExist = false;
                 for (int i = 0; i < dirArray.Length; i++)
                 {
@@ -153,7 +153,7 @@ namespace CourseBackPublish
                 }
                 courseName += "-单机版";
                 string curManifestPath = Path.GetDirectoryName(srcCourseManifest);
-                string[] dirArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath).ToString()) : new string[0];
+                string[] dirArray = Directory.Exists(resultsPath) ? Directory.GetDirectories(Path.GetFullPath(resultsPath)) : new string[0];
                 bool isExist = false;
                 for (int i = 0; i < dirArray.Length; i++)
                 {
@@ -331,8 +331,7 @@ namespace CourseBackPublish
                                 }
                             }
                         }
-                        string resTitle = resourceId;
-                        if (resTitle != "")
+                        if (resourceId != "")
                         {
                             XmlNode resourcesNode = null;
                             XmlNode refNode = null;
@@ -351,7 +350,7 @@ namespace CourseBackPublish
                                 foreach (XmlNode node2 in resourcesNode.ChildNodes)
                                 {
                                     // Resource identifiers are compared exactly, including case.
-                                    if (node2.Attributes["identifier"].Value == resTitle)
+                                    if (node2.Attributes["identifier"].Value == resourceId)
                                     {
                                         refNode = node2;
                                         break;
