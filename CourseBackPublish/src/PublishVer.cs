@@ -295,7 +295,7 @@ namespace CourseBackPublish
                         rootNode = xmlRead.DocumentElement;
                         int iSCORMVer = baseLib.getSCORMVersion(Constant.sCurCourseImsmanifestPath);
 
-                        if (iSCORMVer == 0)
+                        if (iSCORMVer == (int)SCORM_VER_T.SCORM_VER_1_2)
                         {
                             // For version 0 the organization is read from the manifest root's
                             // first child, and for version 1 from its second child. The item path
@@ -316,7 +316,7 @@ namespace CourseBackPublish
                             }
 
                         }
-                        else if (iSCORMVer == 1)
+                        else if (iSCORMVer == (int)SCORM_VER_T.SCORM_VER_2004)
                         {
                             XmlNode itemNode = rootNode.ChildNodes[1].ChildNodes[0].ChildNodes[1];
                             if (itemNode != null)
