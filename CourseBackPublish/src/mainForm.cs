@@ -72,8 +72,8 @@ namespace CourseBackPublish
         /// </summary>
         private void BtnNewCoursePackage_Click(object sender, EventArgs e)
         {
-            NewCoursePWin w2 = new NewCoursePWin();
-            w2.Visible = true;
+            NewCoursePWin newCourseWin = new NewCoursePWin();
+            newCourseWin.Visible = true;
             this.Hide();
         }
 
@@ -87,15 +87,15 @@ namespace CourseBackPublish
             openFileDialog1.Filter = "imsmanifest文档 (*.xml)|*.xml|Zip文档 (*.zip)|*.zip|所有文件 (*.*)|*.*";
             if (this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                String cfileName = this.openFileDialog1.FileName;
-                if (String.Equals(System.IO.Path.GetExtension(cfileName), ".zip", StringComparison.OrdinalIgnoreCase))
+                String manifestPath = this.openFileDialog1.FileName;
+                if (String.Equals(System.IO.Path.GetExtension(manifestPath), ".zip", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("请先解压Zip课程包，再选择其中的imsmanifest.xml文件。");
                     return;
                 }
-                String courseRoot = System.IO.Path.GetDirectoryName(cfileName);
+                String courseRoot = System.IO.Path.GetDirectoryName(manifestPath);
                 //课程包路径
-                Constant.sCurCourseImsmanifestPath = cfileName;
+                Constant.sCurCourseImsmanifestPath = manifestPath;
                 //课程路径
                 Constant.sCurCoursePath = courseRoot;
                 
@@ -104,7 +104,7 @@ namespace CourseBackPublish
                 // The generated identifier is not used anywhere in this method.
                 string sCourseID = baseLib.generateSCORMIdentifierID(3);
                
-                XmlDocument manifestDom = baseLib.parseXML(cfileName);
+                XmlDocument manifestDom = baseLib.parseXML(manifestPath);
 
                 CoursePackage courseOpr = new CoursePackage();
                 
@@ -120,7 +120,7 @@ namespace CourseBackPublish
                 }
                
                 //课程版本检查
-                int iSCORMVer = baseLib.getSCORMVersion(cfileName);
+                int iSCORMVer = baseLib.getSCORMVersion(manifestPath);
                 // A SCORM 1.1 package gets its own label but is stored with the 1.2 version value.
                 // For an unknown version only a message is shown. The Constant values keep their
                 // earlier contents, and the editor window still opens.
@@ -146,8 +146,8 @@ namespace CourseBackPublish
                             MessageBox.Show("未知SCORM版本课件，请检查目录是否正确？");
                         }
 
-                OpenCoursePWin w3 = new OpenCoursePWin();
-                w3.Visible = true;
+                OpenCoursePWin openCourseWin = new OpenCoursePWin();
+                openCourseWin.Visible = true;
                 this.Hide();
            }
         }
@@ -168,8 +168,8 @@ namespace CourseBackPublish
             }
             if (isCanPublish)
             {
-                PublishVer win1 = new PublishVer();
-                win1.ShowDialog(this);
+                PublishVer publishWin = new PublishVer();
+                publishWin.ShowDialog(this);
             }
             else
             {
@@ -195,8 +195,8 @@ namespace CourseBackPublish
             }
             if (isCanPublish)
             {
-                nomalPublish win2 = new nomalPublish();
-                win2.ShowDialog(this);
+                nomalPublish netPublishWin = new nomalPublish();
+                netPublishWin.ShowDialog(this);
             }
             else
             {
