@@ -99,8 +99,8 @@ namespace CoursePublish
                 TxtSourceLoc.Text = g_sourcePath;
             }
             //设置皮肤
-            string SkinFile = Application.StartupPath + "\\" + ConfigurationManager.AppSettings[BLL.Constant.SkinName].ToString().Trim();
-            skinEngine1.SkinFile = SkinFile;
+            string skinFile = Application.StartupPath + "\\" + ConfigurationManager.AppSettings[BLL.Constant.SkinName].ToString().Trim();
+            skinEngine1.SkinFile = skinFile;
         }
 
         /// <summary>
@@ -150,14 +150,14 @@ namespace CoursePublish
         /// </summary>
         private void BtnPublish_Click(object sender, EventArgs e)
         {
-            libBase l = new libBase();
+            libBase baseLib = new libBase();
             string sTargetPath = TxtResultsLoc.Text.Trim();
             string sPlayerPath = sTargetPath + "\\Start.exe";
             string sSourcePath = TxtSourceLoc.Text.Trim();
             string sPath = sSourcePath;
             string sHomeURL = TxtCourseHomeURL.Text.Trim();
             string sPlayerSourcePath, sCoursewareTargetPath;
-            string sHTMLDirPath = string.Empty;//课程首页的路径
+            string sScormJsDirPath = string.Empty;//SCORM API的js文件所在的目录
             bool bPreview = ChkPreview.Checked;
             #region 支持发布后预览
             if (g_publishtype == -1)//无课件
@@ -173,8 +173,8 @@ namespace CoursePublish
                     sCoursewareTargetPath = sTargetPath + "\\courseware\\";
                     // In no-courseware mode the content goes to courseware directly under the
                     // target folder, not content\courseware as in the player modes.
-                    l.copyDirectory(sPlayerSourcePath, sTargetPath, false);
-                    l.copyDirectory(sPath, sCoursewareTargetPath, false);
+                    baseLib.copyDirectory(sPlayerSourcePath, sTargetPath, false);
+                    baseLib.copyDirectory(sPath, sCoursewareTargetPath, false);
                     
                     MessageBox.Show(this.g_sWinTitle + "成功！\n文件已发布至 " + sTargetPath);
                     initControl(true);
@@ -194,14 +194,14 @@ namespace CoursePublish
                     initControl(false);
                     sPlayerSourcePath = Application.StartupPath + "\\templates\\yn_player\\";
                     sCoursewareTargetPath = sTargetPath + "\\content\\courseware\\";
-                    l.copyDirectory(sPlayerSourcePath, sTargetPath, false);
-                    l.copyDirectory(sSourcePath, sCoursewareTargetPath, false);
+                    baseLib.copyDirectory(sPlayerSourcePath, sTargetPath, false);
+                    baseLib.copyDirectory(sSourcePath, sCoursewareTargetPath, false);
                     MessageBox.Show(this.g_sWinTitle + "成功！");
                     if (bPreview)
                     {
                         // Preview starts the Start.exe copied from the player template at the root
                         // of the target folder.
-                        l.excuteCMD(sPlayerPath, "");
+                        baseLib.excuteCMD(sPlayerPath, "");
                     }
                     initControl(true);
                     this.Close();
@@ -231,38 +231,38 @@ namespace CoursePublish
                         {
                             initControl(false);
                             //先把相应的目录通过模板生成
-                            l.copyDirectory(sPlayerSourcePath, sTargetPath, false);
-                            l.copyDirectory(sPath, sCoursewareTargetPath, false);
+                            baseLib.copyDirectory(sPlayerSourcePath, sTargetPath, false);
+                            baseLib.copyDirectory(sPath, sCoursewareTargetPath, false);
 
                             string sHomeDirPath = Path.GetDirectoryName(sHomeURL);//获取课程首页URL文件的路径
 
-                            l.deleteDirectory(sChangingDir);
+                            baseLib.deleteDirectory(sChangingDir);
                             Directory.CreateDirectory(sChangingDir);//再把需要发布的课程的首页所在的目录拷贝过去生成发布后的目录
-                            l.copyDirectory(sHomeDirPath, sChangingDir, false);
+                            baseLib.copyDirectory(sHomeDirPath, sChangingDir, false);
 
                             //根据课程包版本拷贝与之相应的课程包js文件进发布目录
                             if (BLL.Constant.iCurSCORMVer == 0)//SCORM 1.2
                             {
-                                sHTMLDirPath = Application.StartupPath + "\\templates\\scorm\\1.2js\\";
+                                sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\1.2js\\";
                             }
                             else if (BLL.Constant.iCurSCORMVer == 1)//SCORM 2004
                             {
-                                sHTMLDirPath = Application.StartupPath + "\\templates\\scorm\\2004js\\";
+                                sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\2004js\\";
                             }
 
                             // Every direct subfolder of content\courseware\SCOs gets the API
                             // scripts copied into its own scripts folder. Nothing is copied if
                             // SCOs does not exist in the copied source.
-                            string sCurSCOFiles = sCoursewareTargetPath + "SCOs\\";
+                            string sSCOsDirPath = sCoursewareTargetPath + "SCOs\\";
 
-                            DirectoryInfo sourceDirInfo = new DirectoryInfo(sCurSCOFiles);
-                            DirectoryInfo[] sub_dirs = sourceDirInfo.Exists ? sourceDirInfo.GetDirectories() : new DirectoryInfo[0];
+                            DirectoryInfo sourceDirInfo = new DirectoryInfo(sSCOsDirPath);
+                            DirectoryInfo[] subDirs = sourceDirInfo.Exists ? sourceDirInfo.GetDirectories() : new DirectoryInfo[0];
                             //将各种API文件拷贝到各种课件的scripts目录下
-                            int count = sub_dirs.Length;
+                            int count = subDirs.Length;
                             for (int i = 0; i < count; i++)
                             {
-                                string scriptsDir = sub_dirs[i].FullName + "\\scripts\\";
-                                l.copyDirectory(sHTMLDirPath, scriptsDir, false);
+                                string scriptsDir = subDirs[i].FullName + "\\scripts\\";
+                                baseLib.copyDirectory(sScormJsDirPath, scriptsDir, false);
                             }
                         }
                         else
@@ -275,7 +275,7 @@ namespace CoursePublish
                     MessageBox.Show(this.g_sWinTitle + "成功！");
                     if (bPreview)
                     {
-                        l.excuteCMD(sPlayerPath, "");
+                        baseLib.excuteCMD(sPlayerPath, "");
                     }
                     initControl(true);
                     this.Close();
