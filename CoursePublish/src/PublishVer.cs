@@ -99,7 +99,7 @@ namespace CoursePublish
                 TxtSourceLoc.Text = g_sourcePath;
             }
             //设置皮肤
-            string skinFile = Application.StartupPath + "\\" + ConfigurationManager.AppSettings[BLL.Constant.SkinName].ToString().Trim();
+            string skinFile = Application.StartupPath + "\\" + ConfigurationManager.AppSettings[BLL.Constant.SkinName].Trim();
             skinEngine1.SkinFile = skinFile;
         }
 
