@@ -241,11 +241,11 @@ namespace CoursePublish
                             baseLib.copyDirectory(sHomeDirPath, sChangingDir, false);
 
                             //根据课程包版本拷贝与之相应的课程包js文件进发布目录
-                            if (BLL.Constant.iCurSCORMVer == 0)//SCORM 1.2
+                            if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm12)//SCORM 1.2
                             {
                                 sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\1.2js\\";
                             }
-                            else if (BLL.Constant.iCurSCORMVer == 1)//SCORM 2004
+                            else if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm2004)//SCORM 2004
                             {
                                 sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\2004js\\";
                             }
