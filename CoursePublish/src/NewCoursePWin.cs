@@ -53,7 +53,7 @@ namespace CoursePublish
         /// </summary>
         private void BtnSubmit_Click(object sender, EventArgs e)
         {
-            libBase l = new libBase();
+            libBase baseLib = new libBase();
             string sFromPath = string.Empty;
             string sChooseFolder = TxtChooseCourseFolder.Text.Trim();
             string sToPath = sChooseFolder.TrimEnd('\\') + "\\imsmanifest.xml";//转换后的课程的Imsmanifest文件的路径
@@ -82,7 +82,7 @@ namespace CoursePublish
                     // The template is copied before the name is written, so the manifest at
                     // sToPath must come from the template. If the rename then fails, the copied
                     // files stay on disk and the dialog stays open.
-                    l.copyDirectory(sFromPath, sChooseFolder, false);
+                    baseLib.copyDirectory(sFromPath, sChooseFolder, false);
 
                     //设置全局变量
                     BLL.Constant.sCurCourseImsmanifestPath = sToPath;
@@ -113,13 +113,13 @@ namespace CoursePublish
         /// <param name="sXMLPath">imsmanifest.xml的路径</param>
         private bool modifyCourseName(string sXMLPath,string sCourseName)
         {
-            bool bResut = false;
-            libBase l = new libBase();
+            bool bResult = false;
+            libBase baseLib = new libBase();
             // One identifier is generated and shared by organizations/@default and
             // organization/@identifier, so the default always refers to the organization written
             // in the same save.
-            string sResourceIdValue = l.generateSCORMIdentifierID(3);
-            XmlDocument xmlDoc = l.parseXML(sXMLPath);
+            string sOrgIdValue = baseLib.generateSCORMIdentifierID(3);
+            XmlDocument xmlDoc = baseLib.parseXML(sXMLPath);
             XmlNamespaceManager nsmgr = new BLL.CoursePackage().parseImsmanifestXMLNamespace(xmlDoc);
             
            // The "ns" prefix must be bound by the manager returned from
@@ -134,15 +134,15 @@ namespace CoursePublish
                titleNode.InnerText = sCourseName;
                // The manifest gets its own fresh identifier, so each new package is distinct from
                // the template and from other packages.
-               xmlDoc.DocumentElement.Attributes["identifier"].Value = l.generateSCORMIdentifierID(2);
-               xmlDoc.DocumentElement.SelectSingleNode("./ns:organizations", nsmgr).Attributes["default"].Value = sResourceIdValue;
-               xmlDoc.DocumentElement.SelectSingleNode("./ns:organizations/ns:organization", nsmgr).Attributes["identifier"].Value = sResourceIdValue;
+               xmlDoc.DocumentElement.Attributes["identifier"].Value = baseLib.generateSCORMIdentifierID(2);
+               xmlDoc.DocumentElement.SelectSingleNode("./ns:organizations", nsmgr).Attributes["default"].Value = sOrgIdValue;
+               xmlDoc.DocumentElement.SelectSingleNode("./ns:organizations/ns:organization", nsmgr).Attributes["identifier"].Value = sOrgIdValue;
 
                 xmlDoc.Save(sXMLPath);
-                bResut = true;
+                bResult = true;
             }
 
-            return bResut;
+            return bResult;
         }
 
         /// <summary>
