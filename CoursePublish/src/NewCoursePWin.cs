@@ -68,13 +68,13 @@ namespace CoursePublish
                     // These globals are set before the copy is checked, so choosing a version
                     // changes the global editing mode even when the later steps fail.
                     BLL.Constant.sCurSCORMVer = "当前处于SCORM 1.2 编辑环境";
-                    BLL.Constant.iCurSCORMVer = 0;
+                    BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm12;
                 }
                 else if (SCORMType == 1)
                 {
                     sFromPath = Application.StartupPath + "\\templates\\scorm\\2004ims\\";
                     BLL.Constant.sCurSCORMVer = "当前处于SCORM 2004 编辑环境";
-                    BLL.Constant.iCurSCORMVer = 1;
+                    BLL.Constant.iCurSCORMVer = (int)BLL.Constant.enumSCORMVer.scorm2004;
                 }
                 //copy编辑文件到课程包中
                 if(Directory.Exists(sFromPath) && Directory.Exists(sChooseFolder))
