@@ -37,7 +37,7 @@ namespace CoursePublish
         // 复制节点
         DevComponents.AdvTree.Node TrvCourseSelectNode;
 
-        bool isDrap = false;
+        bool isDragFromDisk = false;
 
         XmlDocument docimsmanifest = new XmlDocument();
 
@@ -1958,8 +1958,8 @@ namespace CoursePublish
             sTexts[1] = Constant.sCurCoursePath;
             sTexts[2] = "1";
 
-            PublishVer ghtml = new PublishVer(sTexts);
-            ghtml.ShowDialog();
+            PublishVer publishWin = new PublishVer(sTexts);
+            publishWin.ShowDialog();
         }
 
         #endregion
@@ -2079,7 +2079,7 @@ namespace CoursePublish
         private void TrvCourweS_BeforeNodeDrop(object sender, DevComponents.AdvTree.TreeDragDropEventArgs e)
         {
             e.Cancel = true;
-            if (isDrap)
+            if (isDragFromDisk)
             {
                 if (this.TrvCourseSelectNode != null)
                 {
@@ -2290,17 +2290,17 @@ namespace CoursePublish
 
         private void TrvCourweS_BeforeNodeDragStart(object sender, DevComponents.AdvTree.AdvTreeNodeCancelEventArgs e)
         {
-            // isDrap is true only when the drag starts from a tree other than the course tree, so
+            // isDragFromDisk is true only when the drag starts from a tree other than the course tree, so
             // moving nodes inside the course tree never links a file.
             string strName = ((DevComponents.AdvTree.AdvTreeNodeEventArgs)e).Node.TreeControl.Name;
 
             if (strName == this.TrvCourweS.Name)
             {
-                isDrap = false;
+                isDragFromDisk = false;
             }
             else
             {
-                isDrap = true;
+                isDragFromDisk = true;
             }
         }
 
