@@ -2292,7 +2292,7 @@ namespace CoursePublish
         {
             // isDragFromDisk is true only when the drag starts from a tree other than the course tree, so
             // moving nodes inside the course tree never links a file.
-            string strName = ((DevComponents.AdvTree.AdvTreeNodeEventArgs)e).Node.TreeControl.Name;
+            string strName = e.Node.TreeControl.Name;
 
             if (strName == this.TrvCourweS.Name)
             {
