@@ -225,52 +225,48 @@ namespace CoursePublish
                 // success or starting the preview.
                 if (Directory.Exists(sSourcePath) && Directory.Exists(sTargetPath) && !string.IsNullOrEmpty(sHomeURL))
                 {
-                    if (!string.IsNullOrEmpty(sHomeURL))
+                    if (File.Exists(sHomeURL))
                     {
-                        if (File.Exists(sHomeURL))
+                        initControl(false);
+                        //先把相应的目录通过模板生成
+                        baseLib.copyDirectory(sPlayerSourcePath, sTargetPath, false);
+                        baseLib.copyDirectory(sPath, sCoursewareTargetPath, false);
+
+                        string sHomeDirPath = Path.GetDirectoryName(sHomeURL);//获取课程首页URL文件的路径
+
+                        baseLib.deleteDirectory(sChangingDir);
+                        Directory.CreateDirectory(sChangingDir);//再把需要发布的课程的首页所在的目录拷贝过去生成发布后的目录
+                        baseLib.copyDirectory(sHomeDirPath, sChangingDir, false);
+
+                        //根据课程包版本拷贝与之相应的课程包js文件进发布目录
+                        if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm12)//SCORM 1.2
                         {
-                            initControl(false);
-                            //先把相应的目录通过模板生成
-                            baseLib.copyDirectory(sPlayerSourcePath, sTargetPath, false);
-                            baseLib.copyDirectory(sPath, sCoursewareTargetPath, false);
-
-                            string sHomeDirPath = Path.GetDirectoryName(sHomeURL);//获取课程首页URL文件的路径
-
-                            baseLib.deleteDirectory(sChangingDir);
-                            Directory.CreateDirectory(sChangingDir);//再把需要发布的课程的首页所在的目录拷贝过去生成发布后的目录
-                            baseLib.copyDirectory(sHomeDirPath, sChangingDir, false);
-
-                            //根据课程包版本拷贝与之相应的课程包js文件进发布目录
-                            if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm12)//SCORM 1.2
-                            {
-                                sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\1.2js\\";
-                            }
-                            else if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm2004)//SCORM 2004
-                            {
-                                sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\2004js\\";
-                            }
-
-                            // Every direct subfolder of content\courseware\SCOs gets the API
-                            // scripts copied into its own scripts folder. Nothing is copied if
-                            // SCOs does not exist in the copied source.
-                            string sSCOsDirPath = sCoursewareTargetPath + "SCOs\\";
-
-                            DirectoryInfo sourceDirInfo = new DirectoryInfo(sSCOsDirPath);
-                            DirectoryInfo[] subDirs = sourceDirInfo.Exists ? sourceDirInfo.GetDirectories() : new DirectoryInfo[0];
-                            //将各种API文件拷贝到各种课件的scripts目录下
-                            int count = subDirs.Length;
-                            for (int i = 0; i < count; i++)
-                            {
-                                string scriptsDir = subDirs[i].FullName + "\\scripts\\";
-                                baseLib.copyDirectory(sScormJsDirPath, scriptsDir, false);
-                            }
+                            sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\1.2js\\";
                         }
-                        else
+                        else if (BLL.Constant.iCurSCORMVer == (int)BLL.Constant.enumSCORMVer.scorm2004)//SCORM 2004
                         {
-                            MessageBox.Show("课程首页的源目录或目标目录不存在.");
-                            return;
+                            sScormJsDirPath = Application.StartupPath + "\\templates\\scorm\\2004js\\";
                         }
 
+                        // Every direct subfolder of content\courseware\SCOs gets the API
+                        // scripts copied into its own scripts folder. Nothing is copied if
+                        // SCOs does not exist in the copied source.
+                        string sSCOsDirPath = sCoursewareTargetPath + "SCOs\\";
+
+                        DirectoryInfo sourceDirInfo = new DirectoryInfo(sSCOsDirPath);
+                        DirectoryInfo[] subDirs = sourceDirInfo.Exists ? sourceDirInfo.GetDirectories() : new DirectoryInfo[0];
+                        //将各种API文件拷贝到各种课件的scripts目录下
+                        int count = subDirs.Length;
+                        for (int i = 0; i < count; i++)
+                        {
+                            string scriptsDir = subDirs[i].FullName + "\\scripts\\";
+                            baseLib.copyDirectory(sScormJsDirPath, scriptsDir, false);
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("课程首页的源目录或目标目录不存在.");
+                        return;
                     }
                     MessageBox.Show(this.g_sWinTitle + "成功！");
                     if (bPreview)
