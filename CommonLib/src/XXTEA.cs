@@ -8,9 +8,10 @@ namespace CommonLib
 	public class XXTEA
 	{
 		/// <summary>
-		/// A public, mutable static key shared by every user of the class.
+		/// A public static key shared by every user of the class; it is read-only, so no caller
+		/// can change it for the others.
 		/// </summary>
-		public static string sKey = "1234567890abcdef";
+		public static readonly string sKey = "1234567890abcdef";
 
 		private XXTEA()
 		{
