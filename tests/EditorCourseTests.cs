@@ -135,7 +135,7 @@ namespace Suite.Tests
             string picture = Path.Combine(dir.Path, "a.png"), audio = dir.File("a.mp3", "mp3"), video = dir.File("v.f4v", "f4v");
             using (Bitmap bitmap = new Bitmap(40, 30))
                 bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
-            string flash = Path.Combine(dir.Path, "f.swf");
+            string flash = Path.Combine(dir.Path, "f.swf"), thumbnail = null;
             File.WriteAllBytes(flash, new byte[] { 70, 87, 83, 10, 23, 0, 0, 0, 128, 0, 1, 87, 192, 0, 0, 250, 0, 0, 12, 1, 0, 0, 0 });
             RunEditor(window =>
             {
@@ -146,8 +146,13 @@ namespace Suite.Tests
                 Answer(() => Click(window, "插入视频"), (Action<Form>)(dialog =>
                 {
                     Answer(() => Get<Button>(dialog, "butBrowse").PerformClick(), video);
+                    // A picture of one's own, then the given one again.
+                    Get<CheckBox>(dialog, "chbSet").Checked = true;
+                    Answer(() => Get<Button>(dialog, "butBrowser2").PerformClick(), picture);
+                    Get<CheckBox>(dialog, "chbdef").Checked = true;
                     Get<TextBox>(dialog, "txtVideoName").Text = "clip";
                     Click(dialog, "插 入");
+                    thumbnail = ((string[])window.GetType().Assembly.GetType("SiteEditor.Program").GetField("argsImagePars").GetValue(null))[0];
                 }));
                 Answer(() => Click(window, "插入SWF文件"), Browse(flash));
                 Answer(() => Click(window, "一级标题"), "引言");
@@ -157,6 +162,7 @@ namespace Suite.Tests
             Assert.Contains("<img id=\"image_a\" src=\"images/a.png\" style=\"width:40px; height:30px\">", html);
             Assert.Contains("value=\"media/singlemp3player.swf?file=media/a.mp3&songVolume=80\"", html);
             Assert.Contains("Snplayer.html?w=320&amp;h=240&amp;id=k1/media/v.f4v", html);
+            Assert.EndsWith("videoPic.jpg", thumbnail);
             Assert.Contains("<embed id=\"swf_1\" src=\"media/f.swf\" type=\"application/x-shockwave-flash\" width=\"550\" height=\"400\"", html);
             Assert.Contains("<h1>引言</h1>", html);
             Assert.DoesNotContain("blank.gif", html);

@@ -49,6 +49,7 @@ namespace SiteEditor
         public string openFileDirectory = "";
         private string defaultImagePath = string.Empty;//配给的图片路径
         private string customImagePath = string.Empty;
+        private string[] defaultImagePars = new string[3], customImagePars = new string[3];//两种配图的路径、宽、高
 
         /// <summary>
         /// 文本框是否输入了非数字
@@ -745,7 +746,7 @@ namespace SiteEditor
                         // opens no path written with "\".
                         System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                         string[] argsImagePars = new string[] {newDirectory,myimg.Width.ToString(),myimg.Height.ToString()};
-                        Program.argsImagePars = argsImagePars;
+                        Program.argsImagePars = customImagePars = argsImagePars;
                     }
                 }
                 else
@@ -768,6 +769,7 @@ namespace SiteEditor
             {
                 this.butBrowser2.Enabled = false;
                 this.txtVideoImage.Text = defaultImagePath;
+                Program.argsImagePars = defaultImagePars;
             }
         }
 
@@ -785,6 +787,7 @@ namespace SiteEditor
             {
                 this.butBrowser2.Enabled = true;
                 this.txtVideoImage.Text = customImagePath;
+                Program.argsImagePars = customImagePars;
             }
         }
 
@@ -837,7 +840,7 @@ namespace SiteEditor
                System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                 string[] argsImagePars = new string[] { newDirectory, myimg.Width.ToString(), myimg.Height.ToString() };
                 // Sets the thumbnail result up front; picking a custom image replaces it.
-                Program.argsImagePars = argsImagePars;
+                Program.argsImagePars = defaultImagePars = argsImagePars;
             }
         }
 
