@@ -37,5 +37,28 @@ namespace BLL
             nsMgr.AddNamespace("xsi:schemaLocation", Constant.iCurSCORMVer == (int)Constant.enumSCORMVer.scorm12 ? ns[5] : ns[8]);
             return nsMgr;
         }
+
+        /// <summary>
+        /// 组织节点按目录树重建后，保留原节点中目录树不保存的属性和子节点
+        /// </summary>
+        /// <param name="oldOrganization">清空前复制的organization节点</param>
+        /// <param name="organization">按目录树重建的organization节点</param>
+        public void keepItemExtras(XmlNode oldOrganization, XmlNode organization)
+        {
+            // Matched by identifier; the title, the items and identifierref come from the tree,
+            // and an item deleted from the tree takes nothing.
+            foreach (XmlElement oldItem in oldOrganization.SelectNodes("descendant-or-self::*[@identifier]"))
+            {
+                XmlElement item = (XmlElement)organization.SelectSingleNode("descendant-or-self::*[@identifier=\"" + oldItem.GetAttribute("identifier") + "\"]");
+                if (item == null) continue;
+                foreach (XmlAttribute attr in oldItem.Attributes)
+                    if (!item.HasAttribute(attr.Name) && attr.Name != "identifierref")
+                        item.Attributes.Append((XmlAttribute)attr.Clone());
+                // Metadata and sequencing follow the sub-items, as the schemas order them.
+                foreach (XmlNode child in oldItem.ChildNodes)
+                    if (child.NodeType == XmlNodeType.Element && child.LocalName != "title" && child.LocalName != "item")
+                        item.AppendChild(child.Clone());
+            }
+        }
     }
 }

@@ -200,7 +200,10 @@ namespace Suite.Tests
                 AdvTree tree = Open(window, manifest);
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 asked = Answer(() => Click(window, "删除节点"), DialogResult.Cancel).ToArray();
+                // Saving from the tree keeps the unit's sequencing, which the tree does not hold.
+                ClickItem(window, "BtnSaveSiteNav2");
                 kept = Select(Load(manifest), "item").Select(i => i.GetAttribute("identifier")).ToArray();
+                Assert.Single(Load(manifest).GetElementsByTagName("imsss:sequencing"));
                 Answer(() => Click(window, "删除节点"));
             });
             Assert.Equal(new[] { "是否删除关联的知识点文件？" }, asked);

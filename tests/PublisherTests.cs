@@ -141,6 +141,8 @@ namespace Suite.Tests
             using (OpenCoursePWin editor = Open(main, Course(dir)))
             {
                 AdvTree tree = Get<AdvTree>(editor, "TrvCourweS");
+                // 第二章 carries a mastery score, which the tree does not hold and the saves keep.
+                File.WriteAllText(Constant.sCurCourseImsmanifestPath, Manifest.Replace("第二章</title>", "第二章</title><adlcp:masteryscore>80</adlcp:masteryscore>"));
                 tree.SelectedNode = Find(tree, "第一节");
                 Invoke(editor, "BtnDelNode_Click");
                 tree.SelectedNode = Find(tree, "第二章");
@@ -154,6 +156,7 @@ namespace Suite.Tests
                 XmlDocument doc = Load(Constant.sCurCourseImsmanifestPath);
                 Assert.Equal(new[] { "第二章", "新节点", "第一章", "新节点" }, Select(doc, "item").Select(i => i["title"].InnerText));
                 Assert.Equal("第二章", Select(doc, "item").ElementAt(1).ParentNode["title"].InnerText);
+                Assert.Equal("80", Select(doc, "item").First()["adlcp:masteryscore"].InnerText);
                 Assert.Empty(Select(doc, "resource"));
                 Assert.Empty(doc.SelectNodes("//@identifierref").Cast<XmlNode>());
             }

@@ -1650,6 +1650,7 @@ namespace CourseBackPublish
                 // This is read before RemoveAll, because RemoveAll also removes the attributes.
                 // identifier is then put back and structure is forced to "hierarchical".
                 string sIdentifier = nodeOrganization.Attributes["identifier"].Value;
+                XmlNode nodeOldOrganization = nodeOrganization.CloneNode(true);
                 /* 清空 organization 下所有子节点 */
                 nodeOrganization.RemoveAll();
 
@@ -1686,6 +1687,7 @@ namespace CourseBackPublish
                 // The title must be the first child of organization. If there are no items,
                 // ChildNodes[0] is null and InsertBefore appends the title instead.
                 nodeOrganization.InsertBefore(nodeTitle, nodeOrganization.ChildNodes[0]);
+                m_BLL.keepItemExtras(nodeOldOrganization, nodeOrganization);
 
                 //*** 保存（覆盖原先的课程的树型数据到[XML文件]）
                 saveDocimsmanifestNode();

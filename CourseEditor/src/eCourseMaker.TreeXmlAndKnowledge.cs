@@ -497,10 +497,12 @@ namespace CourseEditor
 
             XmlNode OrganizationNode = docimsmanifest.SelectSingleNode("/ns:manifest/ns:organizations/ns:organization", nsMgr);
             string orgid = OrganizationNode.Attributes["identifier"].Value;
+            XmlNode OldOrganizationNode = OrganizationNode.CloneNode(true);
 
 
-            // RemoveAll strips every attribute and child of the organization. Only the identifier
-            // read just above survives, and everything else is replaced by what the tree holds.
+            // RemoveAll strips every attribute and child of the organization. The identifier read
+            // just above survives, the rest is replaced by what the tree holds, and keepItemExtras
+            // gives back what the tree does not hold.
             OrganizationNode.RemoveAll();
 
 
@@ -540,6 +542,7 @@ namespace CourseEditor
                     createChildItem(childNode, OrganizationNode, docimsmanifest);
                 }
             }
+            new CoursePackage().keepItemExtras(OldOrganizationNode, OrganizationNode);
 
             docimsmanifest.Save(Constant.sCurCourseImsmanifestPath);
 

@@ -1897,6 +1897,7 @@ namespace CoursePublish
             XmlNode xndOrganizationNode = this.getOrganizationNode(nsMgr);
 
             string sIdentifier = xndOrganizationNode.Attributes["identifier"].Value;
+            XmlNode xndOldOrganizationNode = xndOrganizationNode.CloneNode(true);
 
             xndOrganizationNode.RemoveAll();
 
@@ -1930,6 +1931,7 @@ namespace CoursePublish
             }
 
             xndOrganizationNode.InsertBefore(titleNode, xndOrganizationNode.ChildNodes[0]);
+            coursePackageBll.keepItemExtras(xndOldOrganizationNode, xndOrganizationNode);
 
             saveDocimsmanifestNode();
 

@@ -667,8 +667,10 @@ private void loadImsmanifestXML()
             XmlNode org = docimsmanifest.SelectSingleNode("/ns:manifest/ns:organizations/ns:organization", nsMgr);
             // The organization must carry an identifier attribute, or this throws.
             string identifier = org.Attributes["identifier"].Value;
-            // RemoveAll clears every attribute and child of the organization. Only its identifier
-            // is carried over, and structure is always reset to hierarchical.
+            XmlNode oldOrg = org.CloneNode(true);
+            // RemoveAll clears every attribute and child of the organization. Its identifier is
+            // carried over, structure is always reset to hierarchical, and keepItemExtras gives
+            // back what the tree does not hold.
             org.RemoveAll();
 
             XmlAttribute nodeId = null, structure = null;
@@ -698,6 +700,7 @@ private void loadImsmanifestXML()
                     createChildItem(childNode, org, docimsmanifest);//递归生成
                 }
             }
+            new CoursePackage().keepItemExtras(oldOrg, org);
 
             docimsmanifest.Save(Constant.sCurCourseImsmanifestPath);      
         }
