@@ -47,9 +47,7 @@ namespace SiteEditor
         /// </summary>
         private bool IsCheck = false;
         public string openFileDirectory = "";
-        private string defaultImagePath = string.Empty;//配给的图片路径
-        private string customImagePath = string.Empty;
-        private string[] defaultImagePars = new string[3], customImagePars = new string[3];//两种配图的路径、宽、高
+        private string[] defaultImagePars = new string[3], customImagePars = new string[3];//配给的图片和自选图片的路径、宽、高
 
         /// <summary>
         /// 文本框是否输入了非数字
@@ -739,11 +737,10 @@ namespace SiteEditor
                     bool isCopy = lib.copyFile(oldDirectory, newDirectory);//拷贝文件至guid文件夹内
                     if (isCopy)
                     {
-                        // Kept so switching back to the custom option restores this picture.
-                        customImagePath = newDirectory;
                         // Loaded from the copy to read its pixel size; the size goes to
-                        // Program.argsImagePars as path, width, height. Read as bytes: Mono's GDI+
-                        // opens no path written with "\".
+                        // Program.argsImagePars as path, width, height, and is kept so switching
+                        // back to the custom option restores this picture. Read as bytes: Mono's
+                        // GDI+ opens no path written with "\".
                         System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                         string[] argsImagePars = new string[] {newDirectory,myimg.Width.ToString(),myimg.Height.ToString()};
                         Program.argsImagePars = customImagePars = argsImagePars;
@@ -768,7 +765,7 @@ namespace SiteEditor
             if (this.chbdef.Checked == true)
             {
                 this.butBrowser2.Enabled = false;
-                this.txtVideoImage.Text = defaultImagePath;
+                this.txtVideoImage.Text = defaultImagePars[0];
                 Program.argsImagePars = defaultImagePars;
             }
         }
@@ -786,7 +783,7 @@ namespace SiteEditor
             if (this.chbSet.Checked == true)
             {
                 this.butBrowser2.Enabled = true;
-                this.txtVideoImage.Text = customImagePath;
+                this.txtVideoImage.Text = customImagePars[0];
                 Program.argsImagePars = customImagePars;
             }
         }
@@ -835,11 +832,10 @@ namespace SiteEditor
             if (isCopy)
             {
                 this.txtVideoImage.Text = newDirectory;
-                // Remembered so choosing the default option again restores this path.
-                defaultImagePath = newDirectory;
                System.Drawing.Image myimg=System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(newDirectory)));
                 string[] argsImagePars = new string[] { newDirectory, myimg.Width.ToString(), myimg.Height.ToString() };
-                // Sets the thumbnail result up front; picking a custom image replaces it.
+                // Sets the thumbnail result up front; picking a custom image replaces it, and
+                // choosing the default option again restores it.
                 Program.argsImagePars = defaultImagePars = argsImagePars;
             }
         }
